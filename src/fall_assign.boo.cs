@@ -1,0 +1,112 @@
+using UnityEngine;
+
+[System.Serializable]
+public class fall_assign : MonoBehaviour {
+	
+	public bool flgFallout;
+	public bool flgStand;
+	public int frm;
+	
+	public  GameObject attach;
+	public  GameObject subcam;
+	public uniswf uniswfval;
+	public skater skaterval;
+	public score scoreval;
+	
+	public virtual void Awake() {
+		
+		uniswfval = (uniswf)subcam.GetComponent(typeof(uniswf));
+		skaterval = (skater)attach.GetComponent(typeof(skater));
+		scoreval = (score)attach.GetComponent(typeof(score));
+	}
+	
+	public virtual void Start() {
+		
+		flgFallout = false;
+		flgStand = false;
+		frm = 1;
+	}
+	
+	public virtual void Update() {
+		
+		
+		// Follows the fall-out animation: at frame 31 the skater is moved once, and from frame 65
+		// the animation ends and both flags clear.
+		if( flgFallout ) {
+			
+			frm = uniswfval.getFalloutFrame();
+			
+			if(frm >= 31 && !flgStand) 
+				resetSkaterPos();
+			else if( frm >= 65 ){
+				
+				uniswfval.endFallout();
+				
+				flgStand = flgFallout = false;
+			}
+		}
+	}
+	
+	public virtual void OnTriggerEnter(Collider other) {
+		
+		if( uniswfval.flgOnLoadBundle )
+			return ;
+		
+		// Only when the result frame is 1 does a fall cost a point and start the fall-out
+		// animation; otherwise the skater is just moved back.
+		if( uniswfval.getResultFrame() == 1 ) {
+			
+				scoreval.addScore(-1);
+			
+			uniswfval.startFallout();
+			flgFallout = true;
+			
+		} else 
+			resetSkaterPos();
+		
+	}
+	
+	
+	public virtual void resetSkaterPos() {
+		
+		
+		float myx = skaterval.Trans.position.x;
+		float myz = skaterval.Trans.position.z;
+		// Respawns in the quadrant the skater fell in, split at x = 198 and z = 198; the default
+		// value is always overwritten.
+		Vector3 pos = new Vector3((float)196.8, (float)5.5, (float)172.5);
+		
+		if( myx < 198 ) { //x가 198보다 작으면
+			if( myz < 198 ) { //z가 198보다 작으면
+				pos = new Vector3((float)172.6f, (float)5.5, (float)171.5f);
+			} else {
+				pos = new Vector3((float)172.6f, (float)5.5, (float)224.3f);
+			}
+		} else
+			if( myz < 198 ) { //z가 198보다 작으면
+				pos = new Vector3((float)221.3f, (float)5.5, (float)171.5f);
+			} else {
+				pos = new Vector3((float)221.3f, (float)5.5, (float)224.3f);
+			}
+		
+		
+		// Clear both velocities before moving the body so it lands at the new spot still.
+		skaterval.Rigid.angularVelocity = Vector3.zero;
+		skaterval.Rigid.velocity = Vector3.zero;
+		
+		
+		int z = 0;
+		var v3 = skaterval.Trans.eulerAngles;
+		v3.z = z;
+		skaterval.Trans.eulerAngles = v3;
+		
+		int x = z;
+		v3 = skaterval.Trans.eulerAngles;
+		v3.x = x;
+		skaterval.Trans.eulerAngles = v3;
+		
+		skaterval.Trans.position = pos;
+		flgStand = true;
+	}
+	
+}
