@@ -2,7 +2,6 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using pumpkin.display;
 using pumpkin.events;
-using pumpkin.text;
 
 public partial class ClothingShopMenu : UnityEngine.MonoBehaviour
 {

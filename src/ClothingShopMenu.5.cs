@@ -2,7 +2,6 @@ using Boo.Lang;
 using Boo.Lang.Runtime;
 using pumpkin.display;
 using pumpkin.events;
-using pumpkin.text;
 using UnityEngine;
 using UnityScript.Lang;
 

@@ -3,9 +3,7 @@ using System.Security.Cryptography;
 using UnityEngine;
 using pumpkin.display;
 using pumpkin.events;
-using pumpkin.net;
 using pumpkin.swf;
-using pumpkin.text;
 
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using pumpkin.text;
 using pumpkin.display;
 using pumpkin.events;
 using pumpkin.swf;
