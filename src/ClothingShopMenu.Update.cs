@@ -237,7 +237,7 @@ public partial class ClothingShopMenu : MonoBehaviour {
 				} else {
 					GameDataManager.flgRankInfo = 1;
 					mode.gotoAndPlay( 14);
-					this.desideMode = DESIDE_RANK;
+					desideMode = DESIDE_RANK;
 					SEQUENCE = SEQ_SKATE_MODE_OUT;
 					flgMotion = true;
 				}
@@ -249,12 +249,12 @@ public partial class ClothingShopMenu : MonoBehaviour {
 				mode.x = 10000;
 				// DESIDE_NONE means back to the park list, DESIDE_RANK opens name entry or the
 				// ranking, and any other choice starts the selected park.
-				if( this.desideMode == DESIDE_NONE ) {
+				if( desideMode == DESIDE_NONE ) {
 					SEQUENCE = SEQ_SKATE_PARK_IN;
 					tab_skate.gotoAndStop(20);
 					park.x = x_park;
 					park.gotoAndPlay(1);
-				} else if( this.desideMode == DESIDE_RANK ) {
+				} else if( desideMode == DESIDE_RANK ) {
 					if( GameDataManager.userName == string.Empty ) {
 						// Name entry is reset before it opens: every reel goes to frame 41 and
 						// only the first slot is set to frame 1 and made active.
@@ -365,7 +365,7 @@ public partial class ClothingShopMenu : MonoBehaviour {
 				} else {
 					GameDataManager.flgRankInfo = 1;
 					mode.gotoAndPlay( 14);
-					this.desideMode = DESIDE_RANK;
+					desideMode = DESIDE_RANK;
 					SEQUENCE = SEQ_EVENT_MODE_OUT;
 					flgMotion = true;
 				}
@@ -375,14 +375,14 @@ public partial class ClothingShopMenu : MonoBehaviour {
 			if( mode.currentFrame >= 23 || mode.currentFrame < 10 ) {
 				mode.gotoAndStop(25);
 				mode.x = 10000;
-				if( this.desideMode == DESIDE_NONE ) {
+				if( desideMode == DESIDE_NONE ) {
 					SEQUENCE = SEQ_EVENT_PARK_IN;
 					tab_event.gotoAndStop(20);
 					parkevent.x = this.x_park;
 					parkevent.gotoAndPlay(1);
 					achieve.x = x_achieve;
 					achieve.gotoAndPlay(1);
-				} else if( this.desideMode == DESIDE_RANK ) {
+				} else if( desideMode == DESIDE_RANK ) {
 					if( GameDataManager.userName == string.Empty ) {
 						for( int i=0 ; i<5 ; i++ ) {
 							aryNameN[i].gotoAndStop(41);//↑
@@ -688,7 +688,7 @@ public partial class ClothingShopMenu : MonoBehaviour {
 				this.setViewParam( _rnd);
 				// The item is recorded only after the draw, once for each opening, because flgRnd
 				// guards this block.
-				this.setDbGetBox( _rnd);
+				setDbGetBox( _rnd);
 				FLG_YETBG = true;
 				flgRnd = true;
 			}
