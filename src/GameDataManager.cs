@@ -160,6 +160,9 @@ public class GameDataManager : MonoBehaviour {
 
 	
 	
+	// The ranking and registration server's base address, ending in "/", as the inspector sets it.
+	public string ServerURL;
+	
 	public void Awake () {
 		// flgOnGame is static, so when a second instance of this component appears, for example
 		// after a scene reload, it skips initialisation and keeps the loaded data.
@@ -241,7 +244,7 @@ public class GameDataManager : MonoBehaviour {
 			if (rankPark == "RANK_EVENT_C" ) form.AddField("score"  , recordDownhill);
 		}
 		
-		WWW www = new WWW("http://203.0.113.10/game/_rank.php", form);
+		WWW www = new WWW(ServerURL + "_rank.php", form);
 		yield return StartCoroutine(ResponceCheckForTimeOutWWW (www, 5f));
 		// A timeout, a transport error or an empty reply clears rankingText and skips parsing.
 		if (flgTimeOut || www.error != null || www.text == string.Empty) {
@@ -356,7 +359,7 @@ public class GameDataManager : MonoBehaviour {
 		form.AddField("ollie", putOllieParam());
 		form.AddField("spin", putSpinParam());
 		form.AddField("coin", currentHaveCoin);
-		WWW www = new WWW("http://203.0.113.10/game/_main.php", form);
+		WWW www = new WWW(ServerURL + "_main.php", form);
 		yield return StartCoroutine(ResponceCheckForTimeOutWWW (www, 5f));
 		if (flgTimeOut || www.error != null) {
 			Debug.Log("failed:"+www.error);

@@ -1,0 +1,107 @@
+// The console host: Unity's part. Builds the menu scene, runs the frames and reads a player's input
+// as typed commands, one a line; prints the log as it comes and, on request, the screen's clips and
+// an object's transform. Arguments: the save folder, the game server's address, the bundle folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using pumpkin.display;
+using pumpkin.events;
+using pumpkin.swf;
+
+public static class Program
+{
+	static readonly Dictionary<int, Touch> touches = new Dictionary<int, Touch>();
+
+	public static void Main(string[] args)
+	{
+		Application.persistentDataPath = Path.GetFullPath(args.Length > 0 ? args[0] : "save");
+		Directory.CreateDirectory(Application.persistentDataPath);
+		Scenes.ServerURL = args.Length > 1 ? args[1] : Scenes.ServerURL;
+		Scenes.BundleFolder = args.Length > 2 ? args[2] : Path.Combine(AppContext.BaseDirectory, "bundles");
+		Scenes.Load("SelectArea");
+		string line;
+		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			var a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (a.Length == 0 || a[0].StartsWith("#")) continue;
+			try { if (!Command(a)) break; }
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Console.WriteLine("? " + line); }
+		}
+	}
+
+	public static bool Command(string[] a)
+	{
+		switch (a[0])
+		{
+			case "frames":
+				for (int n = int.Parse(a[1]); n > 0 && !Application.quitRequested; n--) Frame();
+				break;
+			case "tap": case "press": case "release":
+				var clip = MovieClipOverlayCameraBehaviour.instance.stage.Find(a[1]);
+				if (clip == null) { Console.WriteLine("no clip " + a[1]); break; }
+				var (x, y) = StagePos(clip);
+				if (a[0] != "release") clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_DOWN, x, y));
+				if (a[0] != "press") { clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_UP, x, y)); clip.dispatchEvent(new MouseEvent(MouseEvent.CLICK, x, y)); }
+				break;
+			case "touch":
+				int finger = int.Parse(a[1]);
+				touches[finger] = new Touch { fingerId = finger, position = new Vector2(float.Parse(a[2]), float.Parse(a[3])), phase = Enum.Parse<TouchPhase>(a[4], true) };
+				Input.SetTouches(touches.Values.ToArray());
+				break;
+			case "escape":
+				Input.SetKey(KeyCode.Escape, a[1] == "down");
+				break;
+			case "trigger":
+				var target = GameObject.Find(a[2]);
+				var skater = GameObject.Find("Skater");
+				if (target == null || skater == null) { Console.WriteLine("no object " + a[2]); break; }
+				Engine.SendTrigger(target, "OnTrigger" + char.ToUpper(a[1][0]) + a[1].Substring(1), skater.GetComponent<Collider>());
+				break;
+			case "clips":
+				foreach (var c in MovieClipOverlayCameraBehaviour.instance.stage.Collect()) PrintClip(c);
+				break;
+			case "object":
+				var go = GameObject.Find(a[1]);
+				if (go == null) { Console.WriteLine("no object " + a[1]); break; }
+				var body = go.GetComponent<Rigidbody>();
+				Console.WriteLine($"{go.name} position {go.transform.position} rotation {go.transform.eulerAngles} velocity {(body != null ? body.velocity.ToString() : "-")}");
+				break;
+			case "quit":
+				return false;
+			default:
+				Console.WriteLine("? " + string.Join(" ", a));
+				break;
+		}
+		return true;
+	}
+
+	/// <summary>One frame; a touch that began or moved is held still after it, one that ended is lifted.</summary>
+	static void Frame()
+	{
+		Scenes.Run(1);
+		foreach (var t in touches.Values.ToArray())
+		{
+			if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) touches.Remove(t.fingerId);
+			else touches[t.fingerId] = new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Stationary };
+		}
+		Input.SetTouches(touches.Values.ToArray());
+	}
+
+	static (float, float) StagePos(DisplayObject o)
+	{
+		float x = 0, y = 0;
+		for (; o != null && !(o is Stage); o = o.parent) { x += o.x; y += o.y; }
+		return (x, y);
+	}
+
+	static void PrintClip(DisplayObject c)
+	{
+		var path = c.name;
+		for (var p = c.parent; p != null && !(p is Stage); p = p.parent) path = p.name + "/" + path;
+		var frame = c is MovieClipPlayer m ? " frame " + m.currentFrame + (m.isPlaying ? " playing" : "") : "";
+		var drawn = c is Sprite s && s.graphics.drawn.Count > 0 ? " drew " + string.Join(",", s.graphics.drawn.Select(d => d.texture?.name)) : "";
+		Console.WriteLine($"{path} x {c.x:0.#} y {c.y:0.#} size {c.width:0.#}x{c.height:0.#}{frame}{drawn}{(c.visible ? "" : " hidden")}");
+	}
+}
