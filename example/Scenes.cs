@@ -42,6 +42,13 @@ public static class Scenes
 		return go;
 	}
 
+	static GameObject Solid(string name, float x = 0, float y = 0, float z = 0)
+	{
+		var go = Obj(name, x, y, z);
+		go.AddComponent<Collider>();
+		return go;
+	}
+
 	static void BuildMenu()
 	{
 		Obj("Camera").AddComponent<MovieClipOverlayCameraBehaviour>();
@@ -105,7 +112,7 @@ public static class Scenes
 		}
 
 		var body = Obj("Skater");
-		body.AddComponent<Rigidbody>();
+		body.AddComponent<Rigidbody>().useGravity = true;
 		body.AddComponent<Collider>();
 		Obj("SkaterModel").AddComponent<Animation>();
 		var se = Obj("SE");
@@ -125,16 +132,17 @@ public static class Scenes
 		if (scene == "parkD" || scene == "eventB") Obj("sea", 0, -1, 0);
 
 		// The park's surfaces: each a trigger the skater's contacts reach (the host sends them).
-		Obj("Ground").AddComponent<ground_assign>().Set(attach, subcam);
+		// The surfaces the skater rides on are solid: a contact with one holds the skater up.
+		Solid("Ground").AddComponent<ground_assign>().Set(attach, subcam);
 		foreach (var t in new[] { ("A", 340f, 0f), ("B", 0f, 20f), ("C", 20f, 0f), ("D", 0f, 340f) })
 		{
-			var bank = Obj("Bank" + t.Item1);
+			var bank = Solid("Bank" + t.Item1);
 			bank.transform.eulerAngles = new Vector3(t.Item2, 0, t.Item3);
 			var b = bank.AddComponent<bank_assign>();
 			b.attach = attach;
 			b.type = t.Item1;
 		}
-		var stair = Obj("BankStair");
+		var stair = Solid("BankStair");
 		stair.transform.eulerAngles = new Vector3(340, 0, 0);
 		var s = stair.AddComponent<bank_assign>();
 		s.attach = attach;
@@ -142,7 +150,7 @@ public static class Scenes
 		s.isStair = true;
 		foreach (var t in new[] { "A", "B", "C", "D" })
 		{
-			var pipe = Obj("Pipe" + t, 20, 2, 20);
+			var pipe = Solid("Pipe" + t, 20, 2, 20);
 			pipe.AddComponent<Renderer>().size = new Vector3(4, 4, 4);
 			var p = pipe.AddComponent<pipe_assign>();
 			p.attach = attach;
@@ -153,7 +161,7 @@ public static class Scenes
 		var r = rail.AddComponent<rail_assign>();
 		r.attach = attach;
 		r.SpeedRatio = 1;
-		Obj("Kicker", 110, 0, 50).AddComponent<kicker_assign>().Set(attach, subcam);
+		Solid("Kicker", 110, 0, 50).AddComponent<kicker_assign>().Set(attach, subcam);
 
 		if (regular)
 		{

@@ -20,16 +20,30 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public Vector3 angularVelocity;
+        /// <summary>Off unless the scene sets it; gravity then pulls the body down.</summary>
+        public bool useGravity;
+        /// <summary>Solid objects that the host reports the body touching: they hold it up.</summary>
+        internal readonly HashSet<GameObject> surfaces = new HashSet<GameObject>();
         public Vector3 position { get => transform.position; set => transform.position = value; }
         /// <summary>A force as a velocity change per second over this frame (mass 1).</summary>
         public void AddForce(Vector3 force) { velocity += force * Time.deltaTime; }
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
         internal override void Tick()
         {
+            if (useGravity)
+            {
+                velocity += Physics.gravity * Time.deltaTime;
+                if (surfaces.Count > 0 && velocity.y < 0) velocity.y = 0;
+            }
             transform.position += velocity * Time.deltaTime;
             if (angularVelocity != Vector3.zero)
                 transform.Rotate(angularVelocity * (Time.deltaTime * Mathf.Rad2Deg));
         }
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
     }
 
     public class Collider : Component

@@ -241,6 +241,13 @@ namespace UnityEngine
         /// <summary>Sends a trigger message (OnTriggerEnter/Stay/Exit) to every script on an object.</summary>
         public static void SendTrigger(GameObject target, string message, Collider other)
         {
+            // A contact with a solid (non-trigger) collider holds the other's body up until it ends.
+            var body = other?.GetComponent<Rigidbody>();
+            var solid = target.GetComponent<Collider>();
+            if (body != null && solid != null && !solid.isTrigger)
+            {
+                if (message == "OnTriggerExit") body.surfaces.Remove(target); else body.surfaces.Add(target);
+            }
             foreach (var c in target.components.ToArray())
                 if (c is Behaviour b && b.enabled) Call(b, message, other);
         }
