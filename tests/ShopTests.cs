@@ -240,6 +240,11 @@ public class ShopTests
 		Assert.Equal("ui/itemview/" + GameDataManager.viewItemTexAry[id], menu.items_view_item.graphics.drawn.Single().texture.name);
 		Assert.Equal(3, menu.items_view_bg.currentFrame);
 		Assert.Equal(bottom, menu.items_list_scroll.y);
+		// The 100 box's list is shorter than the icons: a tap past its end shows nothing new.
+		ClothingShopMenu.flgItems = 1;
+		Tap(menu.aryItemsIcon[80], MouseEvent.MOUSE_DOWN, 200);
+		Tap(menu.aryItemsIcon[80], MouseEvent.MOUSE_UP, 200);
+		Assert.Equal(3, menu.items_view_bg.currentFrame);
 	}
 
 	[Fact]
