@@ -134,6 +134,8 @@ public partial class ClothingShopMenu : MonoBehaviour {
 			if( setname.currentFrame >= 10 ) {
 				setname.gotoAndStop(13);
 				SEQUENCE = SEQ_NAME;
+				// The ranking reply left flgRankInfo at 1; SEQ_NAME edits the name at 0.
+				GameDataManager.flgRankInfo = 0;
 
 				flgMotion = false;
 			}
