@@ -1,0 +1,72 @@
+// The common start of every test: a fresh save folder, the engine's and the game's static state
+// as a new process has it, and the scenes built as the host builds them.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	protected readonly string saveFolder = Path.Combine(Path.GetTempPath(), "skate-test-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest()
+	{
+		Debug.output = Console.WriteLine;
+		Application.persistentDataPath = saveFolder;
+		Scenes.ServerURL = "http://127.0.0.1:9/";
+		Restart();
+		AndroidPurchases.Reset();
+		AdClient.StateOnADC = "Wait";
+		ClothingShopMenu.desidePark = ClothingShopMenu.DESIDE_NONE;
+		ClothingShopMenu.desideMode = ClothingShopMenu.DESIDE_FREE;
+	}
+
+	/// <summary>What a new start of the program has: no scene, the clock at 0, no saved data loaded.</summary>
+	protected static void Restart()
+	{
+		Engine.ClearScene();
+		Time.time = 0;
+		Time.timeScale = 1;
+		Input.SetTouches();
+		Input.SetKey(KeyCode.Escape, false);
+		Application.quitRequested = false;
+		GameDataManager.flgOnGame = false;
+		GameDataManager.currentHaveShirts = new UnityScript.Lang.Array();
+		GameDataManager.currentHaveCap = new UnityScript.Lang.Array();
+		GameDataManager.currentHavePants = new UnityScript.Lang.Array();
+		GameDataManager.currentHaveBoard = new UnityScript.Lang.Array();
+		GameDataManager.currentHaveShoes = new UnityScript.Lang.Array();
+	}
+
+	/// <summary>The menu's start: the saved data is built or read.</summary>
+	protected static void StartMenu()
+	{
+		Scenes.Load("SelectArea");
+		Scenes.Run(5);
+	}
+
+	/// <summary>A park entered from the menu with the park and mode chosen there.</summary>
+	protected static void EnterPark(string scene, int park, int mode)
+	{
+		StartMenu();
+		ClothingShopMenu.desidePark = park;
+		ClothingShopMenu.desideMode = mode;
+		Scenes.Load(scene);
+		Scenes.Run(2);
+	}
+
+	protected static T Find<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
+
+	protected static void Contact(string phase, string target)
+	{
+		Engine.SendTrigger(GameObject.Find(target), "OnTrigger" + phase, GameObject.Find("Skater").GetComponent<Collider>());
+	}
+
+	public void Dispose()
+	{
+		Engine.ClearScene();
+		if (Directory.Exists(saveFolder)) Directory.Delete(saveFolder, true);
+	}
+}

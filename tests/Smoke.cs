@@ -1,3 +1,0 @@
-using Xunit;
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-public class Smoke { [Fact] public void Builds() { Assert.True(true); } }
