@@ -183,4 +183,101 @@ public class ProfileTests : IDisposable
 		Assert.Equal(2, GameDataManager.currentHaveShirts.length);
 		Assert.Equal(1, m.com_motion.currentFrame);
 	}
+
+	[Fact]
+	public void ChoosingRules_EquippedNeverSoldOrUsedUp_WorthlessNotSold_NoKeepsEverything()
+	{
+		GameDataManager.addItemShirts(2);
+		GameDataManager.addItemShirts(3);
+		GameDataManager.currentEquipIndex[0] = 1;   // item 0 (worth nothing) is not worn
+		OpenShirts();
+		Assert.Equal(new[] { 1, 2, 1 }, Buttons(3));
+
+		Tap(m.com_sell);
+		Assert.Equal(3, m.com_motion.currentFrame);
+		Pick(m.tex_btn_ary[1]);
+		Pick(m.tex_btn_ary[0]);
+		Assert.Equal(new[] { 1, 2, 1 }, Buttons(3));
+		Pick(m.tex_btn_ary[2]);
+		Assert.Equal(new[] { 1, 2, 4 }, Buttons(3));
+		Tap(m.com_sell);
+		Tap(m.quit_no);
+		Assert.Equal((ClothingShopMenu.SEQ_PROFILE_TEXTURE, 0, 3, 0), (ClothingShopMenu.SEQUENCE, m.flgQuit, GameDataManager.currentHaveShirts.length, GameDataManager.currentHaveCoin));
+		Assert.Null(m.quit.parent);
+
+		Tap(m.com_recycle);                         // the sale's mark goes
+		Assert.Equal(2, m.com_motion.currentFrame);
+		Assert.Equal(new[] { 1, 2, 1 }, Buttons(3));
+		Pick(m.tex_btn_ary[1]);                     // the worn item may take stats
+		Pick(m.tex_btn_ary[1]);
+		Pick(m.tex_btn_ary[0]);
+		Pick(m.tex_btn_ary[2]);                     // a second source replaces the first
+		Assert.Equal(new[] { 1, 5, 3 }, Buttons(3));
+
+		Tap(m.com_sell);
+		Tap(m.com_sell);                            // nothing chosen: choosing stops
+		Assert.Equal(1, m.com_motion.currentFrame);
+		Assert.Equal(new[] { 1, 2, 1 }, Buttons(3));
+		Tap(m.com_recycle);
+		Pick(m.tex_btn_ary[0]);
+		Tap(m.com_recycle);                         // a target alone asks nothing
+		Assert.Equal((1, 0), (m.com_motion.currentFrame, m.flgQuit));
+	}
+
+	[Fact]
+	public void DragScrollsWithinTheOwnedButtonsAndPicksNothing()
+	{
+		GameDataManager.addItemShirts(2);
+		GameDataManager.addItemShirts(3);
+		OpenShirts();
+		Pick(m.tex_btn_ary[1], 300, 100);
+		Assert.Equal((-200f, 0), (m.tex_scroll.y, GameDataManager.tryEquipIndex[0]));
+		Pick(m.tex_btn_ary[2], 300, 0);
+		Assert.Equal(-240f, m.tex_scroll.y);        // the last owned button's y
+		Pick(m.tex_btn_ary[0], 0, 500);
+		Assert.Equal(0f, m.tex_scroll.y);
+		Assert.Equal(new[] { 2, 1, 1 }, Buttons(3));
+	}
+
+	[Fact]
+	public void OkDropsTheTriedItem_AndOpeningStartsFromTheWornOne()
+	{
+		GameDataManager.addItemShirts(12);
+		GameDataManager.tryEquipIndex[0] = 1;       // left over from an earlier visit
+		OpenShirts();
+		Assert.Equal(0, GameDataManager.tryEquipIndex[0]);
+		Assert.Equal(new[] { 2, 1 }, Buttons(2));
+		Pick(m.tex_btn_ary[1]);
+		m.flgMotion = true;
+		Tap(m.com_ok);
+		Assert.Equal(1, GameDataManager.tryEquipIndex[0]);
+		m.flgMotion = false;
+
+		Tap(m.com_ok);
+		Assert.Equal((0, 0), (GameDataManager.tryEquipIndex[0], GameDataManager.currentEquipIndex[0]));
+		Assert.Equal(new[] { 1, 8, 10 }, Frames(m.aryNumOllieHead));
+		Assert.True(ClothingShopMenu.FLG_YET_RESET);
+		Assert.Equal((ClothingShopMenu.SEQ_PROFILE_TEXTURE_OUT, "", true), (ClothingShopMenu.SEQUENCE, m.flgMat, m.flgMotion));
+		Assert.True(m.texture_select.isPlaying && m.texture_select.currentFrame == 1 && m.tab_profile.currentFrame == 12);
+	}
+
+	[Fact]
+	public void QuitClip_OkClosesOnlyAlerts_NoOnlyQuestions()
+	{
+		ClothingShopMenu.SEQUENCE = ClothingShopMenu.SEQ_SHOP_COINSELECT;
+		m.putOkAlert(9);
+		Tap(m.quit_no);
+		Assert.Equal((9, m.stage), (m.flgQuit, m.quit.parent));
+		Tap(m.quit_ok);
+		Assert.Equal((0, null, ClothingShopMenu.SEQ_SHOP_COINSELECT), (m.flgQuit, m.quit.parent, ClothingShopMenu.SEQUENCE));
+
+		m.preSeq = ClothingShopMenu.SEQ_PROFILE_DEF;
+		ClothingShopMenu.SEQUENCE = ClothingShopMenu.SEQ_QUIT;
+		m.putOkAlert(1);                            // the question that Escape asks
+		Tap(m.quit_ok);
+		Assert.Equal(1, m.flgQuit);
+		m.toQuitOff(null);
+		Assert.Equal((0, null, ClothingShopMenu.SEQ_PROFILE_DEF), (m.flgQuit, m.quit.parent, ClothingShopMenu.SEQUENCE));
+		Assert.False(Application.quitRequested);
+	}
 }
