@@ -1,6 +1,5 @@
 using UnityEngine;
 using Boo.Lang.Runtime;
-using pumpkin.display;
 using pumpkin.events;
 
 public partial class ClothingShopMenu : MonoBehaviour
@@ -29,7 +28,10 @@ public partial class ClothingShopMenu : MonoBehaviour
 		flgMotion = true;
 	}
 
-	/// <summary>The tryEquipIndex/currentEquipIndex slot of a category: 0 shirts, 1 cap, 2 pants, 3 board, 4 shoes.</summary>
+	/// <summary>
+	/// A category's slot in tryEquipIndex and currentEquipIndex: 0 shirts, 1 cap, 2 pants, 3 board,
+	/// 4 shoes.
+	/// </summary>
 	public static int matSlot(string kind){
 		if(kind == "cap") return 1;
 		if(kind == "pants") return 2;
