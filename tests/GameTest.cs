@@ -47,10 +47,9 @@ public abstract class GameTest : IDisposable
 		Scenes.Run(5);
 	}
 
-	/// <summary>A park entered from the menu with the park and mode chosen there.</summary>
+	/// <summary>A park entered from the started menu with the park and mode chosen there.</summary>
 	protected static void EnterPark(string scene, int park, int mode)
 	{
-		StartMenu();
 		ClothingShopMenu.desidePark = park;
 		ClothingShopMenu.desideMode = mode;
 		Scenes.Load(scene);

@@ -1,0 +1,156 @@
+using System;
+using UnityEngine;
+using pumpkin.display;
+using Xunit;
+
+/// <summary>A run in a park as a player plays it: touches on the pads, contacts with the park's objects.</summary>
+public class ParkTests : GameTest
+{
+	uniswf hud;
+	skater rider;
+	score points;
+
+	/// <summary>Score attack in the sunny park, chosen on the started menu.</summary>
+	void EnterSunnyScoreAttack()
+	{
+		StartMenu();
+		EnterPark("ParkA", ClothingShopMenu.DESIDE_SUNNY, ClothingShopMenu.DESIDE_SCORE);
+		hud = Find<uniswf>("subcam");
+		rider = Find<skater>("attach");
+		points = Find<score>("attach");
+		Scenes.Run(10);
+	}
+
+	/// <summary>A finger on a pad, dy from its centre (stage coordinates, y down).</summary>
+	static void Touch(int finger, DisplayObject pad, float dy, TouchPhase phase)
+	{
+		Input.SetTouches(new Touch { fingerId = finger, position = new Vector2(pad.x + pad.width / 2, Screen.height - (pad.y + pad.height / 2 + dy)), phase = phase });
+	}
+
+	/// <summary>On the ground, pushing forward for a second, then the finger is lifted.</summary>
+	void RideOff()
+	{
+		Contact("Enter", "Ground");
+		Scenes.Run(40);
+		Touch(0, hud.btn_push, -hud.btn_push.height / 4, TouchPhase.Began);
+		Scenes.Run(1);
+		Touch(0, hud.btn_push, -hud.btn_push.height / 4, TouchPhase.Stationary);
+		Scenes.Run(30);
+		Input.SetTouches();
+		Scenes.Run(1);
+	}
+
+	/// <summary>An ollie held until its lift is spent, leaving the ground.</summary>
+	void Ollie()
+	{
+		Touch(1, hud.btn_ollie, 0, TouchPhase.Began);
+		Scenes.Run(1);
+		Contact("Exit", "Ground");
+		Touch(1, hud.btn_ollie, 0, TouchPhase.Stationary);
+		while (rider.ollieForceCnt < 22) Scenes.Run(1);
+		Input.SetTouches();
+	}
+
+	void FallTo(float vy)
+	{
+		while (GameObject.Find("Skater").GetComponent<Rigidbody>().velocity.y > vy) Scenes.Run(1);
+	}
+
+	/// <summary>What score.addScore gives for the trick as it stands, as its rules say, in the sunny park.</summary>
+	float Expected()
+	{
+		Vector3 end = GameObject.Find("Skater").transform.position;
+		float lenX = Mathf.Floor(Mathf.Abs(end.x - points.currentStPos.x));
+		float lenZ = Mathf.Floor(Mathf.Abs(end.z - points.currentStPos.z));
+		float lenH = points.maxH == 0 ? 0 : Mathf.Floor(Mathf.Abs(points.maxH - points.currentStPos.y));
+		float sum = Mathf.Round((Mathf.Sqrt(lenX * lenX + lenZ * lenZ) + lenH * 8) * 10 + points.turn / 4 + points.railPoint / 6);
+		if (points.comboNum > 1) sum *= 1 + points.comboNum / 10;
+		if (points.velRatio > 1) sum *= 1 + points.velRatio / 20;
+		return Mathf.Round(sum * 1.1f);
+	}
+
+	[Fact]
+	public void TrickLandedScoresWithItsSpeedAndParkBonusesThenJoinsTheTotal()
+	{
+		EnterSunnyScoreAttack();
+		RideOff();
+		Ollie();
+		Assert.Equal(rider.POS_OLLIE, rider.flgPos);
+		FallTo(2.5f);
+		Assert.True(points.velRatio > 1);
+		float expected = Expected();
+		Contact("Enter", "Ground");
+
+		Assert.Equal(rider.POS_GROUND, rider.flgPos);
+		Assert.True(expected >= 10);
+		Assert.Equal(expected, points.addNum);
+		Scenes.Run(70);
+		Assert.Equal(expected, points.totalScore);
+		Assert.Equal(0, points.addNum);
+	}
+
+	[Fact]
+	public void GrindAddsItsRailPointsAndItsRailToTheTrick()
+	{
+		EnterSunnyScoreAttack();
+		RideOff();
+		Ollie();
+		Contact("Enter", "Rail");
+		Assert.Equal(rider.POS_RAIL, rider.flgPos);
+		Assert.Equal(1f, points.comboNum);
+		for (int i = 0; i < 20; i++) { Contact("Stay", "Rail"); Scenes.Run(1); }
+		Contact("Exit", "Rail");
+		Assert.Equal(rider.POS_NO, rider.flgPos);
+		Assert.True(points.railPoint > 0);
+		Assert.Equal(GameObject.Find("Rail").transform.position, (Vector3)points.RailTrail[0]);
+		float expected = Expected();
+		Contact("Enter", "Ground");
+
+		Assert.Equal(expected, points.addNum);
+		Assert.Equal(0, points.railPoint);
+		Assert.Equal(1, points.PrevRailTrail1.length);
+	}
+
+	[Fact]
+	public void LandingOnABankFromAnOllieScoresAndRidesTheBank()
+	{
+		EnterSunnyScoreAttack();
+		RideOff();
+		Ollie();
+		FallTo(2.5f);
+		float expected = Expected();
+		Contact("Enter", "BankA");
+
+		Assert.Equal(rider.POS_BANK, rider.flgPos);
+		Assert.Equal(expected, points.addNum);
+		Assert.NotEqual(Vector3.zero, rider.Trans.eulerAngles);
+		Contact("Exit", "BankA");
+		Assert.Equal(rider.POS_NO, rider.flgPos);
+	}
+
+	[Fact]
+	public void ScoreAttackResultSavesTheBestScoreAndCreditsTheCoins()
+	{
+		EnterSunnyScoreAttack();
+		Contact("Enter", "CoinModelA");
+		Contact("Enter", "CoinModelB");
+		RideOff();
+		Ollie();
+		FallTo(2.5f);
+		Contact("Enter", "Ground");
+		Scenes.Run(70);
+		float total = points.totalScore;
+		Assert.True(total > 0);
+
+		var clock = Find<timer>("attach");
+		while (clock.flgSetDB == 0 && Time.time < 200) Scenes.Run(1);
+
+		Assert.Equal((int)total, GameDataManager.scoreSunny);
+		Assert.Equal(20, GameDataManager.currentHaveCoin);
+		Assert.Equal(80, GameDataManager.lastParkCoin);
+		Restart();
+		StartMenu();
+		Assert.Equal((int)total, GameDataManager.scoreSunny);
+		Assert.Equal(20, GameDataManager.currentHaveCoin);
+	}
+}
