@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task<byte[]> task;
         public readonly string url;
+        readonly int frame = Engine.frameCount;
 
         public WWW(string url) : this(url, null) { }
 
@@ -39,7 +40,8 @@ namespace UnityEngine
 
         public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
 
-        public bool isDone => task.IsCompleted;
+        /// <summary>As in Unity, a request is never done before the frame after the one that made it.</summary>
+        public bool isDone => task.IsCompleted && Engine.frameCount > frame;
         public float progress => task.IsCompleted ? 1f : 0f;
         public string error => !task.IsCompleted ? null : task.IsFaulted ? (task.Exception.GetBaseException().Message) : null;
         public byte[] bytes => task.IsCompletedSuccessfully ? task.Result : new byte[0];
