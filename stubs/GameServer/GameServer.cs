@@ -12,23 +12,23 @@ using System.Text;
 using System.Text.Json;
 using System.Web;
 
-public class Player
-{
-	public int Id { get; set; }
-	public string Name { get; set; } = "";
-	public DateTime LastSeen { get; set; }
-	/// <summary>Score and the day it was sent, by ranking ("RANK_PARK_A" … "RANK_EVENT_C").</summary>
-	public Dictionary<string, Entry> Scores { get; set; } = new Dictionary<string, Entry>();
-}
-
-public class Entry
-{
-	public int Score { get; set; }
-	public DateTime Date { get; set; }
-}
-
 public class GameServer
 {
+	public class Player
+	{
+		public int Id { get; set; }
+		public string Name { get; set; } = "";
+		public DateTime LastSeen { get; set; }
+		/// <summary>Score and the day it was sent, by ranking ("RANK_PARK_A" … "RANK_EVENT_C").</summary>
+		public Dictionary<string, Entry> Scores { get; set; } = new Dictionary<string, Entry>();
+	}
+
+	public class Entry
+	{
+		public int Score { get; set; }
+		public DateTime Date { get; set; }
+	}
+
 	static readonly string[] Fields = { "scoreParkA", "scoreParkB", "scoreParkC", "scoreParkD", "scoreParkE", "scoreParkF", "scoreParkG", "scoreEventA", "scoreEventB", "scoreEventC" };
 	static readonly string[] Ranks = { "RANK_PARK_A", "RANK_PARK_B", "RANK_PARK_C", "RANK_PARK_D", "RANK_PARK_E", "RANK_PARK_F", "RANK_PARK_G", "RANK_EVENT_A", "RANK_EVENT_B", "RANK_EVENT_C" };
 	readonly Dictionary<int, Player> players = new Dictionary<int, Player>();
@@ -44,23 +44,37 @@ public class GameServer
 	public static void Main(string[] args)
 	{
 		int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
-		var server = new GameServer(args.Length > 1 ? args[1] : null);
+		Start(port, args.Length > 1 ? args[1] : null);
+		Console.WriteLine($"game server on http://127.0.0.1:{port}/");
+		System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+	}
+
+	/// <summary>Answers requests on 127.0.0.1:port on a background thread until the listener stops.</summary>
+	public static HttpListener Start(int port, string dataFile)
+	{
+		var server = new GameServer(dataFile);
 		var listener = new HttpListener();
 		listener.Prefixes.Add($"http://127.0.0.1:{port}/");
 		listener.Start();
-		Console.WriteLine($"game server on http://127.0.0.1:{port}/");
-		while (true)
+		new System.Threading.Thread(() =>
 		{
-			var ctx = listener.GetContext();
-			string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-			var form = HttpUtility.ParseQueryString(body);
-			string reply = ctx.Request.Url.AbsolutePath.EndsWith("_main.php") ? server.Main(form)
-				: ctx.Request.Url.AbsolutePath.EndsWith("_rank.php") ? server.Rank(form) : null;
-			ctx.Response.StatusCode = reply == null ? 404 : 200;
-			var bytes = Encoding.UTF8.GetBytes(reply ?? "");
-			ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-			ctx.Response.Close();
-		}
+			while (listener.IsListening)
+			{
+				HttpListenerContext ctx;
+				try { ctx = listener.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+				string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+				var form = HttpUtility.ParseQueryString(body);
+				string reply;
+				lock (server)
+					reply = ctx.Request.Url.AbsolutePath.EndsWith("_main.php") ? server.Main(form)
+						: ctx.Request.Url.AbsolutePath.EndsWith("_rank.php") ? server.Rank(form) : null;
+				ctx.Response.StatusCode = reply == null ? 404 : 200;
+				var bytes = Encoding.UTF8.GetBytes(reply ?? "");
+				ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				ctx.Response.Close();
+			}
+		}) { IsBackground = true }.Start();
+		return listener;
 	}
 
 	Player Known(int id)
