@@ -77,9 +77,14 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>One frame; a touch that began or moved is held still after it, one that ended is lifted.</summary>
+	/// <summary>
+	/// One frame; a touch that began or moved is held still after it, one that ended is lifted.
+	/// A frame takes 5 ms at least, so that the server's reply (real time) comes within the game's
+	/// timeout of 5 s (150 frames).
+	/// </summary>
 	static void Frame()
 	{
+		System.Threading.Thread.Sleep(5);
 		Scenes.Run(1);
 		foreach (var t in touches.Values.ToArray())
 		{

@@ -59,7 +59,7 @@ public partial class HostTests : IDisposable
 		Assert.True(score.totalScore > 0);
 
 		// The three minutes run out; the result's taps lead back to the menu.
-		Type("frames 5500");
+		Scenes.Run(5500);
 		var result = (MovieClipPlayer)MovieClipOverlayCameraBehaviour.instance.stage.Find("Result");
 		Assert.Equal(78, result.currentFrame);
 		Type("tap Result", "frames 40");
