@@ -37,13 +37,13 @@ public partial class HostTests : IDisposable
 	[Fact]
 	public void ScoreAttackInTheSunnyParkScoresALandedOllieAndEndsWithTheResult()
 	{
+		// The menu's data manager loads the save first, as on every start; then the park is chosen.
+		Scenes.Load("SelectArea");
+		Type("frames 10");
 		ClothingShopMenu.desidePark = ClothingShopMenu.DESIDE_SUNNY;
 		ClothingShopMenu.desideMode = ClothingShopMenu.DESIDE_SCORE;
 		ClothingShopMenu.displayWidth = Screen.width;
 		ClothingShopMenu.displayHeight = Screen.width / 1.666f;
-		// The menu's data manager loads the save first, as on every start.
-		Scenes.Load("SelectArea");
-		Type("frames 10");
 		Assert.Equal("ParkA", Scenes.Load("parka"));
 		var hud = (uniswf)GameObject.Find("subcam").GetComponent("uniswf");
 		var score = (score)GameObject.Find("attach").GetComponent("score");
