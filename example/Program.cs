@@ -60,7 +60,8 @@ public static class Program
 				Engine.SendTrigger(target, "OnTrigger" + char.ToUpper(a[1][0]) + a[1].Substring(1), skater.GetComponent<Collider>());
 				break;
 			case "clips":
-				foreach (var c in MovieClipOverlayCameraBehaviour.instance.stage.Collect()) PrintClip(c);
+				foreach (var c in MovieClipOverlayCameraBehaviour.instance.stage.Collect())
+					if (a.Length < 2 || PathOf(c).StartsWith(a[1])) PrintClip(c);
 				break;
 			case "object":
 				var go = GameObject.Find(a[1]);
@@ -101,10 +102,16 @@ public static class Program
 		return (x, y);
 	}
 
-	static void PrintClip(DisplayObject c)
+	static string PathOf(DisplayObject c)
 	{
 		var path = c.name;
 		for (var p = c.parent; p != null && !(p is Stage); p = p.parent) path = p.name + "/" + path;
+		return path;
+	}
+
+	static void PrintClip(DisplayObject c)
+	{
+		var path = PathOf(c);
 		var frame = c is MovieClipPlayer m ? " frame " + m.currentFrame + (m.isPlaying ? " playing" : "") : "";
 		var drawn = c is Sprite s && s.graphics.drawn.Count > 0 ? " drew " + string.Join(",", s.graphics.drawn.Select(d => d.texture?.name)) : "";
 		Console.WriteLine($"{path} x {c.x:0.#} y {c.y:0.#} size {c.width:0.#}x{c.height:0.#}{frame}{drawn}{(c.visible ? "" : " hidden")}");

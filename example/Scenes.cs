@@ -22,6 +22,8 @@ public static class Scenes
 		Application.loadedLevelName = own;
 		if (own == "SelectArea") BuildMenu(); else BuildPark(own);
 		Engine.AwakeAll();
+		// The skater starts standing on the park's ground: the first contact the physics would report.
+		if (own != "SelectArea") Engine.SendTrigger(GameObject.Find("Ground"), "OnTriggerEnter", GameObject.Find("Skater").GetComponent<Collider>());
 		return own;
 	}
 

@@ -47,7 +47,7 @@ public partial class HostTests : IDisposable
 		Assert.Equal("ParkA", Scenes.Load("parka"));
 		var hud = (uniswf)GameObject.Find("subcam").GetComponent("uniswf");
 		var score = (score)GameObject.Find("attach").GetComponent("score");
-		Type("trigger enter Ground", "frames 10");
+		Type("frames 10");
 		Assert.Equal("scoreattack", hud.mode);
 		Assert.NotNull(MovieClipOverlayCameraBehaviour.instance.stage.Find("Score"));
 
