@@ -26,8 +26,9 @@ public static class Program
 		{
 			var a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (a.Length == 0 || a[0].StartsWith("#")) continue;
+			// As Unity's console does, an exception is printed and the game goes on.
 			try { if (!Command(a)) break; }
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Console.WriteLine("? " + line); }
+			catch (Exception e) { Console.WriteLine(e); }
 		}
 	}
 
