@@ -26,8 +26,9 @@ public static class Program
 		{
 			var a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (a.Length == 0 || a[0].StartsWith("#")) continue;
+			// As Unity's console does, an exception is printed and the game goes on.
 			try { if (!Command(a)) break; }
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Console.WriteLine("? " + line); }
+			catch (Exception e) { Console.WriteLine(e); }
 		}
 	}
 
@@ -60,7 +61,8 @@ public static class Program
 				Engine.SendTrigger(target, "OnTrigger" + char.ToUpper(a[1][0]) + a[1].Substring(1), skater.GetComponent<Collider>());
 				break;
 			case "clips":
-				foreach (var c in MovieClipOverlayCameraBehaviour.instance.stage.Collect()) PrintClip(c);
+				foreach (var c in MovieClipOverlayCameraBehaviour.instance.stage.Collect())
+					if (a.Length < 2 || PathOf(c).StartsWith(a[1])) PrintClip(c);
 				break;
 			case "object":
 				var go = GameObject.Find(a[1]);
@@ -77,9 +79,14 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>One frame; a touch that began or moved is held still after it, one that ended is lifted.</summary>
+	/// <summary>
+	/// One frame; a touch that began or moved is held still after it, one that ended is lifted.
+	/// A frame takes 5 ms at least, so that the server's reply (real time) comes within the game's
+	/// timeout of 5 s (150 frames).
+	/// </summary>
 	static void Frame()
 	{
+		System.Threading.Thread.Sleep(5);
 		Scenes.Run(1);
 		foreach (var t in touches.Values.ToArray())
 		{
@@ -96,10 +103,16 @@ public static class Program
 		return (x, y);
 	}
 
-	static void PrintClip(DisplayObject c)
+	static string PathOf(DisplayObject c)
 	{
 		var path = c.name;
 		for (var p = c.parent; p != null && !(p is Stage); p = p.parent) path = p.name + "/" + path;
+		return path;
+	}
+
+	static void PrintClip(DisplayObject c)
+	{
+		var path = PathOf(c);
 		var frame = c is MovieClipPlayer m ? " frame " + m.currentFrame + (m.isPlaying ? " playing" : "") : "";
 		var drawn = c is Sprite s && s.graphics.drawn.Count > 0 ? " drew " + string.Join(",", s.graphics.drawn.Select(d => d.texture?.name)) : "";
 		Console.WriteLine($"{path} x {c.x:0.#} y {c.y:0.#} size {c.width:0.#}x{c.height:0.#}{frame}{drawn}{(c.visible ? "" : " hidden")}");

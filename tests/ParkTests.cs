@@ -30,7 +30,6 @@ public class ParkTests : GameTest
 	/// <summary>On the ground, pushing forward for a second, then the finger is lifted.</summary>
 	void RideOff()
 	{
-		Contact("Enter", "Ground");
 		Scenes.Run(40);
 		Touch(0, hud.btn_push, -hud.btn_push.height / 4, TouchPhase.Began);
 		Scenes.Run(1);
