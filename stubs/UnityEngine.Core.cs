@@ -296,8 +296,9 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 640;
-        public static int height = 1136;
+        // A phone held sideways, as the game is played.
+        public static int width = 1136;
+        public static int height = 640;
     }
 
     public enum KeyCode { None = 0, Escape = 27 }

@@ -58,6 +58,14 @@ public abstract class GameTest : IDisposable
 
 	protected static T Find<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
 
+	/// <summary>A player's tap on the clip at that stage path, as the host's "tap" command does it.</summary>
+	protected static void Tap(string path)
+	{
+		var clip = MovieClipOverlayCameraBehaviour.instance.stage.Find(path);
+		Assert.True(clip != null, "no clip " + path);
+		Program.Command(new[] { "tap", path });
+	}
+
 	protected static void Contact(string phase, string target)
 	{
 		Engine.SendTrigger(GameObject.Find(target), "OnTrigger" + phase, GameObject.Find("Skater").GetComponent<Collider>());
