@@ -7,8 +7,7 @@ public class admob : MonoBehaviour
 {
     /// <summary>True while an interstitial is on screen; none ever is.</summary>
     public bool flgOnAd;
-    public int loadRequests;
-    public void CreateAndLoadInterstitial() { loadRequests++; }
+    public void CreateAndLoadInterstitial() { }
     public void endFade() { flgOnAd = false; }
 }
 

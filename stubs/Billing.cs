@@ -9,12 +9,11 @@ public class AndroidPurchases
     public static string currentOrderId = "";
     public static bool flgRestore;
     public static string iablog = "";
-    public static bool billingStarted;
     public static readonly List<string> requested = new List<string>();
     static readonly HashSet<string> purchased = new HashSet<string>();
 
-    public static void StartInAppBilling() { billingStarted = true; }
-    public static void StopInAppBilling() { billingStarted = false; }
+    public static void StartInAppBilling() { }
+    public static void StopInAppBilling() { }
     /// <summary>The purchase is asked for and never completes.</summary>
     public static void PurchaseItem(string item) { requested.Add(item); }
     public static bool HasPurchased(string item) => purchased.Contains(item);

@@ -38,8 +38,7 @@ namespace pumpkin.display
         public string name = "";
         public float x, y, rotation;
         public float scaleX = 1f, scaleY = 1f;
-        public bool visible = true, mouseEnabled = true;
-        public float alpha = 1f;
+        public bool mouseEnabled = true;
         /// <summary>The clip's own size at scale 1.</summary>
         public float baseWidth = 100f, baseHeight = 100f;
         public DisplayObjectContainer parent { get; internal set; }
@@ -56,12 +55,6 @@ namespace pumpkin.display
             if (!l.Contains(listener)) l.Add(listener);
         }
 
-        public void removeEventListener(string type, EventDispatcherCallback listener)
-        {
-            if (listeners.TryGetValue(type, out var l)) l.Remove(listener);
-        }
-
-        public bool hasEventListener(string type) => listeners.TryGetValue(type, out var l) && l.Count > 0;
 
         /// <summary>Sends the event to this clip's listeners, then to each parent's (bubbling).</summary>
         public void dispatchEvent(MouseEvent e)
@@ -79,8 +72,6 @@ namespace pumpkin.display
     public class DisplayObjectContainer : DisplayObject
     {
         internal readonly List<DisplayObject> children = new List<DisplayObject>();
-        public IReadOnlyList<DisplayObject> Children => children;
-        public int numChildren => children.Count;
 
         public DisplayObject addChild(DisplayObject child)
         {
@@ -96,8 +87,6 @@ namespace pumpkin.display
             if (child != null && children.Remove(child)) child.parent = null;
             return child;
         }
-
-        public bool contains(DisplayObject child) { for (var p = child; p != null; p = p.parent) if (p == this) return true; return false; }
 
         /// <summary>The named child; the same one each time (made on first use, as the symbol holds it).</summary>
         public virtual DisplayObject getChildByName(string name)

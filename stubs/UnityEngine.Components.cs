@@ -11,7 +11,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Quaternion localRotation { get => rotation; set => rotation = value; }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 forward => rotation * Vector3.forward;
         public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
         public void Rotate(Vector3 e) => Rotate(e.x, e.y, e.z);
     }
@@ -132,11 +131,10 @@ namespace UnityEngine
         public float volume = 1f, pitch = 1f;
         public bool mute, loop;
         public bool isPlaying;
-        public AudioClip lastPlayed;
         public readonly List<AudioClip> played = new List<AudioClip>();
-        public void Play() { isPlaying = true; lastPlayed = clip; played.Add(clip); }
+        public void Play() { isPlaying = true; played.Add(clip); }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { lastPlayed = c; played.Add(c); }
+        public void PlayOneShot(AudioClip c) { played.Add(c); }
     }
 
     public class ParticleEmitter : Component

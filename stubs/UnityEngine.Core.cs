@@ -134,7 +134,6 @@ namespace UnityEngine
             return co;
         }
 
-        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
     }
 
     /// <summary>
@@ -153,8 +152,6 @@ namespace UnityEngine
         /// <summary>Called once a frame after Update: the SWF player's playback hooks in here.</summary>
         public static event Action AfterUpdate;
         public static int frameCount { get; private set; }
-
-        public static IReadOnlyList<GameObject> Objects => objects;
 
         /// <summary>Drops the current scene's objects and running coroutines (a scene change).</summary>
         public static void ClearScene()
@@ -208,7 +205,6 @@ namespace UnityEngine
         {
             Coroutine c => !c.done,
             WWW www => !www.isDone,
-            WaitForSeconds s => Time.time < s.until,
             _ => false,
         };
 
@@ -222,7 +218,6 @@ namespace UnityEngine
                 if (!top.MoveNext()) { co.stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-                if (y is WaitForSeconds s) s.until = Time.time + s.seconds;
                 co.waitingFor = y;
                 if (Waiting(y) || y == null || !(y is Coroutine || y is WWW)) return;
             }
@@ -253,11 +248,6 @@ namespace UnityEngine
         }
     }
 
-    public class WaitForSeconds
-    {
-        internal readonly float seconds; internal float until;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
 
     public static class Application
     {
@@ -290,8 +280,6 @@ namespace UnityEngine
         static System.Random rng = new System.Random();
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static float value => (float)rng.NextDouble();
-        public static float Range(float min, float max) => min + value * (max - min);
-        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
     }
 
     public static class Screen
@@ -309,7 +297,6 @@ namespace UnityEngine
     {
         public int fingerId;
         public Vector2 position;
-        public Vector2 deltaPosition;
         public TouchPhase phase;
     }
 
