@@ -115,6 +115,6 @@ public static class Program
 		var path = PathOf(c);
 		var frame = c is MovieClipPlayer m ? " frame " + m.currentFrame + (m.isPlaying ? " playing" : "") : "";
 		var drawn = c is Sprite s && s.graphics.drawn.Count > 0 ? " drew " + string.Join(",", s.graphics.drawn.Select(d => d.texture?.name)) : "";
-		Console.WriteLine($"{path} x {c.x:0.#} y {c.y:0.#} size {c.width:0.#}x{c.height:0.#}{frame}{drawn}{(c.visible ? "" : " hidden")}");
+		Console.WriteLine($"{path} x {c.x:0.#} y {c.y:0.#} size {c.width:0.#}x{c.height:0.#}{frame}{drawn}");
 	}
 }
