@@ -58,12 +58,32 @@ public abstract class GameTest : IDisposable
 
 	protected static T Find<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
 
-	/// <summary>A player's tap on the clip at that stage path, as the host's "tap" command does it.</summary>
-	protected static void Tap(string path)
+	protected static ClothingShopMenu Menu => Find<ClothingShopMenu>("Menu");
+
+	/// <summary>The menu's start run until its screens are built and the park list has come in.</summary>
+	protected static ClothingShopMenu MenuUp()
+	{
+		StartMenu();
+		Until(() => Menu.flgInitUiAll && !Menu.flgMotion);
+		return Menu;
+	}
+
+	/// <summary>Frames until done holds; a pause before each gives a server's reply the real time it needs.</summary>
+	protected static void Until(Func<bool> done, int pauseMs = 0)
+	{
+		for (int i = 0; i < 1000 && !done(); i++) { System.Threading.Thread.Sleep(pauseMs); Scenes.Run(1); }
+		Assert.True(done());
+	}
+
+	/// <summary>Frames until the menu rests in that sequence state, its motion over.</summary>
+	protected static void Settle(int seq, int pauseMs = 0) => Until(() => ClothingShopMenu.SEQUENCE == seq && !Menu.flgMotion, pauseMs);
+
+	/// <summary>A player's tap (or press, or release) on the clip at that stage path, as the host's command does it.</summary>
+	protected static void Tap(string path, string command = "tap")
 	{
 		var clip = MovieClipOverlayCameraBehaviour.instance.stage.Find(path);
 		Assert.True(clip != null, "no clip " + path);
-		Program.Command(new[] { "tap", path });
+		Program.Command(new[] { command, path });
 	}
 
 	protected static void Contact(string phase, string target)
