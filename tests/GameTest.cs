@@ -33,6 +33,7 @@ public abstract class GameTest : IDisposable
 		Input.SetKey(KeyCode.Escape, false);
 		Application.quitRequested = false;
 		GameDataManager.flgOnGame = false;
+		GameDataManager.flgRankInfo = 0;
 		GameDataManager.currentHaveShirts = new UnityScript.Lang.Array();
 		GameDataManager.currentHaveCap = new UnityScript.Lang.Array();
 		GameDataManager.currentHavePants = new UnityScript.Lang.Array();
