@@ -68,4 +68,27 @@ public class SkateTests : GameTest
 		}
 		finally { server.Stop(); }
 	}
+
+	[Fact]
+	public void OnlyTheDaysEventStarts()
+	{
+		MenuUp();
+		GameDataManager.eventTodayPark = 1;  // time attack's day
+		Tap("Tab/tab_event");
+		Settle(ClothingShopMenu.SEQ_EVENT_PARK_DEF);
+		Tap("ParkSelectEvent/acrossthedeck");
+		Tap("ParkSelectEvent/acrossthedeck");
+		Settle(ClothingShopMenu.SEQ_EVENT_MODE);
+		Tap("ModeSelect/bmotion/start");
+		Scenes.Run(20);
+		Assert.Equal("SelectArea", Application.loadedLevelName);
+		Tap("Tab/tab_event");  // back to the list, across still marked
+		Settle(ClothingShopMenu.SEQ_EVENT_PARK_ACROSS);
+		Tap("ParkSelectEvent/timeattack");
+		Tap("ParkSelectEvent/timeattack");
+		Settle(ClothingShopMenu.SEQ_EVENT_MODE);
+		Tap("ModeSelect/bmotion/start");
+		Until(() => Application.loadedLevelName != "SelectArea");
+		Assert.Equal(("eventA", "timeattack"), (Application.loadedLevelName, Find<uniswf>("subcam").mode));
+	}
 }
