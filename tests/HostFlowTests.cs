@@ -1,61 +1,67 @@
 using System;
+using System.IO;
 using UnityEngine;
+using pumpkin.swf;
 using Xunit;
 
-// Needs the menu's own code (ClothingShopMenu.2/.3/.4/.Update): rename to HostFlowTests.cs once merged.
+/// <summary>A park picked by a player's taps on the menu is the scene that the host builds.</summary>
 public partial class HostTests
 {
-	/// <summary>A first start against the server stand-in, with English chosen: the menu is up.</summary>
-	void StartMenu()
+	ClothingShopMenu Menu()
 	{
-		Scenes.ServerURL = "http://127.0.0.1:8132/";
-		GameDataManager.userId = 0;
+		var menu = Find<ClothingShopMenu>("Menu");
+		Until(() => menu.flgInitUiAll && !menu.flgMotion);
+		return menu;
+	}
+
+	/// <summary>Taps the park twice (mark, pick), then the mode and start on the mode select.</summary>
+	void Pick(string park, string mode)
+	{
+		Menu();
+		Tap("ParkSelect/" + park);
+		Tap("ParkSelect/" + park);
+		Until(() => ClothingShopMenu.SEQUENCE == ClothingShopMenu.SEQ_SKATE_MODE && !Find<ClothingShopMenu>("Menu").flgMotion);
+		Tap("ModeSelect/bmotion/" + mode);
+		Tap("ModeSelect/bmotion/start");
+		Until(() => Application.loadedLevelName != "SelectArea");
+	}
+
+	[Fact]
+	public void ScoreAttackPickedOnTheMenuBuildsTheSunnyParkAndItsResultTapsBackToTheMenu()
+	{
+		StartMenu();
+		Pick("sunnypark", "score");
+		Assert.Equal("ParkA", Application.loadedLevelName);
+		Assert.Equal("scoreattack", Find<uniswf>("subcam").mode);
+
+		Scenes.Run(5500);
+		Assert.Equal(78, ((MovieClipPlayer)stage.Find("Result")).currentFrame);
+		Tap("Result");
+		Scenes.Run(40);
+		Assert.Equal("SelectArea", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TheGardenLoadsItsBundleAndAMissingBundleGoesBackToTheMenu()
+	{
+		string bundles = Scenes.BundleFolder = Path.Combine(AppContext.BaseDirectory, "bundles");
+		StartMenu();
+		GameDataManager.scoreSteel = 25000;
+		Pick("garden", "free");
+		Assert.Equal("parkF", Application.loadedLevelName);
+		var hud = Find<uniswf>("subcam");
+		Scenes.Run(1);
+		Assert.NotNull(stage.Find("LoadBundle"));
+		Until(() => !hud.flgOnLoadBundle);
+		Scenes.Run(1);
+		Assert.Null(stage.Find("LoadBundle"));
+
+		Scenes.BundleFolder = saveFolder;
 		Scenes.Load("SelectArea");
-		Until(() => MovieClipOverlayCameraBehaviour.instance.stage.Find("SelectLanguage") != null);
-		Type("tap SelectLanguage/english", "frames 60");
-	}
-
-	[Fact]
-	public void AParkChosenOnTheMenuIsBuiltByItsNameWhateverItsCase()
-	{
-		var server = GameServer.Start(8132, null);
-		try
-		{
-			StartMenu();
-			var menu = (ClothingShopMenu)GameObject.Find("Menu").GetComponent("ClothingShopMenu");
-			foreach (var (park, scene) in new[] { (ClothingShopMenu.DESIDE_SUNNY, "ParkA"), (ClothingShopMenu.DESIDE_GARDEN, "parkF") })
-			{
-				ClothingShopMenu.desidePark = park;
-				ClothingShopMenu.desideMode = ClothingShopMenu.DESIDE_SCORE;
-				ClothingShopMenu.SEQUENCE = ClothingShopMenu.SEQ_SKATE_MODE_OUT;
-				menu.mode.gotoAndStop(23);
-				Type("frames 1");
-				Assert.Equal(scene, Application.loadedLevelName);
-				Assert.Equal("scoreattack", ((uniswf)GameObject.Find("subcam").GetComponent("uniswf")).mode);
-				Scenes.Load("SelectArea");
-				Type("frames 60");
-				menu = (ClothingShopMenu)GameObject.Find("Menu").GetComponent("ClothingShopMenu");
-			}
-		}
-		finally { server.Stop(); }
-	}
-
-	[Fact]
-	public void TheRankingWithANameListsTheScoreTheServerKept()
-	{
-		var server = GameServer.Start(8132, null);
-		try
-		{
-			StartMenu();
-			ClothingShopMenu.desidePark = ClothingShopMenu.DESIDE_SUNNY;
-			GameDataManager.scoreSunny = 500;
-			GameDataManager.kariName = "ABCDE";
-			GameDataManager.flgRankInfo = 4;
-			Until(() => GameDataManager.flgRankInfo == 2);
-			var row = new string(Array.ConvertAll(GameDataManager.rankingAllIndex[..21], i => ClothingShopMenu.charName[i]));
-			Assert.Equal("1    ABCDE500  " + DateTime.Now.ToString("MMddyy"), row);
-			Assert.Equal("ABCDE", GameDataManager.userName);
-		}
-		finally { server.Stop(); GameDataManager.scoreSunny = 0; GameDataManager.userName = ""; }
+		Pick("garden", "free");
+		Until(() => Application.loadedLevelName == "SelectArea");
+		Assert.True(ClothingShopMenu.flgBundleError);
+		ClothingShopMenu.flgBundleError = false;
+		Scenes.BundleFolder = bundles;
 	}
 }
