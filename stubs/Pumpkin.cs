@@ -194,6 +194,6 @@ public class MovieClipOverlayCameraBehaviour : MonoBehaviour
 {
     public static MovieClipOverlayCameraBehaviour instance;
     public Stage stage = new Stage();
-    public MovieClipOverlayCameraBehaviour() { instance = this; Engine.AfterUpdate -= Play; Engine.AfterUpdate += Play; }
+    public MovieClipOverlayCameraBehaviour() { instance = this; Engine.BeforeUpdate -= Play; Engine.BeforeUpdate += Play; }
     static void Play() => instance?.stage.advanceFrames();
 }

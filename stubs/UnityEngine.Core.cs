@@ -150,8 +150,12 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         /// <summary>Set every frame after the first; the frame's length in seconds before timeScale.</summary>
         public static float frameSeconds = 1f / 30f;
-        /// <summary>Called once a frame after Update: the SWF player's playback hooks in here.</summary>
-        public static event Action AfterUpdate;
+        /// <summary>
+        /// Called once a frame before Update: the SWF player's playback hooks in here, as its camera
+        /// behaviour moves the clips on right after it hands out the mouse events, so a clip that a
+        /// tap set playing has moved on when the scripts look at it.
+        /// </summary>
+        public static event Action BeforeUpdate;
         public static int frameCount { get; private set; }
 
         public static IReadOnlyList<GameObject> Objects => objects;
@@ -189,6 +193,7 @@ namespace UnityEngine
                 var r = Call(b, "Start");
                 if (r is IEnumerator e && b is MonoBehaviour mb) mb.StartCoroutine(e);
             }
+            BeforeUpdate?.Invoke();
             foreach (var go in objects.ToArray())
                 foreach (var c in go.components.ToArray())
                     if (c is Behaviour b && b.enabled && !pendingStart.Contains(b)) Call(b, "Update");
@@ -201,7 +206,6 @@ namespace UnityEngine
             }
             foreach (var go in objects.ToArray())
                 foreach (var c in go.components.ToArray()) c.Tick();
-            AfterUpdate?.Invoke();
         }
 
         static bool Waiting(object w) => w switch
