@@ -68,7 +68,9 @@ public static class Program
 				var go = GameObject.Find(a[1]);
 				if (go == null) { Console.WriteLine("no object " + a[1]); break; }
 				var body = go.GetComponent<Rigidbody>();
-				Console.WriteLine($"{go.name} position {go.transform.position} rotation {go.transform.eulerAngles} velocity {(body != null ? body.velocity.ToString() : "-")}");
+				var sound = go.GetComponent<AudioSource>();
+				Console.WriteLine($"{go.name} position {go.transform.position} rotation {go.transform.eulerAngles} velocity {(body != null ? body.velocity.ToString() : "-")}"
+					+ (sound != null ? $" sound {(sound.isPlaying ? "playing " + sound.clip?.name : "stopped")}" : ""));
 				break;
 			case "quit":
 				return false;
