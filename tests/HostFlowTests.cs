@@ -14,16 +14,21 @@ public partial class HostTests
 		return menu;
 	}
 
-	/// <summary>Taps the park twice (mark, pick), then the mode and start on the mode select.</summary>
+	/// <summary>Taps the park twice (mark, pick), then the mode's buttons and start on the mode select.</summary>
+	void Pick(string park, int modeSeq, params string[] modeTaps)
+	{
+		Tap(park);
+		Tap(park);
+		Until(() => ClothingShopMenu.SEQUENCE == modeSeq && !Find<ClothingShopMenu>("Menu").flgMotion);
+		foreach (var mode in modeTaps) Tap("ModeSelect/bmotion/" + mode);
+		Tap("ModeSelect/bmotion/start");
+		Until(() => Application.loadedLevelName != "SelectArea");
+	}
+
 	void Pick(string park, string mode)
 	{
 		Menu();
-		Tap("ParkSelect/" + park);
-		Tap("ParkSelect/" + park);
-		Until(() => ClothingShopMenu.SEQUENCE == ClothingShopMenu.SEQ_SKATE_MODE && !Find<ClothingShopMenu>("Menu").flgMotion);
-		Tap("ModeSelect/bmotion/" + mode);
-		Tap("ModeSelect/bmotion/start");
-		Until(() => Application.loadedLevelName != "SelectArea");
+		Pick("ParkSelect/" + park, ClothingShopMenu.SEQ_SKATE_MODE, mode);
 	}
 
 	[Fact]
@@ -63,5 +68,26 @@ public partial class HostTests
 		Assert.True(ClothingShopMenu.flgBundleError);
 		ClothingShopMenu.flgBundleError = false;
 		Scenes.BundleFolder = bundles;
+	}
+
+	[Fact]
+	public void TheDaysTimeAttackGivesItsItemAndTheResultsTapsLeadBackToTheMenu()
+	{
+		StartMenu();
+		Menu();
+		Tap("Tab/tab_event");
+		Scenes.Run(40);
+		Pick("ParkSelectEvent/timeattack", ClothingShopMenu.SEQ_EVENT_MODE);
+		Assert.Equal("eventA", Application.loadedLevelName);
+		Scenes.Run(180);
+		foreach (var mark in new[] { "Event1", "Event2", "Event3", "Goal" }) Contact("Enter", mark);
+		Scenes.Run(100);
+		Tap("Result");
+		Scenes.Run(30);
+		Assert.Equal(103, ((MovieClipPlayer)stage.Find("Result")).currentFrame);
+		Assert.Equal("ui/itemview/pants_l24", ((pumpkin.display.Sprite)stage.Find("SeeItemsView/motion/item")).graphics.drawn[0].texture.name);
+		Tap("Result");
+		Scenes.Run(150);
+		Assert.Equal("SelectArea", Application.loadedLevelName);
 	}
 }
