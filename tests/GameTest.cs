@@ -76,6 +76,17 @@ public abstract class GameTest : IDisposable
 		Assert.True(done());
 	}
 
+	/// <summary>A park or event tapped twice (marked, then picked), the mode's buttons, then start: its scene loads.</summary>
+	protected static void Pick(string park, int modeSeq, params string[] modeTaps)
+	{
+		Tap(park);
+		Tap(park);
+		Settle(modeSeq);
+		foreach (var mode in modeTaps) Tap("ModeSelect/bmotion/" + mode);
+		Tap("ModeSelect/bmotion/start");
+		Until(() => Application.loadedLevelName != "SelectArea");
+	}
+
 	/// <summary>Frames until the menu rests in that sequence state, its motion over.</summary>
 	protected static void Settle(int seq, int pauseMs = 0) => Until(() => ClothingShopMenu.SEQUENCE == seq && !Menu.flgMotion, pauseMs);
 

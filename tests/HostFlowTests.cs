@@ -7,37 +7,12 @@ using Xunit;
 /// <summary>A park picked by a player's taps on the menu is the scene that the host builds.</summary>
 public partial class HostTests
 {
-	ClothingShopMenu Menu()
-	{
-		var menu = Find<ClothingShopMenu>("Menu");
-		Until(() => menu.flgInitUiAll && !menu.flgMotion);
-		return menu;
-	}
-
-	/// <summary>Taps the park twice (mark, pick), then the mode's buttons and start on the mode select.</summary>
-	void Pick(string park, int modeSeq, params string[] modeTaps)
-	{
-		Tap(park);
-		Tap(park);
-		Until(() => ClothingShopMenu.SEQUENCE == modeSeq && !Find<ClothingShopMenu>("Menu").flgMotion);
-		foreach (var mode in modeTaps) Tap("ModeSelect/bmotion/" + mode);
-		Tap("ModeSelect/bmotion/start");
-		Until(() => Application.loadedLevelName != "SelectArea");
-	}
-
-	void Pick(string park, string mode)
-	{
-		Menu();
-		Pick("ParkSelect/" + park, ClothingShopMenu.SEQ_SKATE_MODE, mode);
-	}
-
 	[Fact]
 	public void ScoreAttackPickedOnTheMenuBuildsTheSunnyParkAndItsResultTapsBackToTheMenu()
 	{
-		StartMenu();
-		Pick("sunnypark", "score");
-		Assert.Equal("ParkA", Application.loadedLevelName);
-		Assert.Equal("scoreattack", Find<uniswf>("subcam").mode);
+		MenuUp();
+		Pick("ParkSelect/sunnypark", ClothingShopMenu.SEQ_SKATE_MODE, "score");
+		Assert.Equal(("ParkA", ClothingShopMenu.DESIDE_SCORE, "scoreattack"), (Application.loadedLevelName, ClothingShopMenu.desideMode, Find<uniswf>("subcam").mode));
 
 		Scenes.Run(5500);
 		Assert.Equal(78, ((MovieClipPlayer)stage.Find("Result")).currentFrame);
@@ -50,33 +25,41 @@ public partial class HostTests
 	public void TheGardenLoadsItsBundleAndAMissingBundleGoesBackToTheMenu()
 	{
 		string bundles = Scenes.BundleFolder = Path.Combine(AppContext.BaseDirectory, "bundles");
-		StartMenu();
+		MenuUp();
 		GameDataManager.scoreSteel = 25000;
-		Pick("garden", "free");
+		Pick("ParkSelect/garden", ClothingShopMenu.SEQ_SKATE_MODE, "free");
 		Assert.Equal("parkF", Application.loadedLevelName);
 		var hud = Find<uniswf>("subcam");
 		Scenes.Run(1);
 		Assert.NotNull(stage.Find("LoadBundle"));
-		Until(() => !hud.flgOnLoadBundle);
+		Until(() => !hud.flgOnLoadBundle, 5);
 		Scenes.Run(1);
 		Assert.Null(stage.Find("LoadBundle"));
 
 		Scenes.BundleFolder = saveFolder;
-		Scenes.Load("SelectArea");
-		Pick("garden", "free");
-		Until(() => Application.loadedLevelName == "SelectArea");
+		MenuUp();
+		Pick("ParkSelect/garden", ClothingShopMenu.SEQ_SKATE_MODE, "free");
+		Until(() => Application.loadedLevelName == "SelectArea", 5);
 		Assert.True(ClothingShopMenu.flgBundleError);
 		ClothingShopMenu.flgBundleError = false;
 		Scenes.BundleFolder = bundles;
 	}
 
 	[Fact]
-	public void TheDaysTimeAttackGivesItsItemAndTheResultsTapsLeadBackToTheMenu()
+	public void OnlyTheDaysEventStartsAndTimeAttacksResultGivesItsItemThenTheMenu()
 	{
-		StartMenu();
-		Menu();
+		MenuUp();
+		GameDataManager.eventTodayPark = 1;  // time attack's day
 		Tap("Tab/tab_event");
-		Scenes.Run(40);
+		Settle(ClothingShopMenu.SEQ_EVENT_PARK_DEF);
+		Tap("ParkSelectEvent/acrossthedeck");
+		Tap("ParkSelectEvent/acrossthedeck");
+		Settle(ClothingShopMenu.SEQ_EVENT_MODE);
+		Tap("ModeSelect/bmotion/start");
+		Scenes.Run(20);
+		Assert.Equal(ClothingShopMenu.SEQ_EVENT_MODE, ClothingShopMenu.SEQUENCE);
+		Tap("Tab/tab_event");  // back to the list, across still marked
+		Settle(ClothingShopMenu.SEQ_EVENT_PARK_ACROSS);
 		Pick("ParkSelectEvent/timeattack", ClothingShopMenu.SEQ_EVENT_MODE);
 		Assert.Equal("eventA", Application.loadedLevelName);
 		Scenes.Run(180);

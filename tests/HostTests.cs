@@ -9,13 +9,6 @@ public partial class HostTests : GameTest
 {
 	protected static Stage stage => MovieClipOverlayCameraBehaviour.instance.stage;
 
-	/// <summary>Frames until a network or file read has come in (it takes real time).</summary>
-	protected static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 1000 && !done(); i++) { Thread.Sleep(5); Scenes.Run(1); }
-		Assert.True(done());
-	}
-
 	[Fact]
 	public void AFirstStartTakesItsIdFromTheServerAndASecondStartReadsTheSave()
 	{
@@ -24,7 +17,7 @@ public partial class HostTests : GameTest
 		{
 			Scenes.ServerURL = "http://127.0.0.1:8131/";
 			Scenes.Load("SelectArea");
-			Until(() => stage.Find("SelectLanguage") != null);
+			Until(() => stage.Find("SelectLanguage") != null, 5);
 			Assert.Equal(1, GameDataManager.userId);
 			Tap("SelectLanguage/english");
 			Scenes.Run(1);
@@ -33,7 +26,7 @@ public partial class HostTests : GameTest
 			Restart();
 			Scenes.Load("SelectArea");
 			Assert.False(GameDataManager.flgSetDB);
-			Until(() => GameDataManager.flgSetDB);
+			Until(() => GameDataManager.flgSetDB, 5);
 			Assert.Equal((1, "en"), (GameDataManager.userId, GameDataManager.language));
 			Assert.Null(stage.Find("SelectLanguage"));
 		}

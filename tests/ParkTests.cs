@@ -152,4 +152,26 @@ public class ParkTests : GameTest
 		Assert.Equal((int)total, GameDataManager.scoreSunny);
 		Assert.Equal(20, GameDataManager.currentHaveCoin);
 	}
+
+	[Fact]
+	public void FallingIntoTheSeaParksWaterSplashesThenPutsTheSkaterBackNearWhereItFell()
+	{
+		MenuUp();
+		GameDataManager.scoreBig = 15000;  // the big park's line: the sea park is open
+		Pick("ParkSelect/seadeck", ClothingShopMenu.SEQ_SKATE_MODE, "free");
+		Assert.Equal("parkD", Application.loadedLevelName);
+		hud = Find<uniswf>("subcam");
+		Until(() => !hud.flgOnLoadBundle, 5);
+		Scenes.Run(10);
+		var body = GameObject.Find("Skater");
+		Contact("Exit", "Ground");
+		body.transform.position = new Vector3(50, -1, 100);
+		Contact("Enter", "Water");
+
+		Assert.Equal(hud.x_pause, hud.waterout.x);
+		Until(() => hud.getWateroutFrame() >= 32);
+		Assert.Equal((42f, 108f), (body.transform.position.x, body.transform.position.z));
+		Until(() => hud.waterout.x == 10000);
+		Assert.Equal("parkD", Application.loadedLevelName);
+	}
 }

@@ -13,17 +13,6 @@ public class SkateTests : GameTest
 	}
 
 	[Fact]
-	public void SunnyParkScoreAttackStart_LoadsParkA()
-	{
-		MenuUp();
-		PickPark("sunnypark");
-		Tap("ModeSelect/bmotion/score");
-		Tap("ModeSelect/bmotion/start");
-		Until(() => Application.loadedLevelName != "SelectArea");
-		Assert.Equal(("ParkA", ClothingShopMenu.DESIDE_SCORE), (Application.loadedLevelName, ClothingShopMenu.desideMode));
-	}
-
-	[Fact]
 	public void NightParkUnderTheSunnyLineDoesNotStart_AtTheLineItDoes()
 	{
 		MenuUp();
@@ -67,28 +56,5 @@ public class SkateTests : GameTest
 			Assert.StartsWith("1,0,1,C.   ,500,", GameDataManager.rankingText);  // the server kept the name it was sent
 		}
 		finally { server.Stop(); }
-	}
-
-	[Fact]
-	public void OnlyTheDaysEventStarts()
-	{
-		MenuUp();
-		GameDataManager.eventTodayPark = 1;  // time attack's day
-		Tap("Tab/tab_event");
-		Settle(ClothingShopMenu.SEQ_EVENT_PARK_DEF);
-		Tap("ParkSelectEvent/acrossthedeck");
-		Tap("ParkSelectEvent/acrossthedeck");
-		Settle(ClothingShopMenu.SEQ_EVENT_MODE);
-		Tap("ModeSelect/bmotion/start");
-		Scenes.Run(20);
-		Assert.Equal("SelectArea", Application.loadedLevelName);
-		Tap("Tab/tab_event");  // back to the list, across still marked
-		Settle(ClothingShopMenu.SEQ_EVENT_PARK_ACROSS);
-		Tap("ParkSelectEvent/timeattack");
-		Tap("ParkSelectEvent/timeattack");
-		Settle(ClothingShopMenu.SEQ_EVENT_MODE);
-		Tap("ModeSelect/bmotion/start");
-		Until(() => Application.loadedLevelName != "SelectArea");
-		Assert.Equal(("eventA", "timeattack"), (Application.loadedLevelName, Find<uniswf>("subcam").mode));
 	}
 }
