@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): WWW (real HTTP GET/POST and file:// reads),
-// WWWForm, Caching, AssetBundle (a placeholder main asset), PlayerPrefs is not used.
+// WWWForm, Caching, AssetBundle (a placeholder main asset).
 using System;
 using System.Collections.Generic;
 using System.IO;
