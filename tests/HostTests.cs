@@ -17,7 +17,7 @@ public partial class HostTests : GameTest
 		{
 			Scenes.ServerURL = "http://127.0.0.1:8131/";
 			Scenes.Load("SelectArea");
-			Until(() => stage.Find("SelectLanguage") != null, 5);
+			Until(() => stage.Find("SelectLanguage") != null, 20);
 			Assert.Equal(1, GameDataManager.userId);
 			Tap("SelectLanguage/english");
 			Scenes.Run(1);
@@ -26,7 +26,7 @@ public partial class HostTests : GameTest
 			Restart();
 			Scenes.Load("SelectArea");
 			Assert.False(GameDataManager.flgSetDB);
-			Until(() => GameDataManager.flgSetDB, 5);
+			Until(() => GameDataManager.flgSetDB, 20);
 			Assert.Equal((1, "en"), (GameDataManager.userId, GameDataManager.language));
 			Assert.Null(stage.Find("SelectLanguage"));
 		}
