@@ -205,7 +205,7 @@ public partial class ClothingShopMenu : MonoBehaviour
         else if (flgQuit == 13)
         {
             // A boost costs 300 coins. When the balance is short, the alert is shown and the
-            // method returns before flgQuit is reset, so the code stays 13.
+            // method returns before flgQuit is reset; the alert puts its own code (6) in place of 13.
             if (GameDataManager.currentHaveCoin < 300)
             {
                 putOkAlert(6);
