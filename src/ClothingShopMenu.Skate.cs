@@ -161,6 +161,16 @@ public partial class ClothingShopMenu : MonoBehaviour
 		stage.addChild(mode);
 		stage.addChild(setname);
 		stage.addChild(ranking);
+		raiseHeader();
+		mode.x = 10000;
+		setname.x = 10000;
+		ranking.x = 10000;
+		park.x = x_park;
+	}
+
+	/// <summary>The header, covers and tab are added again so that they draw above the panels.</summary>
+	public virtual void raiseHeader()
+	{
 		stage.removeChild(header_bg);
 		stage.removeChild(header_status);
 		stage.removeChild(header_coin);
@@ -175,10 +185,6 @@ public partial class ClothingShopMenu : MonoBehaviour
 		stage.addChild(covertop);
 		stage.addChild(coverbottom);
 		stage.addChild(tab);
-		mode.x = 10000;
-		setname.x = 10000;
-		ranking.x = 10000;
-		park.x = x_park;
 	}
 
 	/// <summary>
@@ -263,20 +269,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		stage.addChild(mode);
 		stage.addChild(setname);
 		stage.addChild(ranking);
-		stage.removeChild(header_bg);
-		stage.removeChild(header_status);
-		stage.removeChild(header_coin);
-		stage.removeChild(header_sound);
-		stage.removeChild(covertop);
-		stage.removeChild(coverbottom);
-		stage.removeChild(tab);
-		stage.addChild(header_bg);
-		stage.addChild(header_status);
-		stage.addChild(header_coin);
-		stage.addChild(header_sound);
-		stage.addChild(covertop);
-		stage.addChild(coverbottom);
-		stage.addChild(tab);
+		raiseHeader();
 		mode.x = 10000;
 		setname.x = 10000;
 		ranking.x = 10000;
