@@ -42,7 +42,7 @@ public static class Program
 			case "tap": case "press": case "release":
 				var clip = MovieClipOverlayCameraBehaviour.instance.stage.Find(a[1]);
 				if (clip == null) { Console.WriteLine("no clip " + a[1]); break; }
-				var (x, y) = StagePos(clip);
+				var (x, y, _, _) = StagePos(clip);
 				if (a[0] != "release") clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_DOWN, x, y));
 				if (a[0] != "press") { clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_UP, x, y)); clip.dispatchEvent(new MouseEvent(MouseEvent.CLICK, x, y)); }
 				break;
@@ -98,11 +98,12 @@ public static class Program
 		Input.SetTouches(touches.Values.ToArray());
 	}
 
-	static (float, float) StagePos(DisplayObject o)
+	/// <summary>A clip's place on the stage and its scale there: each parent moves and scales its children.</summary>
+	static (float x, float y, float scaleX, float scaleY) StagePos(DisplayObject o)
 	{
-		float x = 0, y = 0;
-		for (; o != null && !(o is Stage); o = o.parent) { x += o.x; y += o.y; }
-		return (x, y);
+		float x = 0, y = 0, sx = 1, sy = 1;
+		for (; o != null && !(o is Stage); o = o.parent) { x = o.x + x * o.scaleX; y = o.y + y * o.scaleY; sx *= o.scaleX; sy *= o.scaleY; }
+		return (x, y, sx, sy);
 	}
 
 	static string PathOf(DisplayObject c)
@@ -117,6 +118,7 @@ public static class Program
 		var path = PathOf(c);
 		var frame = c is MovieClipPlayer m ? " frame " + m.currentFrame + (m.isPlaying ? " playing" : "") : "";
 		var drawn = c is Sprite s && s.graphics.drawn.Count > 0 ? " drew " + string.Join(",", s.graphics.drawn.Select(d => d.texture?.name)) : "";
-		Console.WriteLine($"{path} x {c.x:0.#} y {c.y:0.#} size {c.width:0.#}x{c.height:0.#}{frame}{drawn}");
+		var (x, y, sx, sy) = StagePos(c);
+		Console.WriteLine($"{path} x {x:0.#} y {y:0.#} size {c.width * sx:0.#}x{c.height * sy:0.#}{frame}{drawn}");
 	}
 }

@@ -87,7 +87,7 @@ public static class Scenes
 
 	static void BuildPark(string scene)
 	{
-		bool regular = scene.StartsWith("Park", StringComparison.OrdinalIgnoreCase) && scene != "Park_0";
+		bool coins = scene.StartsWith("Park", StringComparison.OrdinalIgnoreCase);  // the regular parks and the tutorial
 		var subcam = Obj("subcam");
 		var attach = Obj("attach");
 		subcam.AddComponent<MovieClipOverlayCameraBehaviour>();
@@ -100,6 +100,7 @@ public static class Scenes
 		var cam = attach.AddComponent<skaterCamera>();
 		cam.subcam = subcam;
 		cam.MainCamera = Obj("MainCamera");
+		cam.MainCamera.transform.eulerAngles = new Vector3(10, 0, 0);  // looking down a little, within the camera's 5..35
 		attach.AddComponent<RailTrigger>();
 		attach.AddComponent<BankTiltTrigger>().subcam = subcam;
 		attach.AddComponent<PipeTrigger>().subcam = subcam;
@@ -116,7 +117,9 @@ public static class Scenes
 		var body = Obj("Skater");
 		body.AddComponent<Rigidbody>().useGravity = true;
 		body.AddComponent<Collider>();
-		Obj("SkaterModel").AddComponent<Animation>();
+		var model = Obj("SkaterModel");
+		model.transform.parent = body.transform;  // the model turns with the skater
+		model.AddComponent<Animation>();
 		var se = Obj("SE");
 		se.AddComponent<AudioSource>();
 		var oto = se.AddComponent<oto_skate>();
@@ -165,7 +168,7 @@ public static class Scenes
 		r.SpeedRatio = 1;
 		Solid("Kicker", 110, 0, 50).AddComponent<kicker_assign>().Set(attach, subcam);
 
-		if (regular)
+		if (coins)
 		{
 			foreach (var c in "ABCDE")
 			{

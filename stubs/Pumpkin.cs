@@ -39,13 +39,13 @@ namespace pumpkin.display
         public float x, y, rotation;
         public float scaleX = 1f, scaleY = 1f;
         public bool mouseEnabled = true;
-        /// <summary>The clip's own size at scale 1.</summary>
+        /// <summary>The clip's own size at scale 1: width and height report it, whatever the scale.</summary>
         public float baseWidth = 100f, baseHeight = 100f;
         public DisplayObjectContainer parent { get; internal set; }
         readonly Dictionary<string, List<EventDispatcherCallback>> listeners = new Dictionary<string, List<EventDispatcherCallback>>();
 
-        public float width { get => baseWidth * Math.Abs(scaleX); set => scaleX = value / baseWidth; }
-        public float height { get => baseHeight * Math.Abs(scaleY); set => scaleY = value / baseHeight; }
+        public float width { get => baseWidth; set => scaleX = value / baseWidth; }
+        public float height { get => baseHeight; set => scaleY = value / baseHeight; }
 
         public Stage stage { get { var p = this; while (p != null && !(p is Stage)) p = p.parent; return p as Stage; } }
 
@@ -111,7 +111,14 @@ namespace pumpkin.display
 
     public class MovieClip : pumpkin.swf.MovieClipPlayer
     {
-        public MovieClip(string symbol) { this.symbol = symbol; name = symbol.Substring(symbol.LastIndexOf(':') + 1); }
+        public MovieClip(string symbol)
+        {
+            this.symbol = symbol;
+            name = symbol.Substring(symbol.LastIndexOf(':') + 1);
+            // The tab strip is three tabs tall (300), the height that the layout's comments give it
+            // and that both screens' ratios are worked out from.
+            if (name == "Tab") baseHeight = 300f;
+        }
     }
 
     public class Stage : DisplayObjectContainer

@@ -7,9 +7,16 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Quaternion rotation = Quaternion.identity;
+        /// <summary>The transform that this one turns with, as the scene nests them.</summary>
+        public Transform parent;
+        public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
-        public Quaternion localRotation { get => rotation; set => rotation = value; }
+        /// <summary>The rotation in the world: the parent's, then this transform's own.</summary>
+        public Quaternion rotation
+        {
+            get => parent == null ? localRotation : parent.rotation * localRotation;
+            set { var p = parent == null ? Quaternion.identity : parent.rotation; localRotation = new Quaternion(-p.x, -p.y, -p.z, p.w) * value; }
+        }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
         public void Rotate(Vector3 e) => Rotate(e.x, e.y, e.z);

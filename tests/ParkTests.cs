@@ -21,19 +21,19 @@ public class ParkTests : GameTest
 		Scenes.Run(10);
 	}
 
-	/// <summary>A finger on a pad, dy from its centre (stage coordinates, y down).</summary>
-	static void Touch(int finger, DisplayObject pad, float dy, TouchPhase phase)
+	/// <summary>A finger on a pad, dx, dy from its centre (stage coordinates, y down); the pad's size on screen is its own times its scale.</summary>
+	static void Touch(int finger, DisplayObject pad, float dx, float dy, TouchPhase phase)
 	{
-		Input.SetTouches(new Touch { fingerId = finger, position = new Vector2(pad.x + pad.width / 2, Screen.height - (pad.y + pad.height / 2 + dy)), phase = phase });
+		Input.SetTouches(new Touch { fingerId = finger, position = new Vector2(pad.x + pad.width * pad.scaleX / 2 + dx, Screen.height - (pad.y + pad.height * pad.scaleY / 2 + dy)), phase = phase });
 	}
 
 	/// <summary>On the ground, pushing forward for a second, then the finger is lifted.</summary>
 	void RideOff()
 	{
 		Scenes.Run(40);
-		Touch(0, hud.btn_push, -hud.btn_push.height / 4, TouchPhase.Began);
+		Touch(0, hud.btn_push, 0, -hud.btnPushHeight / 4, TouchPhase.Began);
 		Scenes.Run(1);
-		Touch(0, hud.btn_push, -hud.btn_push.height / 4, TouchPhase.Stationary);
+		Touch(0, hud.btn_push, 0, -hud.btnPushHeight / 4, TouchPhase.Stationary);
 		Scenes.Run(30);
 		Input.SetTouches();
 		Scenes.Run(1);
@@ -42,10 +42,10 @@ public class ParkTests : GameTest
 	/// <summary>An ollie held until its lift is spent, leaving the ground.</summary>
 	void Ollie()
 	{
-		Touch(1, hud.btn_ollie, 0, TouchPhase.Began);
+		Touch(1, hud.btn_ollie, 0, 0, TouchPhase.Began);
 		Scenes.Run(1);
 		Contact("Exit", "Ground");
-		Touch(1, hud.btn_ollie, 0, TouchPhase.Stationary);
+		Touch(1, hud.btn_ollie, 0, 0, TouchPhase.Stationary);
 		while (rider.ollieForceCnt < 22) Scenes.Run(1);
 		Input.SetTouches();
 	}
@@ -86,6 +86,51 @@ public class ParkTests : GameTest
 		Scenes.Run(70);
 		Assert.Equal(expected, points.totalScore);
 		Assert.Equal(0, points.addNum);
+	}
+
+	[Fact]
+	public void ALandingKeepsTheHeadingThatThePushPadTurnedTheSkaterTo()
+	{
+		EnterSunnyScoreAttack();
+		RideOff();
+		float start = rider.Trans.eulerAngles.y;
+		Touch(0, hud.btn_push, -hud.btnPushWidth / 4, 0, TouchPhase.Began);  // steering left
+		Scenes.Run(1);
+		Touch(0, hud.btn_push, -hud.btnPushWidth / 4, 0, TouchPhase.Stationary);
+		Scenes.Run(20);
+		Input.SetTouches();
+		Scenes.Run(1);
+		float heading = rider.Trans.eulerAngles.y;
+		Assert.NotEqual(start, heading, 1f);
+		Ollie();
+		FallTo(0);
+		Contact("Enter", "Ground");
+
+		Assert.Equal(rider.POS_GROUND, rider.flgPos);
+		Assert.Equal(heading, rider.Trans.eulerAngles.y, 1f);
+	}
+
+	[Fact]
+	public void TheTutorialEndsOnALandingAfterItsCoinAndPaysItsFirstTimeBonusOnce()
+	{
+		MenuUp();
+		Pick("ParkSelect/tutorial", ClothingShopMenu.SEQ_SKATE_MODE);
+		Assert.Equal("Park_0", Application.loadedLevelName);
+		foreach (int coins in new[] { 2010, 2020 })
+		{
+			if (coins > 2010) EnterPark("Park_0", ClothingShopMenu.DESIDE_TUTOR, ClothingShopMenu.desideMode);
+			hud = Find<uniswf>("subcam");
+			rider = Find<skater>("attach");
+			Scenes.Run(10);
+			Contact("Enter", "CoinModelA");
+			Ollie();
+			FallTo(0);
+			Contact("Enter", "Ground");
+			var clock = Find<timer>("attach");
+			Until(() => clock.flgSetDB != 0);
+			Assert.Equal(coins, GameDataManager.currentHaveCoin);
+		}
+		Assert.True(GameDataManager.scoreTutor > 0);
 	}
 
 	[Fact]
