@@ -70,7 +70,9 @@ public static class Program
 				var body = go.GetComponent<Rigidbody>();
 				var sound = go.GetComponent<AudioSource>();
 				Console.WriteLine($"{go.name} position {go.transform.position} rotation {go.transform.eulerAngles} velocity {(body != null ? body.velocity.ToString() : "-")}"
-					+ (sound != null ? $" sound {(sound.isPlaying ? "playing " + sound.clip?.name : "stopped")}" : ""));
+					+ (sound != null ? $" sound {(sound.isPlaying ? "playing " + sound.clip?.name : "stopped")}" : "")
+					+ (sound != null && sound.played.Count > 0 ? " played " + string.Join(",", sound.played.Select(c => c?.name)) : ""));
+				sound?.played.Clear();  // the next print shows what plays from now on
 				break;
 			case "quit":
 				return false;

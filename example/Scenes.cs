@@ -133,7 +133,11 @@ public static class Scenes
 		var spark = Obj("Spark");
 		spark.tag = "Sparks";
 		spark.AddComponent<ParticleEmitter>();
-		Obj("speaker").AddComponent<AudioSource>();
+		// The park's music plays from the start, as its audio source plays on awake.
+		var speaker = Obj("speaker").AddComponent<AudioSource>();
+		speaker.clip = new AudioClip { name = "music" };
+		speaker.loop = true;
+		speaker.Play();
 		if (scene == "parkD" || scene == "eventB") Obj("sea", 0, -1, 0);
 
 		// The park's surfaces: each a trigger the skater's contacts reach (the host sends them).
