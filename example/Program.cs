@@ -13,6 +13,9 @@ using pumpkin.swf;
 public static class Program
 {
 	static readonly Dictionary<int, Touch> touches = new Dictionary<int, Touch>();
+	/// <summary>The clip that the mouse was pressed on, and where the mouse is on the stage.</summary>
+	static DisplayObject pressed;
+	static (float x, float y) mouse;
 
 	public static void Main(string[] args)
 	{
@@ -40,11 +43,23 @@ public static class Program
 				for (int n = int.Parse(a[1]); n > 0 && !Application.quitRequested; n--) Frame();
 				break;
 			case "tap": case "press": case "release":
-				var clip = MovieClipOverlayCameraBehaviour.instance.stage.Find(a[1]);
-				if (clip == null) { Console.WriteLine("no clip " + a[1]); break; }
+				var clip = a.Length > 1 ? MovieClipOverlayCameraBehaviour.instance.stage.Find(a[1]) : pressed;
+				if (clip == null) { Console.WriteLine("no clip " + (a.Length > 1 ? a[1] : "pressed")); break; }
 				var (x, y, _, _) = StagePos(clip);
+				// A release of the pressed clip ends where the mouse was moved to.
+				if (a[0] == "release" && clip == pressed) (x, y) = mouse;
 				if (a[0] != "release") clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_DOWN, x, y));
-				if (a[0] != "press") { clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_UP, x, y)); clip.dispatchEvent(new MouseEvent(MouseEvent.CLICK, x, y)); }
+				if (a[0] == "press") { pressed = clip; mouse = (x, y); break; }
+				clip.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_UP, x, y));
+				clip.dispatchEvent(new MouseEvent(MouseEvent.CLICK, x, y));
+				pressed = null;
+				break;
+			case "move":
+				// The pressed mouse moves on the stage; a dragged list moves with it, so the pressed
+				// clip stays under it.
+				if (pressed == null) { Console.WriteLine("no press"); break; }
+				mouse = (mouse.x + float.Parse(a[1]), mouse.y + float.Parse(a[2]));
+				pressed.dispatchEvent(new MouseEvent(MouseEvent.MOUSE_MOVE, mouse.x, mouse.y));
 				break;
 			case "touch":
 				int finger = int.Parse(a[1]);

@@ -169,7 +169,15 @@ namespace pumpkin.swf
         public override DisplayObject getChildByName(string name)
         {
             var c = base.getChildByName(name);
-            if (c == null) { c = new MovieClip(symbol + "/" + name) { name = name }; addChild(c); }
+            if (c != null) return c;
+            c = new MovieClip(symbol + "/" + name) { name = name };
+            addChild(c);
+            // A scrolling list's art holds its numbered buttons one under another, and is as tall as they are.
+            if (this.name == "scroll" && int.TryParse(name.TrimStart("abcdefghijklmnopqrstuvwxyz".ToCharArray()), out int n))
+            {
+                c.y = n * c.baseHeight;
+                baseHeight = Math.Max(baseHeight, c.y + c.baseHeight);
+            }
             return c;
         }
 

@@ -98,6 +98,14 @@ public abstract class GameTest : IDisposable
 		Program.Command(new[] { command, path });
 	}
 
+	/// <summary>A player's drag: a press on the clip, the mouse moved dy on the stage, the release there, as the host's commands do it.</summary>
+	protected static void Drag(string path, float dy)
+	{
+		Tap(path, "press");
+		Program.Command(new[] { "move", "0", dy.ToString(System.Globalization.CultureInfo.InvariantCulture) });
+		Program.Command(new[] { "release" });
+	}
+
 	protected static void Contact(string phase, string target)
 	{
 		Engine.SendTrigger(GameObject.Find(target), "OnTrigger" + phase, GameObject.Find("Skater").GetComponent<Collider>());

@@ -46,6 +46,19 @@ public class ProfileTests : GameTest
 	}
 
 	[Fact]
+	public void ADragScrollsTheShirtsToTheLastOwnedAndPicksNone()
+	{
+		Shirts(2, 12, 5);
+		Drag("TextureSelectShirts/motion/scroll/texture0", -200);
+		Assert.Equal(-200 / m.ratio, m.tex_scroll.y, 3);
+		Assert.Equal(new[] { 2, 1, 1 }, Buttons());
+		Drag("TextureSelectShirts/motion/scroll/texture0", -100000);
+		Assert.Equal(-m.tex_btn_ary[3].y, m.tex_scroll.y);
+		Drag("TextureSelectShirts/motion/scroll/texture0", 100000);
+		Assert.Equal(0, m.tex_scroll.y);
+	}
+
+	[Fact]
 	public void SellItem_Gives20Coins()
 	{
 		Shirts(2);                                  // an item of the 100 box

@@ -113,5 +113,13 @@ public class ShopTests : GameTest
 		Assert.Equal("ui/itemview/" + GameDataManager.viewItemTexAry[(int)GameDataManager.itemTex100Ary[5]], View());
 		Tap("SeeItemsList/motion/scroll/icon80");
 		Assert.Equal("ui/itemview/" + GameDataManager.viewItemTexAry[(int)GameDataManager.itemTex100Ary[5]], View());
+
+		Drag("SeeItemsList/motion/scroll/icon1", -200);  // a drag scrolls and opens nothing
+		Assert.Equal(-200 / m.ratio, m.items_list_scroll.y, 3);
+		Assert.Equal("ui/itemview/" + GameDataManager.viewItemTexAry[(int)GameDataManager.itemTex100Ary[5]], View());
+		Drag("SeeItemsList/motion/scroll/icon1", -100000);  // the list's bottom stops at the screen's
+		Assert.Equal(ClothingShopMenu.displayHeight, m.items_list.y + (m.items_list_scroll.y + m.items_list_scroll.height) * m.ratio, 1);
+		Drag("SeeItemsList/motion/scroll/icon1", 100000);
+		Assert.Equal(0, m.items_list_scroll.y);
 	}
 }
