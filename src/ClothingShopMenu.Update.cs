@@ -704,6 +704,11 @@ public partial class ClothingShopMenu : MonoBehaviour {
 
 		//プロフィール
 		} else if( _seq == SEQ_PROFILE_DEF ) {
+			// The id comes on screen once the materials screen has stood for 10 frames.
+			if( putUidCnt < 10 ) {
+				putUidCnt++;
+				if( putUidCnt == 10 ) uid.x = x_uid;
+			}
 			if( flgRotSkater ) {
 				// Turns the skater 1 degree each frame, one full turn every 360 frames (6 s at 60
 				// fps); eulerAngles wraps, so the angle stays within 0 to 360.

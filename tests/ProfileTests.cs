@@ -59,6 +59,23 @@ public class ProfileTests : GameTest
 	}
 
 	[Fact]
+	public void TheIdComesOnTheMaterialsScreenAndLeavesWithIt()
+	{
+		Tap("Tab/tab_profile");
+		Assert.Equal(10000, m.uid.x);
+		Scenes.Run(10);
+		Assert.Equal(m.x_uid, m.uid.x);
+		Assert.Equal(new[] { 10, 11, 11, 11, 11, 11, 11 }, m.aryNumUid.Select(c => c.currentFrame));  // id 0: no server at the first start
+		Tap("MaterialSelect/shirts");
+		Settle(ClothingShopMenu.SEQ_PROFILE_TEXTURE);
+		Assert.Equal(10000, m.uid.x);
+		Tap("Tab/tab_profile");
+		Settle(ClothingShopMenu.SEQ_PROFILE_DEF);
+		Scenes.Run(10);
+		Assert.Equal(m.x_uid, m.uid.x);
+	}
+
+	[Fact]
 	public void SellItem_Gives20Coins()
 	{
 		Shirts(2);                                  // an item of the 100 box
