@@ -508,7 +508,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 		onUpName();
 		string _name = string.Empty;
 		for(int i=0; i < 5; i++) _name += charName[aryNameN[i].currentFrame];
-		GameDataManager.kariName = _name;
+		// The reels' spaces around the name are not part of it: a blank name is empty.
+		GameDataManager.kariName = _name.Trim();
 		nameOkBtn.gotoAndStop(2);
 		GameDataManager.flgRankInfo = 4;
 		showLoadingDb();

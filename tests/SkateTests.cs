@@ -51,9 +51,32 @@ public class SkateTests : GameTest
 			Scenes.Run(8);
 			Tap("SetName/down1");
 			Tap("SetName/ok");
-			Assert.Equal(("C.   ", 4), (GameDataManager.kariName, GameDataManager.flgRankInfo));
+			Assert.Equal(("C.", 4), (GameDataManager.kariName, GameDataManager.flgRankInfo));
 			Settle(ClothingShopMenu.SEQ_RANK, 20);
-			Assert.StartsWith("1,0,1,C.   ,500,", GameDataManager.rankingText);  // the server kept the name it was sent
+			Assert.StartsWith("1,0,1,C.,500,", GameDataManager.rankingText);  // the server kept the name it was sent
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void ABlankNameIsNotRegistered_TheAlertKeepsThePlayerOnNameEntry()
+	{
+		var server = GameServer.Start(8134, null);
+		try
+		{
+			Scenes.ServerURL = "http://127.0.0.1:8134/";
+			StartMenu();
+			Until(() => MovieClipOverlayCameraBehaviour.instance.stage.Find("SelectLanguage") != null, 20);
+			Tap("SelectLanguage/english");
+			Until(() => Menu.flgInitUiAll && !Menu.flgMotion);
+			GameDataManager.scoreSunny = 500;
+			PickPark("sunnypark");
+			Tap("ModeSelect/bmotion/rank");
+			Settle(ClothingShopMenu.SEQ_NAME, 20);
+			Tap("SetName/down0");  // the first reel's A back to the space: every reel blank
+			Tap("SetName/ok");
+			Until(() => GameDataManager.flgRankInfo == 0, 20);
+			Assert.Equal((9, ClothingShopMenu.SEQ_NAME, ""), (Menu.quit.currentFrame, ClothingShopMenu.SEQUENCE, GameDataManager.userName));
 		}
 		finally { server.Stop(); }
 	}
