@@ -831,6 +831,12 @@ public partial class ClothingShopMenu : MonoBehaviour {
 		}
 
 
+		// Back from a park whose asset bundle failed to load: the failed-connection alert, once.
+		if( flgBundleError && flgMotion == false && flgQuit == 0 ) {
+			flgBundleError = false;
+			putOkAlert( 9);
+		}
+
 		//escキーが押されたかのフック
 		if( Input.GetKey(KeyCode.Escape) && flgMotion == false ) {
 			// The Escape check is skipped during animations. preSeq is only saved when the prompt

@@ -35,13 +35,17 @@ public partial class HostTests
 		Until(() => !hud.flgOnLoadBundle, 5);
 		Scenes.Run(1);
 		Assert.Null(stage.Find("LoadBundle"));
+		Assert.False(ClothingShopMenu.flgBundleError);
 
 		Scenes.BundleFolder = saveFolder;
 		MenuUp();
 		Pick("ParkSelect/garden", ClothingShopMenu.SEQ_SKATE_MODE, "free");
 		Until(() => Application.loadedLevelName == "SelectArea", 5);
-		Assert.True(ClothingShopMenu.flgBundleError);
-		ClothingShopMenu.flgBundleError = false;
+		Until(() => Menu.flgQuit != 0);  // the menu tells the player, once
+		Assert.Equal((9, 9, false), (Menu.quit.currentFrame, Menu.flgQuit, ClothingShopMenu.flgBundleError));
+		Tap("Quit/ok");
+		Scenes.Run(5);
+		Assert.Equal(0, Menu.flgQuit);
 		Scenes.BundleFolder = bundles;
 	}
 
