@@ -27,22 +27,30 @@ public class SkateTests : GameTest
 		Assert.Equal(("ParkB", ClothingShopMenu.DESIDE_FREE), (Application.loadedLevelName, ClothingShopMenu.desideMode));
 	}
 
+	/// <summary>
+	/// A first start against the server on that port: it numbers the player, who picks English,
+	/// scores 500 in the sunny park and asks for its ranking; name entry comes in.
+	/// </summary>
+	static void NameEntry(int port)
+	{
+		Scenes.ServerURL = "http://127.0.0.1:" + port + "/";
+		StartMenu();
+		Until(() => MovieClipOverlayCameraBehaviour.instance.stage.Find("SelectLanguage") != null, 20);
+		Tap("SelectLanguage/english");
+		Until(() => Menu.flgInitUiAll && !Menu.flgMotion);
+		GameDataManager.scoreSunny = 500;
+		PickPark("sunnypark");
+		Tap("ModeSelect/bmotion/rank");
+		Settle(ClothingShopMenu.SEQ_NAME, 20);
+	}
+
 	[Fact]
 	public void NameReels_GiveTheKariNameThatTheRankingRequestSends()
 	{
 		var server = GameServer.Start(8133, null);
 		try
 		{
-			// A first start against the server: it numbers the player, who then picks English.
-			Scenes.ServerURL = "http://127.0.0.1:8133/";
-			StartMenu();
-			Until(() => MovieClipOverlayCameraBehaviour.instance.stage.Find("SelectLanguage") != null, 20);
-			Tap("SelectLanguage/english");
-			Until(() => Menu.flgInitUiAll && !Menu.flgMotion);
-			GameDataManager.scoreSunny = 500;
-			PickPark("sunnypark");
-			Tap("ModeSelect/bmotion/rank");
-			Settle(ClothingShopMenu.SEQ_NAME, 20);
+			NameEntry(8133);
 			// Held, the first reel steps on at the press and again in Update; the second steps
 			// back from the space.
 			Tap("SetName/up0", "press");
@@ -64,15 +72,7 @@ public class SkateTests : GameTest
 		var server = GameServer.Start(8134, null);
 		try
 		{
-			Scenes.ServerURL = "http://127.0.0.1:8134/";
-			StartMenu();
-			Until(() => MovieClipOverlayCameraBehaviour.instance.stage.Find("SelectLanguage") != null, 20);
-			Tap("SelectLanguage/english");
-			Until(() => Menu.flgInitUiAll && !Menu.flgMotion);
-			GameDataManager.scoreSunny = 500;
-			PickPark("sunnypark");
-			Tap("ModeSelect/bmotion/rank");
-			Settle(ClothingShopMenu.SEQ_NAME, 20);
+			NameEntry(8134);
 			Tap("SetName/down0");  // the first reel's A back to the space: every reel blank
 			Tap("SetName/ok");
 			Until(() => GameDataManager.flgRankInfo == 0, 20);
