@@ -1469,12 +1469,13 @@ public class uniswf : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Axis-aligned hit test against the clip's current x/y/width/height. All bounds are multiplied
-	/// by rt, and callers pass 1. Edges are exclusive, so a touch exactly on the border misses.
+	/// Axis-aligned hit test against the clip's current x/y and its size on screen (width/height times
+	/// its scale). All bounds are multiplied by rt, and callers pass 1. Edges are exclusive, so a touch
+	/// exactly on the border misses.
 	/// </summary>
 	public virtual bool isButtonRnage(MovieClip mc, float tX, float tY, float rt)
 	{
-		if(tX > mc.x * rt && tX < (mc.x + mc.width) * rt && tY > mc.y * rt && tY < (mc.y + mc.height) * rt)
+		if(tX > mc.x * rt && tX < (mc.x + mc.width * mc.scaleX) * rt && tY > mc.y * rt && tY < (mc.y + mc.height * mc.scaleY) * rt)
 		{
 			return true;
 		}
@@ -1885,13 +1886,13 @@ public class uniswf : MonoBehaviour
 		btn_ollie.scaleX = btn_ollie.scaleY = cratio;
 		longpush.scaleX = longpush.scaleY = cratio;
 		btn_pause.scaleX = btn_pause.scaleY = cratio * 0.7f;
-		btn_ollie.x = dispW - btn_ollie.width - btn_ollie.width * margin;
-		btn_ollie.y = Screen.height - btn_ollie.height - btn_ollie.height * margin;
+		btn_ollie.x = dispW - btn_ollie.width * cratio - btn_ollie.width * cratio * margin;
+		btn_ollie.y = Screen.height - btn_ollie.height * cratio - btn_ollie.height * cratio * margin;
 		longpush.x = btn_ollie.x;
 		longpush.y = btn_ollie.y;
 		btn_push.x = btnPushWidth * margin;
 		btn_push.y = Screen.height - btnPushHeight - btn_push.x;
-		btn_pause.x = dispW - btn_pause.width * 3 / 4;
+		btn_pause.x = dispW - btn_pause.width * cratio * 3 / 4;
 	}
 
 	/// <summary>

@@ -39,13 +39,14 @@ public class ParkTests : GameTest
 		Scenes.Run(1);
 	}
 
-	/// <summary>An ollie held until its lift is spent, leaving the ground.</summary>
-	void Ollie()
+	/// <summary>An ollie held until its lift is spent, leaving the ground; dx from the pad's centre picks the grid's column.</summary>
+	void Ollie(float dx = 0)
 	{
-		Touch(1, hud.btn_ollie, 0, 0, TouchPhase.Began);
+		Touch(1, hud.btn_ollie, dx, 0, TouchPhase.Began);
 		Scenes.Run(1);
+		Assert.NotEqual(rider.TRIGGER_NO, rider.flgTrgOllie);  // the touch hit the pad
 		Contact("Exit", "Ground");
-		Touch(1, hud.btn_ollie, 0, 0, TouchPhase.Stationary);
+		Touch(1, hud.btn_ollie, dx, 0, TouchPhase.Stationary);
 		while (rider.ollieForceCnt < 22) Scenes.Run(1);
 		Input.SetTouches();
 	}
@@ -73,8 +74,9 @@ public class ParkTests : GameTest
 	{
 		EnterSunnyScoreAttack();
 		RideOff();
-		Ollie();
+		Ollie(hud.btnPushWidth * 0.35f);  // the grid's right column, past the pad's unscaled 100
 		Assert.Equal(rider.POS_OLLIE, rider.flgPos);
+		Assert.Equal(rider.TRIGGER_OLLIERIGHT, rider.flgTrgOllie);
 		FallTo(2.5f);
 		Assert.True(points.velRatio > 1);
 		float expected = Expected();
