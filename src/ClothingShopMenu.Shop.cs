@@ -126,7 +126,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 
 	// Paying for a box: without its price in coins an alert (frame 6, as for the boost) and
 	// nothing paid; with it, both coin counts drop, the box is counted and opened (flgItems 3 or
-	// 4, drawn in SEQ_SHOP_GOT).
+	// 4, drawn in SEQ_SHOP_GOT) on the dark shop background.
 	public virtual void toGet100(){
 		if(flgMotion || flgQuit != 0 || loading.x == x_loading) return;
 		if(GameDataManager.currentHaveCoin < 100){
@@ -140,6 +140,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		flgItems = 3;
 		box_select.gotoAndPlay(1);
 		SEQUENCE = SEQ_SHOP_BOXSELECT_OUT;
+		FLG_YETBG = true;
 		flgMotion = true;
 	}
 
@@ -156,6 +157,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		flgItems = 4;
 		box_select.gotoAndPlay(1);
 		SEQUENCE = SEQ_SHOP_BOXSELECT_OUT;
+		FLG_YETBG = true;
 		flgMotion = true;
 	}
 

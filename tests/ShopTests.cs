@@ -25,9 +25,15 @@ public class ShopTests : GameTest
 	{
 		Shop(150);
 		var owned = Owned().ToList();
+		string Background() => UnityEngine.GameObject.Find("background").GetComponent<UnityEngine.Renderer>().material.mainTexture.name;
+		Scenes.Run(1);
+		Assert.Equal("texture/bg/shop", Background());
 		Tap("BoxSelect/box100/getbox");
 		Assert.Equal((50, 50, 1), (GameDataManager.currentHaveCoin, AndroidPurchases.Instance.GoldCoins, GameDataManager.getboxCountHundred));
+		Scenes.Run(1);
+		Assert.Equal("texture/bg/shop2dark", Background());
 		Settle(ClothingShopMenu.SEQ_SHOP_GOT);
+		Assert.Equal("texture/bg/shop", Background());
 		var added = Owned().ToList();
 		owned.ForEach(id => added.Remove(id));
 		Assert.Contains((object)added.Single(), Enumerable.Range(0, GameDataManager.itemTex100Ary.length).Select(i => GameDataManager.itemTex100Ary[i]));
