@@ -1,6 +1,6 @@
 // The console host: Unity's part. Builds the menu scene, runs the frames and reads a player's input
 // as typed commands, one a line; prints the log as it comes and, on request, the screen's clips and
-// an object's transform. Arguments: the save folder, the game server's address, the bundle folder.
+// an object's transform, sound and texture. Arguments: the save folder, the game server's address, the bundle folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,9 +84,11 @@ public static class Program
 				if (go == null) { Console.WriteLine("no object " + a[1]); break; }
 				var body = go.GetComponent<Rigidbody>();
 				var sound = go.GetComponent<AudioSource>();
+				var shown = go.GetComponent<Renderer>()?.material.mainTexture;
 				Console.WriteLine($"{go.name} position {go.transform.position} rotation {go.transform.eulerAngles} velocity {(body != null ? body.velocity.ToString() : "-")}"
 					+ (sound != null ? $" sound {(sound.isPlaying ? "playing " + sound.clip?.name : "stopped")}" : "")
-					+ (sound != null && sound.played.Count > 0 ? " played " + string.Join(",", sound.played.Select(c => c?.name)) : ""));
+					+ (sound != null && sound.played.Count > 0 ? " played " + string.Join(",", sound.played.Select(c => c?.name)) : "")
+					+ (shown != null ? " texture " + shown.name : ""));
 				sound?.played.Clear();  // the next print shows what plays from now on
 				break;
 			case "quit":
