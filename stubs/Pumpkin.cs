@@ -44,8 +44,8 @@ namespace pumpkin.display
         public DisplayObjectContainer parent { get; internal set; }
         readonly Dictionary<string, List<EventDispatcherCallback>> listeners = new Dictionary<string, List<EventDispatcherCallback>>();
 
-        public float width { get => baseWidth; set => scaleX = value / baseWidth; }
-        public float height { get => baseHeight; set => scaleY = value / baseHeight; }
+        public float width => baseWidth;
+        public float height => baseHeight;
 
         public Stage stage { get { var p = this; while (p != null && !(p is Stage)) p = p.parent; return p as Stage; } }
 
