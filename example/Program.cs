@@ -1,6 +1,7 @@
 // The console host: Unity's part. Builds the menu scene, runs the frames and reads a player's input
 // as typed commands, one a line; prints the log as it comes and, on request, the screen's clips and
-// an object's transform, sound and texture. Arguments: the save folder, the game server's address, the bundle folder.
+// an object's transform, sound and texture. Arguments: the save folder, the game server's address,
+// the bundle folder.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -76,12 +76,18 @@ public abstract class GameTest : IDisposable
 		Assert.True(done());
 	}
 
-	/// <summary>A park or event tapped twice (marked, then picked), the mode's buttons, then start: its scene loads.</summary>
-	protected static void Pick(string park, int modeSeq, params string[] modeTaps)
+	/// <summary>A park or event tapped twice (marked, then picked): the menu rests in its mode select's sequence state.</summary>
+	protected static void Mark(string park, int modeSeq)
 	{
 		Tap(park);
 		Tap(park);
 		Settle(modeSeq);
+	}
+
+	/// <summary>A park or event marked and picked, the mode's buttons, then start: its scene loads.</summary>
+	protected static void Pick(string park, int modeSeq, params string[] modeTaps)
+	{
+		Mark(park, modeSeq);
 		foreach (var mode in modeTaps) Tap("ModeSelect/bmotion/" + mode);
 		Tap("ModeSelect/bmotion/start");
 		Until(() => Application.loadedLevelName != "SelectArea");

@@ -56,9 +56,7 @@ public partial class HostTests
 		GameDataManager.eventTodayPark = 1;  // time attack's day
 		Tap("Tab/tab_event");
 		Settle(ClothingShopMenu.SEQ_EVENT_PARK_DEF);
-		Tap("ParkSelectEvent/acrossthedeck");
-		Tap("ParkSelectEvent/acrossthedeck");
-		Settle(ClothingShopMenu.SEQ_EVENT_MODE);
+		Mark("ParkSelectEvent/acrossthedeck", ClothingShopMenu.SEQ_EVENT_MODE);
 		Tap("ModeSelect/bmotion/start");
 		Scenes.Run(20);
 		Assert.Equal(ClothingShopMenu.SEQ_EVENT_MODE, ClothingShopMenu.SEQUENCE);

@@ -5,12 +5,7 @@ using Xunit;
 public class SkateTests : GameTest
 {
 	/// <summary>A park tapped twice (marked, then picked): the mode select comes in.</summary>
-	static void PickPark(string park)
-	{
-		Tap("ParkSelect/" + park);
-		Tap("ParkSelect/" + park);
-		Settle(ClothingShopMenu.SEQ_SKATE_MODE);
-	}
+	static void PickPark(string park) => Mark("ParkSelect/" + park, ClothingShopMenu.SEQ_SKATE_MODE);
 
 	[Fact]
 	public void NightParkUnderTheSunnyLineDoesNotStart_AtTheLineItDoes()
