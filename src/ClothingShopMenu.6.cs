@@ -147,7 +147,7 @@ public partial class ClothingShopMenu : MonoBehaviour
     {
         ClothingShopMenu.loading = new pumpkin.display.MovieClip("swf/loading.swf:Loading");
         int _height = Screen.height;
-        float _ratio = Screen.width / _height;
+        float _ratio = (float)Screen.width / _height;
         // On screens narrower than the 1.666 proportion, the height is derived from the width
         // instead. For example, a width of 1000 gives (int)(1000 / 1.666) = 600.
         if (!(_ratio >= 1.666f))
@@ -195,7 +195,7 @@ public partial class ClothingShopMenu : MonoBehaviour
         var _jpBtn = (pumpkin.display.MovieClip)select_lang.getChildByName("japanese");
         var _enBtn = (pumpkin.display.MovieClip)select_lang.getChildByName("english");
         int _height = Screen.height;
-        float _ratio = Screen.width / _height;
+        float _ratio = (float)Screen.width / _height;
         if (!(_ratio >= 1.666f))
         {
             _height = (int)(Screen.width / 1.666f);

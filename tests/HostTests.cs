@@ -19,6 +19,8 @@ public partial class HostTests : GameTest
 			Scenes.Load("SelectArea");
 			Until(() => stage.Find("SelectLanguage") != null, 20);
 			Assert.Equal(1, GameDataManager.userId);
+			// 1136x640 is wider than 1.666: the loading clip and the picker fill the real height.
+			Assert.Equal((320f, 320f), (ClothingShopMenu.loading.y, ClothingShopMenu.select_lang.y));
 			Tap("SelectLanguage/english");
 			Scenes.Run(1);
 			Assert.True(GameDataManager.flgSetDB);
