@@ -339,6 +339,7 @@ public class GameDataManager : MonoBehaviour {
 				}
 			}
 		}
+		if (flgTimeOut) flgTimeOut = false;
 		// Set on success and on failure alike, so the caller always sees the request finish.
 		flgRankInfo = 2;
 	}
@@ -416,7 +417,7 @@ public class GameDataManager : MonoBehaviour {
 			flgReRegister = 0;
 		}
 		
-		// flgTimeOut is shared and is cleared only here, after RequestWWW finishes.
+		// flgTimeOut is shared; RequestWWW and GetRankWWw each clear it once their reply is handled.
 		if (flgTimeOut) flgTimeOut = false;
 	}
 	

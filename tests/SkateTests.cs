@@ -62,6 +62,28 @@ public class SkateTests : GameTest
 	}
 
 	[Fact]
+	public void ARankingRequestThatTimedOutDoesNotFailTheNext()
+	{
+		var server = GameServer.Start(8135, null);
+		var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);  // takes the request, never answers
+		silent.Start();
+		try
+		{
+			NameEntry(8135);
+			var data = Find<GameDataManager>("GameData");
+			data.ServerURL = "http://127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port + "/";
+			Tap("SetName/down1");
+			Tap("SetName/ok");
+			Until(() => GameDataManager.flgRankInfo == 0);  // 5 s of game time, then the alert
+			Tap("Quit/ok");
+			data.ServerURL = "http://127.0.0.1:8135/";
+			Tap("SetName/ok");
+			Settle(ClothingShopMenu.SEQ_RANK, 20);
+		}
+		finally { server.Stop(); silent.Stop(); }
+	}
+
+	[Fact]
 	public void ABlankNameIsNotRegistered_TheAlertKeepsThePlayerOnNameEntry()
 	{
 		var server = GameServer.Start(8134, null);
