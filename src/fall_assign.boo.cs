@@ -60,6 +60,7 @@ public class fall_assign : MonoBehaviour {
 			
 			uniswfval.startFallout();
 			flgFallout = true;
+			flgStand = false;
 			
 		} else 
 			resetSkaterPos();

@@ -40,7 +40,7 @@ public class rail_assign : MonoBehaviour {
 		
 		// A rail turned near 0 or 180 degrees runs along z, so it keeps stayX (its x) and zeroes
 		// stayZ; otherwise the other way round. stayZ == 0 marks the axis from here on.
-		if( myRotY >= 175 && myRotY <= 185 || myRotY >= -5 && myRotY <= 5 ) {
+		if( myRotY >= 175 && myRotY <= 185 || myRotY >= 355 || myRotY <= 5 ) {
 			stayZ = 0;
 		} else {
 			stayX = 0;

@@ -72,6 +72,7 @@ public class water_assign : MonoBehaviour {
 			
 			uniswfval.startWaterout();
 			flgWaterout = true;
+			flgStand = false;
 			
 			if(uniswfval.mode == "across")
 				timerval.remainingSeconds = -1;

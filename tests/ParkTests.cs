@@ -91,6 +91,17 @@ public class ParkTests : GameTest
 	}
 
 	[Fact]
+	public void ThePauseSizeThatTheParkStartedWithKeepsTheOllieAndPauseButtonsInPlace()
+	{
+		EnterSunnyScoreAttack();
+		var at = (hud.btn_ollie.x, hud.btn_ollie.y, hud.btn_pause.x);
+		Tap("PauseButton", "press");
+		foreach (var button in new[] { "size", "bt_m", "bt_ok" }) Tap("Pause/" + button, "release");
+		Assert.Equal((GameDataManager.btnSize, 1f), (hud.SIZE_M, Time.timeScale));
+		Assert.Equal(at, (hud.btn_ollie.x, hud.btn_ollie.y, hud.btn_pause.x));
+	}
+
+	[Fact]
 	public void ALandingKeepsTheHeadingThatThePushPadTurnedTheSkaterTo()
 	{
 		EnterSunnyScoreAttack();
@@ -158,6 +169,25 @@ public class ParkTests : GameTest
 	}
 
 	[Fact]
+	public void ARailTurnedJustBelowZeroHoldsTheGrindOnItsLength()
+	{
+		StartMenu();
+		ClothingShopMenu.desidePark = ClothingShopMenu.DESIDE_SUNNY;
+		ClothingShopMenu.desideMode = ClothingShopMenu.DESIDE_SCORE;
+		Scenes.Load("ParkA");
+		GameObject.Find("Rail").transform.rotation = Quaternion.Euler(0, -2, 0);  // the engine reports 358
+		hud = Find<uniswf>("subcam");
+		rider = Find<skater>("attach");
+		Scenes.Run(12);
+		RideOff();
+		Ollie();
+		Contact("Enter", "Rail");
+		Contact("Stay", "Rail");
+		Assert.Equal(rider.POS_RAIL, rider.flgPos);
+		Assert.Equal(30f, GameObject.Find("Skater").transform.position.x);
+	}
+
+	[Fact]
 	public void LandingOnABankFromAnOllieScoresAndRidesTheBank()
 	{
 		EnterSunnyScoreAttack();
@@ -218,6 +248,10 @@ public class ParkTests : GameTest
 		Assert.Equal(hud.x_pause, hud.waterout.x);
 		Until(() => hud.getWateroutFrame() >= 32);
 		Assert.Equal((42f, 108f), (body.transform.position.x, body.transform.position.z));
+		body.transform.position = new Vector3(20, -1, 100);  // in again before the splash has ended
+		Contact("Enter", "Water");
+		Until(() => hud.getWateroutFrame() >= 32);
+		Assert.Equal((15f, 112f), (body.transform.position.x, body.transform.position.z));
 		Until(() => hud.waterout.x == 10000);
 		Assert.Equal("parkD", Application.loadedLevelName);
 	}
