@@ -333,9 +333,9 @@ public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
 		timeattack_class.gotoAndStop(isClassTime(GameDataManager.recordTimeattack));
 		across_class.gotoAndStop(isClassAcross(GameDataManager.recordAcross));
 		downhill_class.gotoAndStop(isClassDown(GameDataManager.recordDownhill));
-		// Above 1000 points only the completed motion is shown, and the gauge and digits are not
+		// From 1000 points only the completed motion is shown, and the gauge and digits are not
 		// updated.
-		if (GameDataManager.EventPoints > 1000)
+		if (GameDataManager.EventPoints >= 1000)
 		{
 			ach_motion.gotoAndStop(2);
 		}
