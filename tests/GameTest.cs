@@ -48,12 +48,13 @@ public abstract class GameTest : IDisposable
 		Scenes.Run(5);
 	}
 
-	/// <summary>A park entered from the started menu with the park and mode chosen there.</summary>
-	protected static void EnterPark(string scene, int park, int mode)
+	/// <summary>A park entered from the started menu with the park and mode chosen there; built, if given, sets its objects up before their Start.</summary>
+	protected static void EnterPark(string scene, int park, int mode, Action built = null)
 	{
 		ClothingShopMenu.desidePark = park;
 		ClothingShopMenu.desideMode = mode;
 		Scenes.Load(scene);
+		built?.Invoke();
 		Scenes.Run(2);
 	}
 

@@ -11,10 +11,10 @@ public class ParkTests : GameTest
 	score points;
 
 	/// <summary>Score attack in the sunny park, chosen on the started menu.</summary>
-	void EnterSunnyScoreAttack()
+	void EnterSunnyScoreAttack(Action built = null)
 	{
 		StartMenu();
-		EnterPark("ParkA", ClothingShopMenu.DESIDE_SUNNY, ClothingShopMenu.DESIDE_SCORE);
+		EnterPark("ParkA", ClothingShopMenu.DESIDE_SUNNY, ClothingShopMenu.DESIDE_SCORE, built);
 		hud = Find<uniswf>("subcam");
 		rider = Find<skater>("attach");
 		points = Find<score>("attach");
@@ -171,14 +171,7 @@ public class ParkTests : GameTest
 	[Fact]
 	public void ARailTurnedJustBelowZeroHoldsTheGrindOnItsLength()
 	{
-		StartMenu();
-		ClothingShopMenu.desidePark = ClothingShopMenu.DESIDE_SUNNY;
-		ClothingShopMenu.desideMode = ClothingShopMenu.DESIDE_SCORE;
-		Scenes.Load("ParkA");
-		GameObject.Find("Rail").transform.rotation = Quaternion.Euler(0, -2, 0);  // the engine reports 358
-		hud = Find<uniswf>("subcam");
-		rider = Find<skater>("attach");
-		Scenes.Run(12);
+		EnterSunnyScoreAttack(() => GameObject.Find("Rail").transform.rotation = Quaternion.Euler(0, -2, 0));  // the engine reports 358
 		RideOff();
 		Ollie();
 		Contact("Enter", "Rail");
