@@ -2,7 +2,7 @@ using UnityEngine;
 using pumpkin.events;
 
 /// <summary>
-/// The shop and profile tabs, beside toTabSkate and toTabEvent in ClothingShopMenu.4.
+/// The shop and profile tabs, beside toTabSkate and toTabEvent in ClothingShopMenu.ProfileUI.
 /// </summary>
 public partial class ClothingShopMenu : MonoBehaviour
 {
