@@ -2493,10 +2493,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(45.044f, 13.2f, 65.605f);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 0, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int itz = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itz;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			skaterval.flgTrgOllie = skaterval.TRIGGER_OLLIEFRONT;
 			flgPauseAnm = "flip";
@@ -2508,10 +2506,8 @@ public class uniswf : MonoBehaviour
 			res_bonus.gotoAndStop(2);
 			skaterval.Skater.transform.position = new Vector3(52.13214f, 6.70024f, 59.90308f);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int ix = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = ix;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "nose";
 			skaterval.ollie();
@@ -2530,10 +2526,8 @@ public class uniswf : MonoBehaviour
 			}
 			skaterval.Skater.transform.position = new Vector3(55, 5.784188f, 31.5466f);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 150, 0);
-			int itx = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itx;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(-1, 0, 0);
 			flgPauseAnm = "tailpress";
@@ -2549,10 +2543,8 @@ public class uniswf : MonoBehaviour
 			res_bonus.gotoAndStop(6);
 			skaterval.Skater.transform.position = new Vector3(49.75492f, 5.131252f, 31.83603f);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int ity = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = ity;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "tail";
 			skaterval.ollie();
@@ -2572,10 +2564,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(67.88303f, 2.672087f, 49.536f);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 190, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(-1, 0, 0);
-			int itz = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itz;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "nosepress";
 			skatercameraval.setBonusOrientation();
@@ -2590,10 +2580,8 @@ public class uniswf : MonoBehaviour
 			res_bonus.gotoAndStop(10);
 			skaterval.Skater.transform.position = new Vector3(68.057f, 5.52f, 64.68f);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int itx = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itx;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "method";
 			skaterval.ollie();
@@ -2604,10 +2592,8 @@ public class uniswf : MonoBehaviour
 		{
 			res_bonus.gotoAndStop(11);
 			skaterval.Skater.transform.position = new Vector3(68.057f, 5.52f, 64.68f);
-			int itz = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itz;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			skaterval.flgTrgOllie = skaterval.TRIGGER_OLLIEFRONTLEFT;
 			flgPauseAnm = "3dtrick";
@@ -2634,10 +2620,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(13, 5.8f, 165);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 90, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int ity = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = ity;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "christair";
 			skaterval.ollie();
@@ -2661,10 +2645,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(133.8741f, 2.473216f, 98.75568f);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 0, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(-1, 0, 0);
-			int itz = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itz;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "sitting";
 			skatercameraval.setBonusOrientation();
@@ -2681,10 +2663,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(150, 1.3f, 70);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 135, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int itx = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itx;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "kick";
 			skaterval.ollie();
@@ -2704,10 +2684,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(113.794f, 3.55f, 73.338f);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 30, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(-1, 0, 0);
-			int ity = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = ity;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "lie";
 			skatercameraval.setBonusOrientation();
@@ -2722,10 +2700,8 @@ public class uniswf : MonoBehaviour
 			res_bonus.gotoAndStop(21);
 			skaterval.Skater.transform.position = new Vector3(161.27f, 26.65f, 119.32f);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int itz = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itz;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "double";
 			skaterval.ollie();
@@ -2737,10 +2713,8 @@ public class uniswf : MonoBehaviour
 			skaterval.Skater.transform.position = new Vector3(161.27f, 26.65f, 119.32f);
 			skaterval.Skater.transform.rotation = Quaternion.Euler(0, 90, 0);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int itx = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itx;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "monster";
 			skaterval.ollie();
@@ -2757,10 +2731,8 @@ public class uniswf : MonoBehaviour
 			res_bonus.gotoAndStop(23);
 			skaterval.Skater.transform.position = new Vector3(197, 7.5f, 198);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-			int ity = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = ity;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "longflip";
 			skaterval.ollie();
@@ -2778,10 +2750,8 @@ public class uniswf : MonoBehaviour
 			}
 			skaterval.Skater.transform.position = new Vector3(197, 8.66f, 201.818f);
 			skaterval.Skater.GetComponent<Rigidbody>().velocity = new Vector3(-1, 0, 0);
-			int itz = 1;
 			Vector3 vec3 = skaterval.SkaterModel.transform.localScale;
-			float x;
-			vec3.x = x = itz;
+			vec3.x = 1;
 			skaterval.SkaterModel.transform.localScale = vec3;
 			flgPauseAnm = "railrun";
 			skatercameraval.setBonusOrientation();
