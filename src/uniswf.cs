@@ -1213,14 +1213,14 @@ public class uniswf : MonoBehaviour
 				TouchPrimaryY = 0;
 				TouchSecondaryX = 0;
 				TouchSecondaryY = 0;
-				bool flg_0_bgn = false;
-				bool flg_1_bgn = false;
-				bool flg_0_pushbgn = false;
-				bool flg_0_olliebgn = false;
-				bool flg_0_mov = false;
-				bool flg_1_mov = false;
-				bool flg_1_pushbgn = false;
-				bool flg_1_olliebgn = false;
+				bool primaryBegan = false;
+				bool secondaryBegan = false;
+				bool primaryPushMoved = false;
+				bool primaryOllieMoved = false;
+				bool primaryEnded = false;
+				bool secondaryEnded = false;
+				bool secondaryPushMoved = false;
+				bool secondaryOllieMoved = false;
 				// fingerId 0 always feeds the "Primary" slot and fingerId 1 the "Secondary" slot,
 				// whatever their order in Input.touches. Other finger ids are ignored.
 				if(Input.touchCount == 1)
@@ -1229,14 +1229,14 @@ public class uniswf : MonoBehaviour
 					{
 						TouchPrimaryX = Input.GetTouch(0).position.x;
 						TouchPrimaryY = Screen.height - Input.GetTouch(0).position.y;
-						flg_0_bgn = Input.GetTouch(0).phase == TouchPhase.Began;
-						flg_0_pushbgn = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "push";
-						flg_0_olliebgn = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "ollie";
-						flg_0_mov = Input.GetTouch(0).phase == TouchPhase.Ended;
+						primaryBegan = Input.GetTouch(0).phase == TouchPhase.Began;
+						primaryPushMoved = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "push";
+						primaryOllieMoved = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "ollie";
+						primaryEnded = Input.GetTouch(0).phase == TouchPhase.Ended;
 						// With only one finger down, a remaining type on the other slot means that
 						// finger was lifted without an Ended phase being seen. Its trigger is
 						// released here.
-						if(!flg_0_bgn && SecondaryTouchType != string.Empty)
+						if(!primaryBegan && SecondaryTouchType != string.Empty)
 						{
 							if(SecondaryTouchType == "push")
 							{
@@ -1253,11 +1253,11 @@ public class uniswf : MonoBehaviour
 					{
 						TouchSecondaryX = Input.GetTouch(0).position.x;
 						TouchSecondaryY = Screen.height - Input.GetTouch(0).position.y;
-						flg_1_bgn = Input.GetTouch(0).phase == TouchPhase.Began;
-						flg_1_pushbgn = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "push";
-						flg_1_olliebgn = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "ollie";
-						flg_1_mov = Input.GetTouch(0).phase == TouchPhase.Ended;
-						if(!flg_1_bgn && PrimaryTouchType != string.Empty)
+						secondaryBegan = Input.GetTouch(0).phase == TouchPhase.Began;
+						secondaryPushMoved = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "push";
+						secondaryOllieMoved = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "ollie";
+						secondaryEnded = Input.GetTouch(0).phase == TouchPhase.Ended;
+						if(!secondaryBegan && PrimaryTouchType != string.Empty)
 						{
 							if(PrimaryTouchType == "push")
 							{
@@ -1279,48 +1279,48 @@ public class uniswf : MonoBehaviour
 					{
 						TouchPrimaryX = Input.GetTouch(0).position.x;
 						TouchPrimaryY = Screen.height - Input.GetTouch(0).position.y;
-						flg_0_bgn = Input.GetTouch(0).phase == TouchPhase.Began;
-						flg_0_pushbgn = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "push";
-						flg_0_olliebgn = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "ollie";
-						flg_0_mov = Input.GetTouch(0).phase == TouchPhase.Ended;
+						primaryBegan = Input.GetTouch(0).phase == TouchPhase.Began;
+						primaryPushMoved = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "push";
+						primaryOllieMoved = Input.GetTouch(0).phase == TouchPhase.Moved && PrimaryTouchType == "ollie";
+						primaryEnded = Input.GetTouch(0).phase == TouchPhase.Ended;
 						TouchSecondaryX = Input.GetTouch(1).position.x;
 						TouchSecondaryY = Screen.height - Input.GetTouch(1).position.y;
-						flg_1_bgn = Input.GetTouch(1).phase == TouchPhase.Began;
-						flg_1_pushbgn = Input.GetTouch(1).phase == TouchPhase.Moved && SecondaryTouchType == "push";
-						flg_1_olliebgn = Input.GetTouch(1).phase == TouchPhase.Moved && SecondaryTouchType == "ollie";
-						flg_1_mov = Input.GetTouch(1).phase == TouchPhase.Ended;
+						secondaryBegan = Input.GetTouch(1).phase == TouchPhase.Began;
+						secondaryPushMoved = Input.GetTouch(1).phase == TouchPhase.Moved && SecondaryTouchType == "push";
+						secondaryOllieMoved = Input.GetTouch(1).phase == TouchPhase.Moved && SecondaryTouchType == "ollie";
+						secondaryEnded = Input.GetTouch(1).phase == TouchPhase.Ended;
 					}
 					else if(Input.touches[0].fingerId == 1)
 					{
 						TouchPrimaryX = Input.GetTouch(1).position.x;
 						TouchPrimaryY = Screen.height - Input.GetTouch(1).position.y;
-						flg_0_bgn = Input.GetTouch(1).phase == TouchPhase.Began;
-						flg_0_pushbgn = Input.GetTouch(1).phase == TouchPhase.Moved && PrimaryTouchType == "push";
-						flg_0_olliebgn = Input.GetTouch(1).phase == TouchPhase.Moved && PrimaryTouchType == "ollie";
-						flg_0_mov = Input.GetTouch(1).phase == TouchPhase.Ended;
+						primaryBegan = Input.GetTouch(1).phase == TouchPhase.Began;
+						primaryPushMoved = Input.GetTouch(1).phase == TouchPhase.Moved && PrimaryTouchType == "push";
+						primaryOllieMoved = Input.GetTouch(1).phase == TouchPhase.Moved && PrimaryTouchType == "ollie";
+						primaryEnded = Input.GetTouch(1).phase == TouchPhase.Ended;
 						TouchSecondaryX = Input.GetTouch(0).position.x;
 						TouchSecondaryY = Screen.height - Input.GetTouch(0).position.y;
-						flg_1_bgn = Input.GetTouch(0).phase == TouchPhase.Began;
-						flg_1_pushbgn = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "push";
-						flg_1_olliebgn = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "ollie";
-						flg_1_mov = Input.GetTouch(0).phase == TouchPhase.Ended;
+						secondaryBegan = Input.GetTouch(0).phase == TouchPhase.Began;
+						secondaryPushMoved = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "push";
+						secondaryOllieMoved = Input.GetTouch(0).phase == TouchPhase.Moved && SecondaryTouchType == "ollie";
+						secondaryEnded = Input.GetTouch(0).phase == TouchPhase.Ended;
 					}
 				}
 				// A new touch takes priority over moves and ends in the same frame. When both
 				// fingers begin at once, the secondary position is used, but the slot is assigned
-				// by flg_0_bgn.
-				if(flg_0_bgn || flg_1_bgn)
+				// by primaryBegan.
+				if(primaryBegan || secondaryBegan)
 				{
 					float tchX = TouchPrimaryX;
 					float tchY = TouchPrimaryY;
-					if(flg_1_bgn)
+					if(secondaryBegan)
 					{
 						tchX = TouchSecondaryX;
 						tchY = TouchSecondaryY;
 					}
 					if(isButtonRnage(btn_push, tchX, tchY, 1) == touchBegin)
 					{
-						if(flg_0_bgn)
+						if(primaryBegan)
 						{
 							// A finger may not take a button already held by the other finger. The
 							// new touch is ignored.
@@ -1342,7 +1342,7 @@ public class uniswf : MonoBehaviour
 					}
 					else if(isButtonRnage(btn_ollie, tchX, tchY, 1) == touchBegin)
 					{
-						if(flg_0_bgn)
+						if(primaryBegan)
 						{
 							if(SecondaryTouchType == "ollie")
 							{
@@ -1370,7 +1370,7 @@ public class uniswf : MonoBehaviour
 						switchTrgOllie(tchX, tchY);
 					}
 				}
-				else if(flg_0_pushbgn)
+				else if(primaryPushMoved)
 				{
 					// Dragging on the push pad re-evaluates the direction. Dragging off the pad
 					// keeps the last trigger.
@@ -1380,7 +1380,7 @@ public class uniswf : MonoBehaviour
 						switchTrg(TouchPrimaryX, TouchPrimaryY);
 					}
 				}
-				else if(flg_1_pushbgn)
+				else if(secondaryPushMoved)
 				{
 					if(isButtonRnage(btn_push, TouchSecondaryX, TouchSecondaryY, 1) == touchBegin)
 					{
@@ -1388,7 +1388,7 @@ public class uniswf : MonoBehaviour
 						switchTrg(TouchSecondaryX, TouchSecondaryY);
 					}
 				}
-				else if(flg_0_olliebgn)
+				else if(primaryOllieMoved)
 				{
 					// Ollie direction can be changed by dragging only while the skater is in the
 					// ollie pose.
@@ -1401,7 +1401,7 @@ public class uniswf : MonoBehaviour
 						}
 					}
 				}
-				else if(flg_1_olliebgn)
+				else if(secondaryOllieMoved)
 				{
 					if(skaterval.flgPos == skaterval.POS_OLLIE)
 					{
@@ -1412,7 +1412,7 @@ public class uniswf : MonoBehaviour
 						}
 					}
 				}
-				else if(flg_0_mov)
+				else if(primaryEnded)
 				{
 					if(PrimaryTouchType == "push")
 					{
@@ -1430,7 +1430,7 @@ public class uniswf : MonoBehaviour
 					}
 					PrimaryTouchType = string.Empty;
 				}
-				else if(flg_1_mov)
+				else if(secondaryEnded)
 				{
 					if(SecondaryTouchType == "push")
 					{
