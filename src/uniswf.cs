@@ -971,8 +971,6 @@ public class uniswf : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		// Constant true, compared against isButtonRnage results below.
-		bool touchBegin = true;
 		Stage stage = MovieClipOverlayCameraBehaviour.instance.stage;
 		// Removing and re-adding btn_ollie after longpush keeps the ollie button above the
 		// long-push hint in stage order. Stage changes requested from outside are deferred to here
@@ -1318,7 +1316,7 @@ public class uniswf : MonoBehaviour
 						tchX = TouchSecondaryX;
 						tchY = TouchSecondaryY;
 					}
-					if(isButtonRnage(btn_push, tchX, tchY, 1) == touchBegin)
+					if(isButtonRnage(btn_push, tchX, tchY, 1))
 					{
 						if(primaryBegan)
 						{
@@ -1340,7 +1338,7 @@ public class uniswf : MonoBehaviour
 						}
 						switchTrg(tchX, tchY);
 					}
-					else if(isButtonRnage(btn_ollie, tchX, tchY, 1) == touchBegin)
+					else if(isButtonRnage(btn_ollie, tchX, tchY, 1))
 					{
 						if(primaryBegan)
 						{
@@ -1374,7 +1372,7 @@ public class uniswf : MonoBehaviour
 				{
 					// Dragging on the push pad re-evaluates the direction. Dragging off the pad
 					// keeps the last trigger.
-					if(isButtonRnage(btn_push, TouchPrimaryX, TouchPrimaryY, 1) == touchBegin)
+					if(isButtonRnage(btn_push, TouchPrimaryX, TouchPrimaryY, 1))
 					{
 						skaterval.flgTrg = skaterval.TRIGGER_NO;
 						switchTrg(TouchPrimaryX, TouchPrimaryY);
@@ -1382,7 +1380,7 @@ public class uniswf : MonoBehaviour
 				}
 				else if(secondaryPushMoved)
 				{
-					if(isButtonRnage(btn_push, TouchSecondaryX, TouchSecondaryY, 1) == touchBegin)
+					if(isButtonRnage(btn_push, TouchSecondaryX, TouchSecondaryY, 1))
 					{
 						skaterval.flgTrg = skaterval.TRIGGER_NO;
 						switchTrg(TouchSecondaryX, TouchSecondaryY);
@@ -1394,7 +1392,7 @@ public class uniswf : MonoBehaviour
 					// ollie pose.
 					if(skaterval.flgPos == skaterval.POS_OLLIE)
 					{
-						if(isButtonRnage(btn_ollie, TouchPrimaryX, TouchPrimaryY, 1) == touchBegin)
+						if(isButtonRnage(btn_ollie, TouchPrimaryX, TouchPrimaryY, 1))
 						{
 							skaterval.flgTrgOllie = skaterval.TRIGGER_NO;
 							switchTrgOllie(TouchPrimaryX - btn_ollie.x, TouchPrimaryY - btn_ollie.y);
@@ -1405,7 +1403,7 @@ public class uniswf : MonoBehaviour
 				{
 					if(skaterval.flgPos == skaterval.POS_OLLIE)
 					{
-						if(isButtonRnage(btn_ollie, TouchSecondaryX, TouchSecondaryY, 1) == touchBegin)
+						if(isButtonRnage(btn_ollie, TouchSecondaryX, TouchSecondaryY, 1))
 						{
 							skaterval.flgTrgOllie = skaterval.TRIGGER_NO;
 							switchTrgOllie(TouchSecondaryX - btn_ollie.x, TouchSecondaryY - btn_ollie.y);
@@ -2222,7 +2220,6 @@ public class uniswf : MonoBehaviour
 	/// </summary>
 	public virtual void setCombination(int num)
 	{
-		bool isTrue = true;
 		if(mode == "timeattack" || mode == "across" || mode == "downhill")
 		{
 			return;
@@ -2237,7 +2234,7 @@ public class uniswf : MonoBehaviour
 		}
 		if(num == 1)
 		{
-			if(scoreval.flgMoreRail == isTrue || scoreval.flgSmooth == isTrue)
+			if(scoreval.flgMoreRail || scoreval.flgSmooth)
 			{
 				comboNum.gotoAndStop(11);
 			}
@@ -2251,7 +2248,7 @@ public class uniswf : MonoBehaviour
 			comboNum.gotoAndStop(10);
 		}
 		// The rail flag is consumed here. The smooth flag is left for other code to clear.
-		if(scoreval.flgMoreRail == isTrue)
+		if(scoreval.flgMoreRail)
 		{
 			comboText.gotoAndStop(2);
 			scoreval.flgMoreRail = false;
