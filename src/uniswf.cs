@@ -1511,10 +1511,8 @@ public class uniswf : MonoBehaviour
 		float relX = posX - btn_push.x - btnPushWidth / 2;
 		float relY = posY - btn_push.y - btnPushHeight / 2;
 		relY = relY * (-1);
-		float krokeX = relX;
-		float krokeY = relY;
 		// 正面
-		float angle = krokeY / Mathf.Abs(krokeX);
+		float angle = relY / Mathf.Abs(relX);
 		// The negated test (!(angle < 2)) is what lets NaN land in this branch. Writing it as
 		// angle >= 2 would drop centre touches.
 		if(!(angle < 2))
@@ -1524,7 +1522,7 @@ public class uniswf : MonoBehaviour
 		else if(2 > angle && angle >= 0.5f)
 		{
 			// 右
-			if(krokeX >= 0)
+			if(relX >= 0)
 			{
 				// The strength passed is the inverse of the angle. At angle 0.5 it is 2; at angle
 				// 2 it is 0.5.
@@ -1545,7 +1543,7 @@ public class uniswf : MonoBehaviour
 				skaterval.flgTrg = skaterval.TRIGGER_NO;
 			}
 			// 右45
-			if(krokeX >= 0)
+			if(relX >= 0)
 			{
 				// Steering strength rises as the touch goes lower. Angle 0.5 gives 1.0; angle -1.2
 				// gives 2.7.
