@@ -2133,26 +2133,26 @@ public class uniswf : MonoBehaviour
 	/// </summary>
 	public virtual void setResultCoin(int c100, int c10, int c1, string type)
 	{
-		int x100 = c100;
-		int x10 = c10;
-		int x1 = c1;
+		int frame100 = c100;
+		int frame10 = c10;
+		int frame1 = c1;
 		if(c100 == 0)
 		{
-			x100 = c10;
-			x10 = c1;
-			x1 = 11;
+			frame100 = c10;
+			frame10 = c1;
+			frame1 = 11;
 		}
-		if(x100 == 0)
+		if(frame100 == 0)
 		{
-			x100 = 10;
+			frame100 = 10;
 		}
-		if(x10 == 0)
+		if(frame10 == 0)
 		{
-			x10 = 10;
+			frame10 = 10;
 		}
-		if(x1 == 0)
+		if(frame1 == 0)
 		{
-			x1 = 10;
+			frame1 = 10;
 		}
 		if(type == "allcoin")
 		{
@@ -2165,9 +2165,9 @@ public class uniswf : MonoBehaviour
 			{
 				allcoin.gotoAndStop(2);
 			}
-			aryResNumBCoin[0].gotoAndStop(x100);
-			aryResNumBCoin[1].gotoAndStop(x10);
-			aryResNumBCoin[2].gotoAndStop(x1);
+			aryResNumBCoin[0].gotoAndStop(frame100);
+			aryResNumBCoin[1].gotoAndStop(frame10);
+			aryResNumBCoin[2].gotoAndStop(frame1);
 		}
 		else
 		{
@@ -2179,9 +2179,9 @@ public class uniswf : MonoBehaviour
 			{
 				res_ptc.gotoAndStop(1);
 			}
-			aryResNumCoin[0].gotoAndStop(x100);
-			aryResNumCoin[1].gotoAndStop(x10);
-			aryResNumCoin[2].gotoAndStop(x1);
+			aryResNumCoin[0].gotoAndStop(frame100);
+			aryResNumCoin[1].gotoAndStop(frame10);
+			aryResNumCoin[2].gotoAndStop(frame1);
 		}
 	}
 
@@ -2216,32 +2216,32 @@ public class uniswf : MonoBehaviour
 	/// Combos are ignored in the timed modes, during a tumble, and for 1 unless a rail or smooth
 	/// flag is set. Counts above 10 show frame 10. A single qualifying trick shows frame 11.
 	/// </summary>
-	public virtual void setCombination(int num)
+	public virtual void setCombination(int comboCount)
 	{
 		if(mode == "timeattack" || mode == "across" || mode == "downhill")
 		{
 			return;
 		}
-		if(num < 1 || skaterval.SkaterModel.GetComponent<Animation>()["tumble"].enabled)
+		if(comboCount < 1 || skaterval.SkaterModel.GetComponent<Animation>()["tumble"].enabled)
 		{
 			return;
 		}
-		if(num == 1 && !scoreval.flgMoreRail && !scoreval.flgSmooth)
+		if(comboCount == 1 && !scoreval.flgMoreRail && !scoreval.flgSmooth)
 		{
 			return;
 		}
-		if(num == 1)
+		if(comboCount == 1)
 		{
 			if(scoreval.flgMoreRail || scoreval.flgSmooth)
 			{
 				comboNum.gotoAndStop(11);
 			}
 		}
-		else if(num > 1 && num <= 10)
+		else if(comboCount > 1 && comboCount <= 10)
 		{
-			comboNum.gotoAndStop(num);
+			comboNum.gotoAndStop(comboCount);
 		}
-		else if(num > 10)
+		else if(comboCount > 10)
 		{
 			comboNum.gotoAndStop(10);
 		}
@@ -2251,11 +2251,11 @@ public class uniswf : MonoBehaviour
 			comboText.gotoAndStop(2);
 			scoreval.flgMoreRail = false;
 		}
-		else if(scoreval.flgSmooth && num == 1 && comboText.currentFrame != 3)
+		else if(scoreval.flgSmooth && comboCount == 1 && comboText.currentFrame != 3)
 		{
 			comboText.gotoAndStop(6);
 		}
-		else if(scoreval.flgSmooth && num > 1 && comboText.currentFrame != 3)
+		else if(scoreval.flgSmooth && comboCount > 1 && comboText.currentFrame != 3)
 		{
 			comboText.gotoAndStop(5);
 		}
