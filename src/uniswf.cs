@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using pumpkin.display;
 using pumpkin.events;
