@@ -2013,7 +2013,7 @@ public class uniswf : MonoBehaviour
 		{
 			// A zero in the leading place shows frame 11. Zeros elsewhere show frame 10. coinAry
 			// is overwritten with these frame numbers.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coinAry[i], 0))
+			if(RuntimeServices.EqualityOperator(coinAry[i], 0))
 			{
 				if(i == 0)
 				{
