@@ -490,42 +490,42 @@ public class GameDataManager : MonoBehaviour {
 	/// 180.
 	/// </summary>
 	public static int putOllieParam() {
-		int pushParam = 100;
-		pushParam = (int)(pushParam + paramHaveShirts[currentEquipIndex[0],1]);
-		pushParam = (int)(pushParam + paramHaveCap[currentEquipIndex[1],1]);
-		pushParam = (int)(pushParam + paramHavePants[currentEquipIndex[2],1]);
-		pushParam = (int)(pushParam + paramHaveBoard[currentEquipIndex[3],1]);
-		pushParam = (int)(pushParam + paramHaveShoes[currentEquipIndex[4],1]);
-		return pushParam;
+		int ollieParam = 100;
+		ollieParam = (int)(ollieParam + paramHaveShirts[currentEquipIndex[0],1]);
+		ollieParam = (int)(ollieParam + paramHaveCap[currentEquipIndex[1],1]);
+		ollieParam = (int)(ollieParam + paramHavePants[currentEquipIndex[2],1]);
+		ollieParam = (int)(ollieParam + paramHaveBoard[currentEquipIndex[3],1]);
+		ollieParam = (int)(ollieParam + paramHaveShoes[currentEquipIndex[4],1]);
+		return ollieParam;
 	}
 	/// <summary>
 	/// Same as putPushParam, using column 2. With the starting gear this is 100+10+0+20+20+10 =
 	/// 160.
 	/// </summary>
 	public static int putSpinParam() {
-		int pushParam = 100;
-		pushParam = (int)(pushParam + paramHaveShirts[currentEquipIndex[0],2]);
-		pushParam = (int)(pushParam + paramHaveCap[currentEquipIndex[1],2]);
-		pushParam = (int)(pushParam + paramHavePants[currentEquipIndex[2],2]);
-		pushParam = (int)(pushParam + paramHaveBoard[currentEquipIndex[3],2]);
-		pushParam = (int)(pushParam + paramHaveShoes[currentEquipIndex[4],2]);
-		return pushParam;
+		int spinParam = 100;
+		spinParam = (int)(spinParam + paramHaveShirts[currentEquipIndex[0],2]);
+		spinParam = (int)(spinParam + paramHaveCap[currentEquipIndex[1],2]);
+		spinParam = (int)(spinParam + paramHavePants[currentEquipIndex[2],2]);
+		spinParam = (int)(spinParam + paramHaveBoard[currentEquipIndex[3],2]);
+		spinParam = (int)(spinParam + paramHaveShoes[currentEquipIndex[4],2]);
+		return spinParam;
 	}
 	/// <summary>
 	/// Returns a single stat by name. Any name other than "ollie" or "spin" gives the push column.
 	/// </summary>
-	public static float getCurrentParam(string pos) {
-		int pushParam = 100;
-		var posInt = 0;
-		if (pos == "push") posInt = 0;
-		else if (pos == "ollie") posInt = 1;
-		else if (pos == "spin") posInt = 2;
-		pushParam = (int)(pushParam + paramHaveShirts[currentEquipIndex[0],posInt]);
-		pushParam = (int)(pushParam + paramHaveCap[currentEquipIndex[1],posInt]);
-		pushParam = (int)(pushParam + paramHavePants[currentEquipIndex[2],posInt]);
-		pushParam = (int)(pushParam + paramHaveBoard[currentEquipIndex[3],posInt]);
-		pushParam = (int)(pushParam + paramHaveShoes[currentEquipIndex[4],posInt]);
-		return pushParam;
+	public static float getCurrentParam(string statName) {
+		int paramSum = 100;
+		var column = 0;
+		if (statName == "push") column = 0;
+		else if (statName == "ollie") column = 1;
+		else if (statName == "spin") column = 2;
+		paramSum = (int)(paramSum + paramHaveShirts[currentEquipIndex[0],column]);
+		paramSum = (int)(paramSum + paramHaveCap[currentEquipIndex[1],column]);
+		paramSum = (int)(paramSum + paramHavePants[currentEquipIndex[2],column]);
+		paramSum = (int)(paramSum + paramHaveBoard[currentEquipIndex[3],column]);
+		paramSum = (int)(paramSum + paramHaveShoes[currentEquipIndex[4],column]);
+		return paramSum;
 	}
 
 	public static void setGotWLB() {
@@ -545,8 +545,8 @@ public class GameDataManager : MonoBehaviour {
 		SaveStore.setBool("flgNoAd", flgNoAd);
 	}
 
-	public static void setFlgBoost(bool boo) {
-		flgBoost = boo;
+	public static void setFlgBoost(bool on) {
+		flgBoost = on;
 		SaveStore.setBool("flgBoost", flgBoost);
 	}
 
@@ -563,8 +563,8 @@ public class GameDataManager : MonoBehaviour {
 		SaveStore.setIntEnc("ep", EventPoints);
 	}
 	
-	public static void decrementParkCoin(int num) {
-		lastParkCoin -= num;
+	public static void decrementParkCoin(int coins) {
+		lastParkCoin -= coins;
 		Debug.Log(lastParkCoin);
 		SaveStore.setIntEnc("lastParkCoin", lastParkCoin);
 	}
@@ -647,8 +647,8 @@ public class GameDataManager : MonoBehaviour {
 		SaveStore.setInt("buttonType", btnType);
 	}
 	
-	public static void changeMuteLevel(int lev) {
-		muteLevel = lev;
+	public static void changeMuteLevel(int level) {
+		muteLevel = level;
 		SaveStore.setInt("muteLevel", muteLevel);
 	}
 	
