@@ -213,11 +213,11 @@ public class GameDataManager : MonoBehaviour {
 	/// pending name with every score above zero. reqType 1 sends only the score of the park chosen
 	/// by getRankParkName.
 	/// </summary>
-	public IEnumerator GetRankWWw(int reqType, string nm){
+	public IEnumerator GetRankWWw(int reqType, string playerName){
 		WWWForm form = new WWWForm();
 		string rankPark = ClothingShopMenu.getRankParkName();
 		form.AddField("id", userId);
-		form.AddField("name", nm);
+		form.AddField("name", playerName);
 		form.AddField("rankPark", rankPark);
 		form.AddField("requestType", reqType);
 		if (reqType == 0) {
@@ -282,10 +282,10 @@ public class GameDataManager : MonoBehaviour {
 				// separators. For example "2014-03-07" becomes "030714". The date part is left
 				// unpadded because of the continue.
 				if (i%3 == 2) {
-					string[] timeArray = resultArray[i].Split("-"[0]);
-					int yearTime = int.Parse(timeArray[0]);
-					timeArray[0] = (yearTime-2000).ToString();
-					resultArray[i] = timeArray[1]+timeArray[2]+timeArray[0];
+					string[] dateParts = resultArray[i].Split("-"[0]);
+					int year = int.Parse(dateParts[0]);
+					dateParts[0] = (year-2000).ToString();
+					resultArray[i] = dateParts[1]+dateParts[2]+dateParts[0];
 					continue;
 				} else if (rankPark == "RANK_EVENT_A" && i%3 == 1) {
 					if (resultArray[i].Length == 5) rankingDots[aDotIndex] = 3;
@@ -301,7 +301,7 @@ public class GameDataManager : MonoBehaviour {
 			}
 			
 			var resultStr = string.Empty;
-			var lastStr = string.Empty;
+			var rankLabel = string.Empty;
 			for (var j = 3; j < resultArray.Length; j++) {
 				if (j%3 == 0) {
 					// A row whose score (j+1) equals the previous row's score (j-2) reuses the
@@ -314,16 +314,16 @@ public class GameDataManager : MonoBehaviour {
 						// A score of exactly "99999" gets the label "1", and listTopRank is not
 						// advanced for that row.
 						if (resultArray[j+1] == "99999"){
-							lastStr = "1"+"    ";
+							rankLabel = "1"+"    ";
 						} else {
-							lastStr = listTopRank.ToString();
+							rankLabel = listTopRank.ToString();
 							listTopRank++;
 						}
-						while (lastStr.Length < 5) {
-							lastStr = lastStr + " ";
+						while (rankLabel.Length < 5) {
+							rankLabel = rankLabel + " ";
 						}
 					}
-					resultStr += lastStr;
+					resultStr += rankLabel;
 				}
 				resultStr += resultArray[j];
 			}
@@ -380,16 +380,16 @@ public class GameDataManager : MonoBehaviour {
 				Debug.Log("maySuccessUpdate:"+www.text);
 				// The update reply is: sale flag, then "wlb=true", then "pcr=true". Indexing
 				// throws if the reply has fewer than three fields.
-				string[] resUpd = www.text.Split(","[0]);
-				flgSale = int.Parse(resUpd[0]);
+				string[] replyFields = www.text.Split(","[0]);
+				flgSale = int.Parse(replyFields[0]);
 				// Sale values above 4 are moved down by 3. For example, 5 becomes 2 and 7 becomes
 				// 4.
 				if (flgSale > 4) flgSale -= 3;
-				if (resUpd[1] == "wlb=true") isWLogBo = true;
+				if (replyFields[1] == "wlb=true") isWLogBo = true;
 				// When the "pcr" flag comes back, the park coin resets to 100 and the event play
 				// count resets to 0. The event park then advances cyclically through 0, 1 and 2,
 				// for example 1, then 2, then 0.
-				if (resUpd[2] == "pcr=true") {
+				if (replyFields[2] == "pcr=true") {
 					// isDLogBo is set only when the isWLogBo flag from this same reply is not set.
 					if (!isWLogBo ) isDLogBo = true;
 					lastParkCoin = 100;
