@@ -852,42 +852,42 @@ public class GameDataManager : MonoBehaviour {
 		}
 		
 		numHaveShirts = SaveStore.getInt("numHaveShirts");
-		for (var k = 0; k < numHaveShirts; k++){
-			currentHaveShirts[k] =SaveStore.getIntEnc("currentHaveShirts"+k);
-			for (var l = 0; l < 3; l++) {
-				paramHaveShirts[k,l] =SaveStore.getIntEnc("paramHaveShirts"+k+"_"+l);
+		for (var i = 0; i < numHaveShirts; i++){
+			currentHaveShirts[i] =SaveStore.getIntEnc("currentHaveShirts"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveShirts[i,j] =SaveStore.getIntEnc("paramHaveShirts"+i+"_"+j);
 			}
 		}
 		
 		numHaveCap = SaveStore.getInt("numHaveCap");
-		for (var m = 0; m < numHaveCap; m++){
-			currentHaveCap[m] =SaveStore.getIntEnc("currentHaveCap"+m);
-			for (var n = 0; n < 3; n++) {
-				paramHaveCap[m,n] =SaveStore.getIntEnc("paramHaveCap"+m+"_"+n);
+		for (var i = 0; i < numHaveCap; i++){
+			currentHaveCap[i] =SaveStore.getIntEnc("currentHaveCap"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveCap[i,j] =SaveStore.getIntEnc("paramHaveCap"+i+"_"+j);
 			}
 		}
 		
 		numHavePants = SaveStore.getInt("numHavePants");
-		for (var o = 0; o < numHavePants; o++){
-			currentHavePants[o] =SaveStore.getIntEnc("currentHavePants"+o);
-			for (var p = 0; p < 3; p++) {
-				paramHavePants[o,p] =SaveStore.getIntEnc("paramHavePants"+o+"_"+p);
+		for (var i = 0; i < numHavePants; i++){
+			currentHavePants[i] =SaveStore.getIntEnc("currentHavePants"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHavePants[i,j] =SaveStore.getIntEnc("paramHavePants"+i+"_"+j);
 			}
 		}
 		
 		numHaveBoard = SaveStore.getInt("numHaveBoard");
-		for (var q = 0; q < numHaveBoard; q++){
-			currentHaveBoard[q] =SaveStore.getIntEnc("currentHaveBoard"+q);
-			for (var r = 0; r < 3; r++) {
-				paramHaveBoard[q,r] =SaveStore.getIntEnc("paramHaveBoard"+q+"_"+r);
+		for (var i = 0; i < numHaveBoard; i++){
+			currentHaveBoard[i] =SaveStore.getIntEnc("currentHaveBoard"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveBoard[i,j] =SaveStore.getIntEnc("paramHaveBoard"+i+"_"+j);
 			}
 		}
 
 		numHaveShoes = SaveStore.getInt("numHaveShoes");
-		for (var s = 0; s < numHaveShoes; s++){
-			currentHaveShoes[s] =SaveStore.getIntEnc("currentHaveShoes"+s);
-			for (var t = 0; t < 3; t++) {
-				paramHaveShoes[s,t] =SaveStore.getIntEnc("paramHaveShoes"+s+"_"+t);
+		for (var i = 0; i < numHaveShoes; i++){
+			currentHaveShoes[i] =SaveStore.getIntEnc("currentHaveShoes"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveShoes[i,j] =SaveStore.getIntEnc("paramHaveShoes"+i+"_"+j);
 			}
 		}
 		yield break;
