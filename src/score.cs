@@ -1159,10 +1159,10 @@ public class score : MonoBehaviour
 		RailTrail.Push(vec);
 	}
 	/// <summary>
-	/// Ends a trick and computes its points. Only isRand == 1 keeps the points, and other values
+	/// Ends a trick and computes its points. Only landResult == 1 keeps the points, and other values
 	/// only update the record and are discarded.
 	/// </summary>
-	public virtual void addScore(int isRand)
+	public virtual void addScore(int landResult)
 	{
 		calFlg = false;
 		float endPosX = ((Rigidbody) skaterval.Skater.GetComponent(typeof(Rigidbody))).transform.position.x;
@@ -1181,7 +1181,7 @@ public class score : MonoBehaviour
 		float sum = Mathf.Round((airScore * 10) + (turn / 4) + (railPoint / 6));
 		if (uniswfval.mode == "downhill")
 		{
-			uniswfval.setRecordTotal(isRand);
+			uniswfval.setRecordTotal(landResult);
 		}
 		// If an earlier addition is still animating, it is committed first. A new trick under 10
 		// points is dropped and the pending one is kept.
@@ -1339,11 +1339,11 @@ public class score : MonoBehaviour
 		// of the last four, forward or reversed. Only paths of the same length can match.
 		if (railPoint > 0)
 		{
-			int valCnt = 0;
-			int isCntLow = 0;
-			int isCntHigh1 = 0;
-			int isCntHigh2 = 0;
-			int isCntHigh3 = 0;
+			int repeatCount = 0;
+			int matchCount1 = 0;
+			int matchCount2 = 0;
+			int matchCount3 = 0;
+			int matchCount4 = 0;
 			int i = 0;
 			if (RailTrail.length == PrevRailTrail1.length)
 			{
@@ -1351,27 +1351,27 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail1[i]))
 					{
-						isCntLow += 1;
+						matchCount1 += 1;
 					}
 				}
 				// An empty previous path never counts as a match.
-				if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == isCntLow)
+				if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == matchCount1)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntLow = 0;
+					matchCount1 = 0;
 					for (i = 0; i < PrevRailTrail1.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail1[PrevRailTrail1.length - 1 - i]))
 						{
-							isCntLow += 1;
+							matchCount1 += 1;
 						}
 					}
-					if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == isCntLow)
+					if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == matchCount1)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
@@ -1381,26 +1381,26 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail2[i]))
 					{
-						isCntHigh1 += 1;
+						matchCount2 += 1;
 					}
 				}
-				if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == isCntHigh1)
+				if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == matchCount2)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntHigh1 = 0;
+					matchCount2 = 0;
 					for (i = 0; i < PrevRailTrail2.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail2[PrevRailTrail2.length - 1 - i]))
 						{
-							isCntHigh1 += 1;
+							matchCount2 += 1;
 						}
 					}
-					if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == isCntHigh1)
+					if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == matchCount2)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
@@ -1410,26 +1410,26 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail3[i]))
 					{
-						isCntHigh2 += 1;
+						matchCount3 += 1;
 					}
 				}
-				if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == isCntHigh2)
+				if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == matchCount3)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntHigh2 = 0;
+					matchCount3 = 0;
 					for (i = 0; i < PrevRailTrail3.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail3[PrevRailTrail3.length - 1 - i]))
 						{
-							isCntHigh2 += 1;
+							matchCount3 += 1;
 						}
 					}
-					if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == isCntHigh2)
+					if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == matchCount3)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
@@ -1439,32 +1439,32 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail4[i]))
 					{
-						isCntHigh3 += 1;
+						matchCount4 += 1;
 					}
 				}
-				if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == isCntHigh3)
+				if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == matchCount4)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntHigh3 = 0;
+					matchCount4 = 0;
 					for (i = 0; i < PrevRailTrail4.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail4[PrevRailTrail4.length - 1 - i]))
 						{
-							isCntHigh3 += 1;
+							matchCount4 += 1;
 						}
 					}
-					if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == isCntHigh3)
+					if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == matchCount4)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
 			// Repeating rails too often divides the points by 3. With a combo of 3 or more, 2
 			// matches are enough, and with a combo of 2 it takes 3.
-			if ((comboNum >= 3 && valCnt >= 2) || (comboNum == 2 && valCnt >= 3))
+			if ((comboNum >= 3 && repeatCount >= 2) || (comboNum == 2 && repeatCount >= 3))
 			{
 				uniswfval.comboText.gotoAndStop(3);
 				addNum /= 3;
@@ -1480,7 +1480,7 @@ public class score : MonoBehaviour
 		// Rounded before the 10-point minimum check. vcnt goes to 1 here and starts the display in
 		// Update.
 		addNum = Mathf.Round(addNum);
-		if (addNum >= 10 && isRand == 1)
+		if (addNum >= 10 && landResult == 1)
 		{
 			vcnt++;
 		}
@@ -1489,7 +1489,7 @@ public class score : MonoBehaviour
 			addNum = 0;
 		}
 		// Without a kept result, big air is cleared so it cannot be added to a later trick.
-		if (isRand != 1)
+		if (landResult != 1)
 		{
 			isBig = 0;
 		}
