@@ -1013,23 +1013,23 @@ public class score : MonoBehaviour
 		airFlg = false;
 		float endAirX = ((Rigidbody) skaterval.Skater.GetComponent(typeof(Rigidbody))).transform.position.x;
 		float endAirZ = ((Rigidbody) skaterval.Skater.GetComponent(typeof(Rigidbody))).transform.position.z;
-		float scoreX = Mathf.Abs(endAirX - airStX);
-		float scoreZ = Mathf.Abs(endAirZ - airStZ);
-		float scoreH = Mathf.Abs(maxH - airStY);
+		float distX = Mathf.Abs(endAirX - airStX);
+		float distZ = Mathf.Abs(endAirZ - airStZ);
+		float airHeight = Mathf.Abs(maxH - airStY);
 		// maxH 0 means no ollie peak was recorded, so height counts as 0 instead of a negative
 		// drop from the start.
 		if (maxH == 0)
 		{
-			scoreH = 0;
+			airHeight = 0;
 		}
-		float distanceAir = Mathf.Sqrt(scoreX * scoreX + scoreZ * scoreZ);
+		float distanceAir = Mathf.Sqrt(distX * distX + distZ * distZ);
 		// Big air is judged only on jumps without a grind. Each park has its own height threshold
 		// and height+distance threshold, rising in larger parks.
 		if (railPoint == 0)
 		{
 			if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_TUTOR)
 			{
-				if (scoreH > 4 || (distanceAir + scoreH) > 10)
+				if (airHeight > 4 || (distanceAir + airHeight) > 10)
 				{
 					isBig = 1;
 				}
@@ -1038,7 +1038,7 @@ public class score : MonoBehaviour
 			{
 				if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_SUNNY)
 				{
-					if (scoreH > 5 || (distanceAir + scoreH) > 14)
+					if (airHeight > 5 || (distanceAir + airHeight) > 14)
 					{
 						isBig = 1;
 					}
@@ -1047,7 +1047,7 @@ public class score : MonoBehaviour
 				{
 					if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_NIGHT)
 					{
-						if (scoreH > 7 || (distanceAir + scoreH) > 15)
+						if (airHeight > 7 || (distanceAir + airHeight) > 15)
 						{
 							isBig = 1;
 						}
@@ -1056,7 +1056,7 @@ public class score : MonoBehaviour
 					{
 						if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_BIG)
 						{
-							if (scoreH > 9 || (distanceAir + scoreH) > 20)
+							if (airHeight > 9 || (distanceAir + airHeight) > 20)
 							{
 								isBig = 1;
 							}
@@ -1065,7 +1065,7 @@ public class score : MonoBehaviour
 						{
 							if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_SEA)
 							{
-								if (scoreH > 10 || (distanceAir + scoreH) > 22)
+								if (airHeight > 10 || (distanceAir + airHeight) > 22)
 								{
 									isBig = 1;
 								}
@@ -1074,7 +1074,7 @@ public class score : MonoBehaviour
 							{
 								if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_STEEL)
 								{
-									if (scoreH > 14 || (distanceAir + scoreH) > 32)
+									if (airHeight > 14 || (distanceAir + airHeight) > 32)
 									{
 										isBig = 1;
 									}
@@ -1083,7 +1083,7 @@ public class score : MonoBehaviour
 								{
 									if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_GARDEN)
 									{
-										if (scoreH > 16 || (distanceAir + scoreH) > 40)
+										if (airHeight > 16 || (distanceAir + airHeight) > 40)
 										{
 											isBig = 1;
 										}
@@ -1092,7 +1092,7 @@ public class score : MonoBehaviour
 									{
 										if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_UPPER)
 										{
-											if (scoreH > 18.5f || (distanceAir + scoreH) > 48)
+											if (airHeight > 18.5f || (distanceAir + airHeight) > 48)
 											{
 												isBig = 1;
 											}
@@ -1117,15 +1117,15 @@ public class score : MonoBehaviour
 	/// </summary>
 	public virtual void addRailScore()
 	{
-		float scoreX = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.x);
-		float scoreZ = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.z);
-		if (scoreX > scoreZ)
+		float speedX = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.x);
+		float speedZ = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.z);
+		if (speedX > speedZ)
 		{
-			railPoint += scoreX;
+			railPoint += speedX;
 		}
 		else
 		{
-			railPoint += scoreZ;
+			railPoint += speedZ;
 		}
 	}
 	/// <summary>
@@ -1140,13 +1140,13 @@ public class score : MonoBehaviour
 			{
 				return;
 			}
-			Vector3 val1 = (Vector3) RailTrail[RailTrail.length - 1];
-			Vector3 val2 = (Vector3) vec;
-			float valX = Mathf.Abs(val1.x - val2.x);
-			float valZ = Mathf.Abs(val1.z - val2.z);
+			Vector3 lastPoint = (Vector3) RailTrail[RailTrail.length - 1];
+			Vector3 newPoint = (Vector3) vec;
+			float gapX = Mathf.Abs(lastPoint.x - newPoint.x);
+			float gapZ = Mathf.Abs(lastPoint.z - newPoint.z);
 			// A jump over 0.2 along the rail's long axis counts as moving to another rail. Each
 			// move raises the rail multiplier in addScore by 30%.
-			if ((valX > 0.2f && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)) || (valZ > 0.2f && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)))
+			if ((gapX > 0.2f && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)) || (gapZ > 0.2f && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)))
 			{
 				flgMoreRail = true;
 				cntMoreRail += 1;
