@@ -65,7 +65,7 @@ public class score : MonoBehaviour
 	public virtual void Awake()
 	{
 		uniswfval = (uniswf) subcam.GetComponent("uniswf");
-		skaterval = (skater) this.GetComponent("skater");
+		skaterval = (skater) GetComponent("skater");
 	}
 	public virtual void Start()
 	{
@@ -860,7 +860,7 @@ public class score : MonoBehaviour
 	{
 		if (cubeCnt == 5)
 		{
-			bonusCoinNum = this.getAllBonusCoinNum();
+			bonusCoinNum = getAllBonusCoinNum();
 			int setCoin100 = 0;
 			int setCoin10 = 0;
 			int setCoin1 = 0;
@@ -1193,7 +1193,7 @@ public class score : MonoBehaviour
 			}
 			else
 			{
-				this.resetCalc();
+				resetCalc();
 				return;
 			}
 		}
@@ -1493,7 +1493,7 @@ public class score : MonoBehaviour
 		{
 			isBig = 0;
 		}
-		this.resetCalc();
+		resetCalc();
 	}
 	/// <summary>
 	/// Clears all per-trick inputs so the next trick starts from zero. Both addScore exits call it.
