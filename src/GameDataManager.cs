@@ -213,11 +213,11 @@ public class GameDataManager : MonoBehaviour {
 	/// pending name with every score above zero. reqType 1 sends only the score of the park chosen
 	/// by getRankParkName.
 	/// </summary>
-	public IEnumerator GetRankWWw(int reqType, string nm){
+	public IEnumerator GetRankWWw(int reqType, string playerName){
 		WWWForm form = new WWWForm();
 		string rankPark = ClothingShopMenu.getRankParkName();
 		form.AddField("id", userId);
-		form.AddField("name", nm);
+		form.AddField("name", playerName);
 		form.AddField("rankPark", rankPark);
 		form.AddField("requestType", reqType);
 		if (reqType == 0) {
@@ -282,10 +282,10 @@ public class GameDataManager : MonoBehaviour {
 				// separators. For example "2014-03-07" becomes "030714". The date part is left
 				// unpadded because of the continue.
 				if (i%3 == 2) {
-					string[] timeArray = resultArray[i].Split("-"[0]);
-					int yearTime = int.Parse(timeArray[0]);
-					timeArray[0] = (yearTime-2000).ToString();
-					resultArray[i] = timeArray[1]+timeArray[2]+timeArray[0];
+					string[] dateParts = resultArray[i].Split("-"[0]);
+					int year = int.Parse(dateParts[0]);
+					dateParts[0] = (year-2000).ToString();
+					resultArray[i] = dateParts[1]+dateParts[2]+dateParts[0];
 					continue;
 				} else if (rankPark == "RANK_EVENT_A" && i%3 == 1) {
 					if (resultArray[i].Length == 5) rankingDots[aDotIndex] = 3;
@@ -301,7 +301,7 @@ public class GameDataManager : MonoBehaviour {
 			}
 			
 			var resultStr = string.Empty;
-			var lastStr = string.Empty;
+			var rankLabel = string.Empty;
 			for (var j = 3; j < resultArray.Length; j++) {
 				if (j%3 == 0) {
 					// A row whose score (j+1) equals the previous row's score (j-2) reuses the
@@ -314,16 +314,16 @@ public class GameDataManager : MonoBehaviour {
 						// A score of exactly "99999" gets the label "1", and listTopRank is not
 						// advanced for that row.
 						if (resultArray[j+1] == "99999"){
-							lastStr = "1"+"    ";
+							rankLabel = "1"+"    ";
 						} else {
-							lastStr = listTopRank.ToString();
+							rankLabel = listTopRank.ToString();
 							listTopRank++;
 						}
-						while (lastStr.Length < 5) {
-							lastStr = lastStr + " ";
+						while (rankLabel.Length < 5) {
+							rankLabel = rankLabel + " ";
 						}
 					}
-					resultStr += lastStr;
+					resultStr += rankLabel;
 				}
 				resultStr += resultArray[j];
 			}
@@ -380,16 +380,16 @@ public class GameDataManager : MonoBehaviour {
 				Debug.Log("maySuccessUpdate:"+www.text);
 				// The update reply is: sale flag, then "wlb=true", then "pcr=true". Indexing
 				// throws if the reply has fewer than three fields.
-				string[] resUpd = www.text.Split(","[0]);
-				flgSale = int.Parse(resUpd[0]);
+				string[] replyFields = www.text.Split(","[0]);
+				flgSale = int.Parse(replyFields[0]);
 				// Sale values above 4 are moved down by 3. For example, 5 becomes 2 and 7 becomes
 				// 4.
 				if (flgSale > 4) flgSale -= 3;
-				if (resUpd[1] == "wlb=true") isWLogBo = true;
+				if (replyFields[1] == "wlb=true") isWLogBo = true;
 				// When the "pcr" flag comes back, the park coin resets to 100 and the event play
 				// count resets to 0. The event park then advances cyclically through 0, 1 and 2,
 				// for example 1, then 2, then 0.
-				if (resUpd[2] == "pcr=true") {
+				if (replyFields[2] == "pcr=true") {
 					// isDLogBo is set only when the isWLogBo flag from this same reply is not set.
 					if (!isWLogBo ) isDLogBo = true;
 					lastParkCoin = 100;
@@ -490,42 +490,42 @@ public class GameDataManager : MonoBehaviour {
 	/// 180.
 	/// </summary>
 	public static int putOllieParam() {
-		int pushParam = 100;
-		pushParam = (int)(pushParam + paramHaveShirts[currentEquipIndex[0],1]);
-		pushParam = (int)(pushParam + paramHaveCap[currentEquipIndex[1],1]);
-		pushParam = (int)(pushParam + paramHavePants[currentEquipIndex[2],1]);
-		pushParam = (int)(pushParam + paramHaveBoard[currentEquipIndex[3],1]);
-		pushParam = (int)(pushParam + paramHaveShoes[currentEquipIndex[4],1]);
-		return pushParam;
+		int ollieParam = 100;
+		ollieParam = (int)(ollieParam + paramHaveShirts[currentEquipIndex[0],1]);
+		ollieParam = (int)(ollieParam + paramHaveCap[currentEquipIndex[1],1]);
+		ollieParam = (int)(ollieParam + paramHavePants[currentEquipIndex[2],1]);
+		ollieParam = (int)(ollieParam + paramHaveBoard[currentEquipIndex[3],1]);
+		ollieParam = (int)(ollieParam + paramHaveShoes[currentEquipIndex[4],1]);
+		return ollieParam;
 	}
 	/// <summary>
 	/// Same as putPushParam, using column 2. With the starting gear this is 100+10+0+20+20+10 =
 	/// 160.
 	/// </summary>
 	public static int putSpinParam() {
-		int pushParam = 100;
-		pushParam = (int)(pushParam + paramHaveShirts[currentEquipIndex[0],2]);
-		pushParam = (int)(pushParam + paramHaveCap[currentEquipIndex[1],2]);
-		pushParam = (int)(pushParam + paramHavePants[currentEquipIndex[2],2]);
-		pushParam = (int)(pushParam + paramHaveBoard[currentEquipIndex[3],2]);
-		pushParam = (int)(pushParam + paramHaveShoes[currentEquipIndex[4],2]);
-		return pushParam;
+		int spinParam = 100;
+		spinParam = (int)(spinParam + paramHaveShirts[currentEquipIndex[0],2]);
+		spinParam = (int)(spinParam + paramHaveCap[currentEquipIndex[1],2]);
+		spinParam = (int)(spinParam + paramHavePants[currentEquipIndex[2],2]);
+		spinParam = (int)(spinParam + paramHaveBoard[currentEquipIndex[3],2]);
+		spinParam = (int)(spinParam + paramHaveShoes[currentEquipIndex[4],2]);
+		return spinParam;
 	}
 	/// <summary>
 	/// Returns a single stat by name. Any name other than "ollie" or "spin" gives the push column.
 	/// </summary>
-	public static float getCurrentParam(string pos) {
-		int pushParam = 100;
-		var posInt = 0;
-		if (pos == "push") posInt = 0;
-		else if (pos == "ollie") posInt = 1;
-		else if (pos == "spin") posInt = 2;
-		pushParam = (int)(pushParam + paramHaveShirts[currentEquipIndex[0],posInt]);
-		pushParam = (int)(pushParam + paramHaveCap[currentEquipIndex[1],posInt]);
-		pushParam = (int)(pushParam + paramHavePants[currentEquipIndex[2],posInt]);
-		pushParam = (int)(pushParam + paramHaveBoard[currentEquipIndex[3],posInt]);
-		pushParam = (int)(pushParam + paramHaveShoes[currentEquipIndex[4],posInt]);
-		return pushParam;
+	public static float getCurrentParam(string statName) {
+		int paramSum = 100;
+		var column = 0;
+		if (statName == "push") column = 0;
+		else if (statName == "ollie") column = 1;
+		else if (statName == "spin") column = 2;
+		paramSum = (int)(paramSum + paramHaveShirts[currentEquipIndex[0],column]);
+		paramSum = (int)(paramSum + paramHaveCap[currentEquipIndex[1],column]);
+		paramSum = (int)(paramSum + paramHavePants[currentEquipIndex[2],column]);
+		paramSum = (int)(paramSum + paramHaveBoard[currentEquipIndex[3],column]);
+		paramSum = (int)(paramSum + paramHaveShoes[currentEquipIndex[4],column]);
+		return paramSum;
 	}
 
 	public static void setGotWLB() {
@@ -545,8 +545,8 @@ public class GameDataManager : MonoBehaviour {
 		SaveStore.setBool("flgNoAd", flgNoAd);
 	}
 
-	public static void setFlgBoost(bool boo) {
-		flgBoost = boo;
+	public static void setFlgBoost(bool on) {
+		flgBoost = on;
 		SaveStore.setBool("flgBoost", flgBoost);
 	}
 
@@ -563,8 +563,8 @@ public class GameDataManager : MonoBehaviour {
 		SaveStore.setIntEnc("ep", EventPoints);
 	}
 	
-	public static void decrementParkCoin(int num) {
-		lastParkCoin -= num;
+	public static void decrementParkCoin(int coins) {
+		lastParkCoin -= coins;
 		Debug.Log(lastParkCoin);
 		SaveStore.setIntEnc("lastParkCoin", lastParkCoin);
 	}
@@ -647,8 +647,8 @@ public class GameDataManager : MonoBehaviour {
 		SaveStore.setInt("buttonType", btnType);
 	}
 	
-	public static void changeMuteLevel(int lev) {
-		muteLevel = lev;
+	public static void changeMuteLevel(int level) {
+		muteLevel = level;
 		SaveStore.setInt("muteLevel", muteLevel);
 	}
 	
@@ -852,42 +852,42 @@ public class GameDataManager : MonoBehaviour {
 		}
 		
 		numHaveShirts = SaveStore.getInt("numHaveShirts");
-		for (var k = 0; k < numHaveShirts; k++){
-			currentHaveShirts[k] =SaveStore.getIntEnc("currentHaveShirts"+k);
-			for (var l = 0; l < 3; l++) {
-				paramHaveShirts[k,l] =SaveStore.getIntEnc("paramHaveShirts"+k+"_"+l);
+		for (var i = 0; i < numHaveShirts; i++){
+			currentHaveShirts[i] =SaveStore.getIntEnc("currentHaveShirts"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveShirts[i,j] =SaveStore.getIntEnc("paramHaveShirts"+i+"_"+j);
 			}
 		}
 		
 		numHaveCap = SaveStore.getInt("numHaveCap");
-		for (var m = 0; m < numHaveCap; m++){
-			currentHaveCap[m] =SaveStore.getIntEnc("currentHaveCap"+m);
-			for (var n = 0; n < 3; n++) {
-				paramHaveCap[m,n] =SaveStore.getIntEnc("paramHaveCap"+m+"_"+n);
+		for (var i = 0; i < numHaveCap; i++){
+			currentHaveCap[i] =SaveStore.getIntEnc("currentHaveCap"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveCap[i,j] =SaveStore.getIntEnc("paramHaveCap"+i+"_"+j);
 			}
 		}
 		
 		numHavePants = SaveStore.getInt("numHavePants");
-		for (var o = 0; o < numHavePants; o++){
-			currentHavePants[o] =SaveStore.getIntEnc("currentHavePants"+o);
-			for (var p = 0; p < 3; p++) {
-				paramHavePants[o,p] =SaveStore.getIntEnc("paramHavePants"+o+"_"+p);
+		for (var i = 0; i < numHavePants; i++){
+			currentHavePants[i] =SaveStore.getIntEnc("currentHavePants"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHavePants[i,j] =SaveStore.getIntEnc("paramHavePants"+i+"_"+j);
 			}
 		}
 		
 		numHaveBoard = SaveStore.getInt("numHaveBoard");
-		for (var q = 0; q < numHaveBoard; q++){
-			currentHaveBoard[q] =SaveStore.getIntEnc("currentHaveBoard"+q);
-			for (var r = 0; r < 3; r++) {
-				paramHaveBoard[q,r] =SaveStore.getIntEnc("paramHaveBoard"+q+"_"+r);
+		for (var i = 0; i < numHaveBoard; i++){
+			currentHaveBoard[i] =SaveStore.getIntEnc("currentHaveBoard"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveBoard[i,j] =SaveStore.getIntEnc("paramHaveBoard"+i+"_"+j);
 			}
 		}
 
 		numHaveShoes = SaveStore.getInt("numHaveShoes");
-		for (var s = 0; s < numHaveShoes; s++){
-			currentHaveShoes[s] =SaveStore.getIntEnc("currentHaveShoes"+s);
-			for (var t = 0; t < 3; t++) {
-				paramHaveShoes[s,t] =SaveStore.getIntEnc("paramHaveShoes"+s+"_"+t);
+		for (var i = 0; i < numHaveShoes; i++){
+			currentHaveShoes[i] =SaveStore.getIntEnc("currentHaveShoes"+i);
+			for (var j = 0; j < 3; j++) {
+				paramHaveShoes[i,j] =SaveStore.getIntEnc("paramHaveShoes"+i+"_"+j);
 			}
 		}
 		yield break;

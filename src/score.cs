@@ -65,7 +65,7 @@ public class score : MonoBehaviour
 	public virtual void Awake()
 	{
 		uniswfval = (uniswf) subcam.GetComponent("uniswf");
-		skaterval = (skater) this.GetComponent("skater");
+		skaterval = (skater) GetComponent("skater");
 	}
 	public virtual void Start()
 	{
@@ -860,7 +860,7 @@ public class score : MonoBehaviour
 	{
 		if (cubeCnt == 5)
 		{
-			bonusCoinNum = this.getAllBonusCoinNum();
+			bonusCoinNum = getAllBonusCoinNum();
 			int setCoin100 = 0;
 			int setCoin10 = 0;
 			int setCoin1 = 0;
@@ -1013,23 +1013,23 @@ public class score : MonoBehaviour
 		airFlg = false;
 		float endAirX = ((Rigidbody) skaterval.Skater.GetComponent(typeof(Rigidbody))).transform.position.x;
 		float endAirZ = ((Rigidbody) skaterval.Skater.GetComponent(typeof(Rigidbody))).transform.position.z;
-		float scoreX = Mathf.Abs(endAirX - airStX);
-		float scoreZ = Mathf.Abs(endAirZ - airStZ);
-		float scoreH = Mathf.Abs(maxH - airStY);
+		float distX = Mathf.Abs(endAirX - airStX);
+		float distZ = Mathf.Abs(endAirZ - airStZ);
+		float airHeight = Mathf.Abs(maxH - airStY);
 		// maxH 0 means no ollie peak was recorded, so height counts as 0 instead of a negative
 		// drop from the start.
 		if (maxH == 0)
 		{
-			scoreH = 0;
+			airHeight = 0;
 		}
-		float distanceAir = Mathf.Sqrt(scoreX * scoreX + scoreZ * scoreZ);
+		float distanceAir = Mathf.Sqrt(distX * distX + distZ * distZ);
 		// Big air is judged only on jumps without a grind. Each park has its own height threshold
 		// and height+distance threshold, rising in larger parks.
 		if (railPoint == 0)
 		{
 			if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_TUTOR)
 			{
-				if (scoreH > 4 || (distanceAir + scoreH) > 10)
+				if (airHeight > 4 || (distanceAir + airHeight) > 10)
 				{
 					isBig = 1;
 				}
@@ -1038,7 +1038,7 @@ public class score : MonoBehaviour
 			{
 				if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_SUNNY)
 				{
-					if (scoreH > 5 || (distanceAir + scoreH) > 14)
+					if (airHeight > 5 || (distanceAir + airHeight) > 14)
 					{
 						isBig = 1;
 					}
@@ -1047,7 +1047,7 @@ public class score : MonoBehaviour
 				{
 					if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_NIGHT)
 					{
-						if (scoreH > 7 || (distanceAir + scoreH) > 15)
+						if (airHeight > 7 || (distanceAir + airHeight) > 15)
 						{
 							isBig = 1;
 						}
@@ -1056,7 +1056,7 @@ public class score : MonoBehaviour
 					{
 						if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_BIG)
 						{
-							if (scoreH > 9 || (distanceAir + scoreH) > 20)
+							if (airHeight > 9 || (distanceAir + airHeight) > 20)
 							{
 								isBig = 1;
 							}
@@ -1065,7 +1065,7 @@ public class score : MonoBehaviour
 						{
 							if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_SEA)
 							{
-								if (scoreH > 10 || (distanceAir + scoreH) > 22)
+								if (airHeight > 10 || (distanceAir + airHeight) > 22)
 								{
 									isBig = 1;
 								}
@@ -1074,7 +1074,7 @@ public class score : MonoBehaviour
 							{
 								if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_STEEL)
 								{
-									if (scoreH > 14 || (distanceAir + scoreH) > 32)
+									if (airHeight > 14 || (distanceAir + airHeight) > 32)
 									{
 										isBig = 1;
 									}
@@ -1083,7 +1083,7 @@ public class score : MonoBehaviour
 								{
 									if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_GARDEN)
 									{
-										if (scoreH > 16 || (distanceAir + scoreH) > 40)
+										if (airHeight > 16 || (distanceAir + airHeight) > 40)
 										{
 											isBig = 1;
 										}
@@ -1092,7 +1092,7 @@ public class score : MonoBehaviour
 									{
 										if (ClothingShopMenu.desidePark == ClothingShopMenu.DESIDE_UPPER)
 										{
-											if (scoreH > 18.5f || (distanceAir + scoreH) > 48)
+											if (airHeight > 18.5f || (distanceAir + airHeight) > 48)
 											{
 												isBig = 1;
 											}
@@ -1117,15 +1117,15 @@ public class score : MonoBehaviour
 	/// </summary>
 	public virtual void addRailScore()
 	{
-		float scoreX = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.x);
-		float scoreZ = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.z);
-		if (scoreX > scoreZ)
+		float speedX = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.x);
+		float speedZ = Mathf.Abs(skaterval.Skater.GetComponent<Rigidbody>().velocity.z);
+		if (speedX > speedZ)
 		{
-			railPoint += scoreX;
+			railPoint += speedX;
 		}
 		else
 		{
-			railPoint += scoreZ;
+			railPoint += speedZ;
 		}
 	}
 	/// <summary>
@@ -1140,13 +1140,13 @@ public class score : MonoBehaviour
 			{
 				return;
 			}
-			Vector3 val1 = (Vector3) RailTrail[RailTrail.length - 1];
-			Vector3 val2 = (Vector3) vec;
-			float valX = Mathf.Abs(val1.x - val2.x);
-			float valZ = Mathf.Abs(val1.z - val2.z);
+			Vector3 lastPoint = (Vector3) RailTrail[RailTrail.length - 1];
+			Vector3 newPoint = (Vector3) vec;
+			float gapX = Mathf.Abs(lastPoint.x - newPoint.x);
+			float gapZ = Mathf.Abs(lastPoint.z - newPoint.z);
 			// A jump over 0.2 along the rail's long axis counts as moving to another rail. Each
 			// move raises the rail multiplier in addScore by 30%.
-			if ((valX > 0.2f && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)) || (valZ > 0.2f && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)))
+			if ((gapX > 0.2f && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)) || (gapZ > 0.2f && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isXlong, 0)))
 			{
 				flgMoreRail = true;
 				cntMoreRail += 1;
@@ -1159,10 +1159,10 @@ public class score : MonoBehaviour
 		RailTrail.Push(vec);
 	}
 	/// <summary>
-	/// Ends a trick and computes its points. Only isRand == 1 keeps the points, and other values
+	/// Ends a trick and computes its points. Only landResult == 1 keeps the points, and other values
 	/// only update the record and are discarded.
 	/// </summary>
-	public virtual void addScore(int isRand)
+	public virtual void addScore(int landResult)
 	{
 		calFlg = false;
 		float endPosX = ((Rigidbody) skaterval.Skater.GetComponent(typeof(Rigidbody))).transform.position.x;
@@ -1181,7 +1181,7 @@ public class score : MonoBehaviour
 		float sum = Mathf.Round((airScore * 10) + (turn / 4) + (railPoint / 6));
 		if (uniswfval.mode == "downhill")
 		{
-			uniswfval.setRecordTotal(isRand);
+			uniswfval.setRecordTotal(landResult);
 		}
 		// If an earlier addition is still animating, it is committed first. A new trick under 10
 		// points is dropped and the pending one is kept.
@@ -1193,7 +1193,7 @@ public class score : MonoBehaviour
 			}
 			else
 			{
-				this.resetCalc();
+				resetCalc();
 				return;
 			}
 		}
@@ -1339,11 +1339,11 @@ public class score : MonoBehaviour
 		// of the last four, forward or reversed. Only paths of the same length can match.
 		if (railPoint > 0)
 		{
-			int valCnt = 0;
-			int isCntLow = 0;
-			int isCntHigh1 = 0;
-			int isCntHigh2 = 0;
-			int isCntHigh3 = 0;
+			int repeatCount = 0;
+			int matchCount1 = 0;
+			int matchCount2 = 0;
+			int matchCount3 = 0;
+			int matchCount4 = 0;
 			int i = 0;
 			if (RailTrail.length == PrevRailTrail1.length)
 			{
@@ -1351,27 +1351,27 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail1[i]))
 					{
-						isCntLow += 1;
+						matchCount1 += 1;
 					}
 				}
 				// An empty previous path never counts as a match.
-				if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == isCntLow)
+				if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == matchCount1)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntLow = 0;
+					matchCount1 = 0;
 					for (i = 0; i < PrevRailTrail1.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail1[PrevRailTrail1.length - 1 - i]))
 						{
-							isCntLow += 1;
+							matchCount1 += 1;
 						}
 					}
-					if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == isCntLow)
+					if (PrevRailTrail1.length > 0 && PrevRailTrail1.length == matchCount1)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
@@ -1381,26 +1381,26 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail2[i]))
 					{
-						isCntHigh1 += 1;
+						matchCount2 += 1;
 					}
 				}
-				if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == isCntHigh1)
+				if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == matchCount2)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntHigh1 = 0;
+					matchCount2 = 0;
 					for (i = 0; i < PrevRailTrail2.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail2[PrevRailTrail2.length - 1 - i]))
 						{
-							isCntHigh1 += 1;
+							matchCount2 += 1;
 						}
 					}
-					if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == isCntHigh1)
+					if (PrevRailTrail2.length > 0 && PrevRailTrail2.length == matchCount2)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
@@ -1410,26 +1410,26 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail3[i]))
 					{
-						isCntHigh2 += 1;
+						matchCount3 += 1;
 					}
 				}
-				if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == isCntHigh2)
+				if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == matchCount3)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntHigh2 = 0;
+					matchCount3 = 0;
 					for (i = 0; i < PrevRailTrail3.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail3[PrevRailTrail3.length - 1 - i]))
 						{
-							isCntHigh2 += 1;
+							matchCount3 += 1;
 						}
 					}
-					if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == isCntHigh2)
+					if (PrevRailTrail3.length > 0 && PrevRailTrail3.length == matchCount3)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
@@ -1439,32 +1439,32 @@ public class score : MonoBehaviour
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail4[i]))
 					{
-						isCntHigh3 += 1;
+						matchCount4 += 1;
 					}
 				}
-				if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == isCntHigh3)
+				if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == matchCount4)
 				{
-					valCnt += 1;
+					repeatCount += 1;
 				}
 				else
 				{
-					isCntHigh3 = 0;
+					matchCount4 = 0;
 					for (i = 0; i < PrevRailTrail4.length; i++)
 					{
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RailTrail[i], PrevRailTrail4[PrevRailTrail4.length - 1 - i]))
 						{
-							isCntHigh3 += 1;
+							matchCount4 += 1;
 						}
 					}
-					if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == isCntHigh3)
+					if (PrevRailTrail4.length > 0 && PrevRailTrail4.length == matchCount4)
 					{
-						valCnt += 1;
+						repeatCount += 1;
 					}
 				}
 			}
 			// Repeating rails too often divides the points by 3. With a combo of 3 or more, 2
 			// matches are enough, and with a combo of 2 it takes 3.
-			if ((comboNum >= 3 && valCnt >= 2) || (comboNum == 2 && valCnt >= 3))
+			if ((comboNum >= 3 && repeatCount >= 2) || (comboNum == 2 && repeatCount >= 3))
 			{
 				uniswfval.comboText.gotoAndStop(3);
 				addNum /= 3;
@@ -1480,7 +1480,7 @@ public class score : MonoBehaviour
 		// Rounded before the 10-point minimum check. vcnt goes to 1 here and starts the display in
 		// Update.
 		addNum = Mathf.Round(addNum);
-		if (addNum >= 10 && isRand == 1)
+		if (addNum >= 10 && landResult == 1)
 		{
 			vcnt++;
 		}
@@ -1489,11 +1489,11 @@ public class score : MonoBehaviour
 			addNum = 0;
 		}
 		// Without a kept result, big air is cleared so it cannot be added to a later trick.
-		if (isRand != 1)
+		if (landResult != 1)
 		{
 			isBig = 0;
 		}
-		this.resetCalc();
+		resetCalc();
 	}
 	/// <summary>
 	/// Clears all per-trick inputs so the next trick starts from zero. Both addScore exits call it.
