@@ -52,8 +52,8 @@ public class oto_skate : MonoBehaviour {
 		if( cntRandPlay != 0 )
 			return ;
 		
-		audioSource.pitch = (float)1;
-		audioSource.volume = (float)1;
+		audioSource.pitch = 1;
+		audioSource.volume = 1;
 		audioSource.PlayOneShot(randing);
 		cntRandPlay = 1;
 	}
@@ -67,7 +67,7 @@ public class oto_skate : MonoBehaviour {
 		if( cntRandPlay != 0 )
 			return ;
 		
-		audioSource.pitch = (float)1;
+		audioSource.pitch = 1;
 		audioSource.volume = 0.2f;
 		audioSource.PlayOneShot(tumble);
 		cntRandPlay = 1;
@@ -110,8 +110,8 @@ public class oto_skate : MonoBehaviour {
 		if( GameDataManager.muteLevel == 2 ) return ;
 		
 		
-		audioSource.pitch = (float)1;
-		audioSource.volume = (float)1;
+		audioSource.pitch = 1;
+		audioSource.volume = 1;
 		audioSource.PlayOneShot(coin);
 		
 	}
@@ -124,7 +124,7 @@ public class oto_skate : MonoBehaviour {
 		
 		
 		audioSource.pitch = 0.5f;
-		audioSource.volume = (float)1;
+		audioSource.volume = 1;
 		audioSource.PlayOneShot(container);
 		
 	}
@@ -136,7 +136,7 @@ public class oto_skate : MonoBehaviour {
 		if( GameDataManager.muteLevel == 2 ) return ;
 		
 		
-		audioSource.pitch = (float)1;
+		audioSource.pitch = 1;
 		audioSource.volume = 0.8f;
 		audioSource.PlayOneShot(water);
 		
