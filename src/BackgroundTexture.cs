@@ -67,57 +67,57 @@ public class BackgroundTexture : MonoBehaviour
         // clears the flag and keeps the current background.
         if (ClothingShopMenu.FLG_YETBG)
         {
-            int assignment_val = ClothingShopMenu.SEQUENCE;
-            if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_DEF)
+            int sequence = ClothingShopMenu.SEQUENCE;
+            if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_DEF)
             {
                 // The default skate sequence shares the tutorial background.
                 this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
             }
             else
             {
-                if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_TUTOR)
+                if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_TUTOR)
                 {
                     this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
                 }
                 else
                 {
-                    if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_SUNNY)
+                    if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_SUNNY)
                     {
                         this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSunny));
                     }
                     else
                     {
-                        if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_NIGHT)
+                        if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_NIGHT)
                         {
                             this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateNight));
                         }
                         else
                         {
-                            if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_BIG)
+                            if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_BIG)
                             {
                                 this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateBig));
                             }
                             else
                             {
-                                if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_SEA)
+                                if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_SEA)
                                 {
                                     this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSea));
                                 }
                                 else
                                 {
-                                    if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_STEEL)
+                                    if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_STEEL)
                                     {
                                         this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSteel));
                                     }
                                     else
                                     {
-                                        if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_GARDEN)
+                                        if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_GARDEN)
                                         {
                                             this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateGarden));
                                         }
                                         else
                                         {
-                                            if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_UPPER)
+                                            if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_UPPER)
                                             {
                                                 this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateUpper));
                                             }
@@ -125,31 +125,31 @@ public class BackgroundTexture : MonoBehaviour
                                             {
                                                 // The default event sequence shares the time attack
                                                 // background.
-                                                if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_DEF)
+                                                if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_DEF)
                                                 {
                                                     this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
                                                 }
                                                 else
                                                 {
-                                                    if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_TIMEATTACK)
+                                                    if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_TIMEATTACK)
                                                     {
                                                         this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
                                                     }
                                                     else
                                                     {
-                                                        if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_ACROSS)
+                                                        if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_ACROSS)
                                                         {
                                                             this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventAcross));
                                                         }
                                                         else
                                                         {
-                                                            if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_DOWNHILL)
+                                                            if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_DOWNHILL)
                                                             {
                                                                 this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventDownhill));
                                                             }
                                                             else
                                                             {
-                                                                if (assignment_val == ClothingShopMenu.SEQ_SHOP_DEF)
+                                                                if (sequence == ClothingShopMenu.SEQ_SHOP_DEF)
                                                                 {
                                                                     this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
                                                                 }
@@ -158,7 +158,7 @@ public class BackgroundTexture : MonoBehaviour
                                                                     // The dark shop background is used only when
                                                                     // flgItems is 3 or 4. Otherwise the background is
                                                                     // left as it is, but the flag is still cleared.
-                                                                    if (assignment_val == ClothingShopMenu.SEQ_SHOP_BOXSELECT_OUT)
+                                                                    if (sequence == ClothingShopMenu.SEQ_SHOP_BOXSELECT_OUT)
                                                                     {
                                                                         if (ClothingShopMenu.flgItems == 3 || ClothingShopMenu.flgItems == 4)
                                                                         {
@@ -167,13 +167,13 @@ public class BackgroundTexture : MonoBehaviour
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (assignment_val == ClothingShopMenu.SEQ_SHOP_GOT)
+                                                                        if (sequence == ClothingShopMenu.SEQ_SHOP_GOT)
                                                                         {
                                                                             this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
                                                                         }
                                                                         else
                                                                         {
-                                                                            if (assignment_val == ClothingShopMenu.SEQ_PROFILE_DEF)
+                                                                            if (sequence == ClothingShopMenu.SEQ_PROFILE_DEF)
                                                                             {
                                                                                 this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgProfile));
                                                                             }
