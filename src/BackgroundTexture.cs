@@ -1,7 +1,4 @@
-#pragma warning disable 414, 3021
-using System;
 using UnityEngine;
-using  Boo.Lang.Runtime;
 
 /// <summary>
 /// Swaps the background texture once per request. Other code sets ClothingShopMenu.FLG_YETBG and
@@ -207,7 +204,7 @@ public class BackgroundTexture : MonoBehaviour
             ClothingShopMenu.FLG_YETBG_AJUST = false;
             // Width is doubled relative to depth. For example, an ajustScale of 1.5 gives (3, 1,
             // 1.5).
-            this.transform.localScale = new UnityEngine.Vector3(2 * ClothingShopMenu.ajustScale, 1, 1 * ClothingShopMenu.ajustScale);
+            this.transform.localScale = new Vector3(2 * ClothingShopMenu.ajustScale, 1, 1 * ClothingShopMenu.ajustScale);
         }
 
         return;

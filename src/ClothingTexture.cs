@@ -1,4 +1,3 @@
-#pragma warning disable 414, 3021
 using System;
 using UnityEngine;
 using  Boo.Lang.Runtime;

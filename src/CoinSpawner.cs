@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Moves the bonus coins CoinModelA to CoinModelE to one of five preset spots for the chosen park.
