@@ -38,7 +38,7 @@ public class ClothingTexture : MonoBehaviour
         // pants, board, shoes.
         if (ClothingShopMenu.FLG_YET_SHIRTS)
         {
-            this.MatShirts.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
+            this.MatShirts.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
             ClothingShopMenu.FLG_YET_SHIRTS = false;
             // Records the last previewed category so a reset restores only that one. When several
             // are previewed in turn, only the last is recorded.
@@ -49,7 +49,7 @@ public class ClothingTexture : MonoBehaviour
         {
             if (ClothingShopMenu.FLG_YET_CAP)
             {
-                this.MatCap.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
+                this.MatCap.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
                 ClothingShopMenu.FLG_YET_CAP = false;
                 this.nowChange = "cap";
                 Resources.UnloadUnusedAssets();
@@ -58,7 +58,7 @@ public class ClothingTexture : MonoBehaviour
             {
                 if (ClothingShopMenu.FLG_YET_PANTS)
                 {
-                    this.MatPants.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
+                    this.MatPants.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
                     ClothingShopMenu.FLG_YET_PANTS = false;
                     this.nowChange = "pants";
                     Resources.UnloadUnusedAssets();
@@ -67,7 +67,7 @@ public class ClothingTexture : MonoBehaviour
                 {
                     if (ClothingShopMenu.FLG_YET_BOARD)
                     {
-                        this.MatBoard.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
+                        this.MatBoard.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
                         ClothingShopMenu.FLG_YET_BOARD = false;
                         this.nowChange = "board";
                         Resources.UnloadUnusedAssets();
@@ -76,7 +76,7 @@ public class ClothingTexture : MonoBehaviour
                     {
                         if (ClothingShopMenu.FLG_YET_SHOES)
                         {
-                            this.MatShoes.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
+                            this.MatShoes.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[ClothingShopMenu.texID], typeof(string))));
                             ClothingShopMenu.FLG_YET_SHOES = false;
                             this.nowChange = "shoes";
                             Resources.UnloadUnusedAssets();
@@ -93,37 +93,32 @@ public class ClothingTexture : MonoBehaviour
         {
             if (this.nowChange == "all" || this.nowChange == "shirts")
             {
-                int _id = RuntimeServices.UnboxInt32(GameDataManager.currentHaveShirts[GameDataManager.currentEquipIndex[0]]);
-                var _mat_shirts = UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[_id], typeof(string))));
-                this.MatShirts.mainTexture = (Texture)_mat_shirts;
+                int itemNum = RuntimeServices.UnboxInt32(GameDataManager.currentHaveShirts[GameDataManager.currentEquipIndex[0]]);
+                this.MatShirts.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[itemNum], typeof(string))));
             }
 
             if (this.nowChange == "all" || this.nowChange == "cap")
             {
-                int _id = RuntimeServices.UnboxInt32(GameDataManager.currentHaveCap[GameDataManager.currentEquipIndex[1]]);
-                var _mat_cap = UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[_id], typeof(string))));
-                this.MatCap.mainTexture = (Texture)_mat_cap;
+                int itemNum = RuntimeServices.UnboxInt32(GameDataManager.currentHaveCap[GameDataManager.currentEquipIndex[1]]);
+                this.MatCap.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[itemNum], typeof(string))));
             }
 
             if (this.nowChange == "all" || this.nowChange == "pants")
             {
-                int _id = RuntimeServices.UnboxInt32(GameDataManager.currentHavePants[GameDataManager.currentEquipIndex[2]]);
-                var _mat_pants = UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[_id], typeof(string))));
-                this.MatPants.mainTexture = (Texture)_mat_pants;
+                int itemNum = RuntimeServices.UnboxInt32(GameDataManager.currentHavePants[GameDataManager.currentEquipIndex[2]]);
+                this.MatPants.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[itemNum], typeof(string))));
             }
 
             if (this.nowChange == "all" || this.nowChange == "board")
             {
-                int _id = RuntimeServices.UnboxInt32(GameDataManager.currentHaveBoard[GameDataManager.currentEquipIndex[3]]);
-                var _mat_board = UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[_id], typeof(string))));
-                this.MatBoard.mainTexture = (Texture)_mat_board;
+                int itemNum = RuntimeServices.UnboxInt32(GameDataManager.currentHaveBoard[GameDataManager.currentEquipIndex[3]]);
+                this.MatBoard.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[itemNum], typeof(string))));
             }
 
             if (this.nowChange == "all" || this.nowChange == "shoes")
             {
-                int _id = RuntimeServices.UnboxInt32(GameDataManager.currentHaveShoes[GameDataManager.currentEquipIndex[4]]);
-                var _mat_shoes = UnityEngine.Object.Instantiate(Resources.Load((string)Boo.Lang.Runtime.RuntimeServices.Coerce(this.TextureAssets[_id], typeof(string))));
-                this.MatShoes.mainTexture = (Texture)_mat_shoes;
+                int itemNum = RuntimeServices.UnboxInt32(GameDataManager.currentHaveShoes[GameDataManager.currentEquipIndex[4]]);
+                this.MatShoes.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load((string)RuntimeServices.Coerce(this.TextureAssets[itemNum], typeof(string))));
             }
 
             // After a reset, nowChange is empty, so a later reset with no preview in between
