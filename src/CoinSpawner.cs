@@ -119,53 +119,53 @@ public class CoinSpawner : MonoBehaviour {
             // Random.value is between 0 and 1 inclusive, so the rounded index is 0 to 4. Rows 0
             // and 4 each cover only half as wide a range as rows 1 to 3. For example, rnd below
             // 0.125 gives 0 and rnd from 0.125 up to 0.375 gives 1.
-            int pos = (int)Mathf.Round(rnd * 4);
+            int row = (int)Mathf.Round(rnd * 4);
             // The whole vector is read, changed and written back because transform.position
             // returns a copy.
             Vector3 coinPos = cubeA.transform.position;
-            coinPos.x = posA[pos][0];
-            coinPos.y = posA[pos][1];
-            coinPos.z = posA[pos][2];
+            coinPos.x = posA[row][0];
+            coinPos.y = posA[row][1];
+            coinPos.z = posA[row][2];
             cubeA.transform.position = coinPos;
         }
         if (GameDataManager.lastParkCoin >= 40)
         {
-            float rnd1 = UnityEngine.Random.value;
-            int pos1 = (int)Mathf.Round(rnd1 * 4);
+            float rnd = UnityEngine.Random.value;
+            int row = (int)Mathf.Round(rnd * 4);
             Vector3 coinPos = cubeB.transform.position;
-            coinPos.x = posB[pos1][0];
-            coinPos.y = posB[pos1][1];
-            coinPos.z = posB[pos1][2];
+            coinPos.x = posB[row][0];
+            coinPos.y = posB[row][1];
+            coinPos.z = posB[row][2];
             cubeB.transform.position = coinPos;
         }
         if (GameDataManager.lastParkCoin >= 30)
         {
-            float rnd2 = UnityEngine.Random.value;
-            int pos2 = (int)Mathf.Round(rnd2 * 4);
+            float rnd = UnityEngine.Random.value;
+            int row = (int)Mathf.Round(rnd * 4);
             Vector3 coinPos = cubeC.transform.position;
-            coinPos.x = posC[pos2][0];
-            coinPos.y = posC[pos2][1];
-            coinPos.z = posC[pos2][2];
+            coinPos.x = posC[row][0];
+            coinPos.y = posC[row][1];
+            coinPos.z = posC[row][2];
             cubeC.transform.position = coinPos;
         }
         if (GameDataManager.lastParkCoin >= 20)
         {
-            float rnd3 = UnityEngine.Random.value;
-            int pos3 = (int)Mathf.Round(rnd3 * 4);
+            float rnd = UnityEngine.Random.value;
+            int row = (int)Mathf.Round(rnd * 4);
             Vector3 coinPos = cubeD.transform.position;
-            coinPos.x = posD[pos3][0];
-            coinPos.y = posD[pos3][1];
-            coinPos.z = posD[pos3][2];
+            coinPos.x = posD[row][0];
+            coinPos.y = posD[row][1];
+            coinPos.z = posD[row][2];
             cubeD.transform.position = coinPos;
         }
         if (GameDataManager.lastParkCoin >= 10)
         {
-            float rnd4 = UnityEngine.Random.value;
-            int pos4 = (int)Mathf.Round(rnd4 * 4);
+            float rnd = UnityEngine.Random.value;
+            int row = (int)Mathf.Round(rnd * 4);
             Vector3 coinPos = cubeE.transform.position;
-            coinPos.x = posE[pos4][0];
-            coinPos.y = posE[pos4][1];
-            coinPos.z = posE[pos4][2];
+            coinPos.x = posE[row][0];
+            coinPos.y = posE[row][1];
+            coinPos.z = posE[row][2];
             cubeE.transform.position = coinPos;
         }
     }
