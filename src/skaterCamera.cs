@@ -71,10 +71,9 @@ public class skaterCamera : MonoBehaviour {
 			//水平補正
 			targetYaw = currentYaw + gap;
 			
-			var yaw = targetYaw;
 			Quaternion quat = MainCamera.transform.rotation;
 			Vector3 euler = quat.eulerAngles;
-			euler.y=yaw;			
+			euler.y=targetYaw;			
 			quat.eulerAngles = euler;
 			MainCamera.transform.rotation = quat;
 			
@@ -115,10 +114,9 @@ public class skaterCamera : MonoBehaviour {
 		// The step is applied only when the result stays within 5..35; otherwise pitch is left as
 		// it was this frame.
 		if( targetPitch >= 5 && targetPitch <= 35 ){		
-			var pitch = targetPitch;
 			Quaternion quat = MainCamera.transform.rotation;
 			Vector3 euler = quat.eulerAngles;
-			euler.x=pitch;
+			euler.x=targetPitch;
 			quat.eulerAngles = euler;
 			MainCamera.transform.rotation = quat;
 		}
@@ -160,12 +158,11 @@ public class skaterCamera : MonoBehaviour {
 			//ポーズ時にオーリーの下向きを上向きに補正
 			if(  uniswfval.flgPauseAnm == "sitting" || uniswfval.flgPauseAnm == "kick" || uniswfval.flgPauseAnm == "lie" || uniswfval.flgPauseAnm == "double" || uniswfval.flgPauseAnm == "monster" || uniswfval.flgPauseAnm == "longflip" || uniswfval.flgPauseAnm == "railrun" ){
 				//カメラ上向き
-				int i = 15;
 				// These poses force a fixed 15 degree pitch, overriding the eased pitch from
 				// earlier in this frame.
 				Quaternion quat = MainCamera.transform.rotation;
 				Vector3 euler = quat.eulerAngles;
-				euler.x=i;
+				euler.x=15;
 				quat.eulerAngles = euler;
 				MainCamera.transform.rotation = quat;
 			}
@@ -177,10 +174,9 @@ public class skaterCamera : MonoBehaviour {
 	public void setBonusOrientation(){
 		//設定適用
 		targetYaw = skaterval.Skater.transform.rotation.eulerAngles.y;
-		var yaw = targetYaw;
 		Quaternion quat = MainCamera.transform.rotation;
 		Vector3 euler = quat.eulerAngles;
-		euler.y=yaw;			
+		euler.y=targetYaw;			
 		quat.eulerAngles = euler;
 		MainCamera.transform.rotation = quat;
 					
