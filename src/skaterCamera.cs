@@ -125,35 +125,35 @@ public class skaterCamera : MonoBehaviour {
 		//カメラ座標
 		if( uniswfval.flgPauseAnm == "" ){
 			float x = skaterval.Skater.transform.position.x - Mathf.Sin( targetYaw * Mathf.Deg2Rad ) * distanceRatio;
-			Vector3 x1 = MainCamera.transform.position;
-			x1.x = x;
-			MainCamera.transform.position = x1;
+			Vector3 camPosX = MainCamera.transform.position;
+			camPosX.x = x;
+			MainCamera.transform.position = camPosX;
 			
 			float z = skaterval.Skater.transform.position.z - Mathf.Cos( targetYaw * Mathf.Deg2Rad ) * distanceRatio;
-			Vector3 z1 = MainCamera.transform.position;
-			z1.z = z;
-			MainCamera.transform.position = z1;
+			Vector3 camPosZ = MainCamera.transform.position;
+			camPosZ.z = z;
+			MainCamera.transform.position = camPosZ;
 			
 			float h = skaterval.Skater.transform.position.y + addHeight;
-			Vector3 h1 = MainCamera.transform.position;
-			h1.y = h;
-			MainCamera.transform.position = h1;
+			Vector3 camPosH = MainCamera.transform.position;
+			camPosH.y = h;
+			MainCamera.transform.position = camPosH;
 		}else{
 			//ポーズ時は近くてタメに
-			float x2 = skaterval.Skater.transform.position.x - Mathf.Sin( targetYaw * Mathf.Deg2Rad ) * 1.2f;
-			Vector3 x3 = MainCamera.transform.position;
-			x3.x = x2;
-			MainCamera.transform.position = x3;
+			float x = skaterval.Skater.transform.position.x - Mathf.Sin( targetYaw * Mathf.Deg2Rad ) * 1.2f;
+			Vector3 camPosX = MainCamera.transform.position;
+			camPosX.x = x;
+			MainCamera.transform.position = camPosX;
 			
-			float z2 = skaterval.Skater.transform.position.z - Mathf.Cos( targetYaw * Mathf.Deg2Rad ) * 1.2f;
-			Vector3 z3 = MainCamera.transform.position;
-			z3.z = z2;
-			MainCamera.transform.position = z3;
+			float z = skaterval.Skater.transform.position.z - Mathf.Cos( targetYaw * Mathf.Deg2Rad ) * 1.2f;
+			Vector3 camPosZ = MainCamera.transform.position;
+			camPosZ.z = z;
+			MainCamera.transform.position = camPosZ;
 			
-			float h2 = skaterval.Skater.transform.position.y + 0.2f;
-			Vector3 h3 = MainCamera.transform.position;
-			h3.y = h2;
-			MainCamera.transform.position = h3;
+			float h = skaterval.Skater.transform.position.y + 0.2f;
+			Vector3 camPosH = MainCamera.transform.position;
+			camPosH.y = h;
+			MainCamera.transform.position = camPosH;
 			
 			//ポーズ時にオーリーの下向きを上向きに補正
 			if(  uniswfval.flgPauseAnm == "sitting" || uniswfval.flgPauseAnm == "kick" || uniswfval.flgPauseAnm == "lie" || uniswfval.flgPauseAnm == "double" || uniswfval.flgPauseAnm == "monster" || uniswfval.flgPauseAnm == "longflip" || uniswfval.flgPauseAnm == "railrun" ){
@@ -182,14 +182,14 @@ public class skaterCamera : MonoBehaviour {
 					
 		//カメラ座標
 		float x = skaterval.Skater.transform.position.x - Mathf.Sin( targetYaw * Mathf.Deg2Rad ) * 1.2f;
-		Vector3 x1 = MainCamera.transform.position;
-		x1.x = x;
-		MainCamera.transform.position = x1;
+		Vector3 camPosX = MainCamera.transform.position;
+		camPosX.x = x;
+		MainCamera.transform.position = camPosX;
 		
 		float z = skaterval.Skater.transform.position.z - Mathf.Cos( targetYaw * Mathf.Deg2Rad ) * 1.2f;
-		Vector3 z1 = MainCamera.transform.position;
-		z1.z = z;
-		MainCamera.transform.position = z1;	
+		Vector3 camPosZ = MainCamera.transform.position;
+		camPosZ.z = z;
+		MainCamera.transform.position = camPosZ;	
 	}
 
 }
