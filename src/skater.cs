@@ -164,9 +164,8 @@ public class skater : MonoBehaviour{
 		// Large parks other than time attack hold the skater at height 10 until their assets
 		// finish loading.
 		if(ClothingShopMenu.desidePark>=ClothingShopMenu.DESIDE_BIG&&ClothingShopMenu.desidePark!=ClothingShopMenu.DESIDE_TIMEATTACK&&!loadAssetVal.IsLoaded){
-			int x = 10;
 			Vector3 waitPos = Trans.position;
-			waitPos.y = x;
+			waitPos.y = 10;
 			Trans.position = waitPos;
 		}else{
 			// Runs once: SPEED is 10 only from Awake until here replaces it with the stat-based
