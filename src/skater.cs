@@ -683,9 +683,9 @@ public class skater : MonoBehaviour{
 			lowSR = sr;
 			if(flgTrg==TRIGGER_PUSHRIGHT)lowSR = sr + rotRat*10;
 			else if(flgTrg==TRIGGER_PUSHLEFT)lowSR = sr - rotRat*10;
-			var tmpSin = Mathf.Sin(lowSR*Mathf.Deg2Rad);	//計算時間削減
-			var tmpCos = Mathf.Cos(lowSR*Mathf.Deg2Rad);
-			Rigid.AddForce(tmpSin*SPEED_MIDDLE,addY,tmpCos*SPEED_MIDDLE);
+			var dirSin = Mathf.Sin(lowSR*Mathf.Deg2Rad);	//計算時間削減
+			var dirCos = Mathf.Cos(lowSR*Mathf.Deg2Rad);
+			Rigid.AddForce(dirSin*SPEED_MIDDLE,addY,dirCos*SPEED_MIDDLE);
 	    }
 	}
 	
@@ -705,20 +705,20 @@ public class skater : MonoBehaviour{
 		// with total added speed capped at 500, or 250 while pushing.
 		if(flgPos==POS_OLLIE){		//回転制限
 			int max = 500;
-			float tmpX = Mathf.Sin((enterSr + 90)*Mathf.Deg2Rad)*40;
-			float tmpZ = Mathf.Cos((enterSr + 90)*Mathf.Deg2Rad)*40;
+			float sideX = Mathf.Sin((enterSr + 90)*Mathf.Deg2Rad)*40;
+			float sideZ = Mathf.Cos((enterSr + 90)*Mathf.Deg2Rad)*40;
 			if(flgTrg==TRIGGER_PUSHRIGHT){
-				tmpX *= 0.5f;
-				tmpZ *= 0.5f;
+				sideX *= 0.5f;
+				sideZ *= 0.5f;
 				max = 250;
 			}
 			if(addSpdR<max){
-				addSpdR += Mathf.Sqrt(Mathf.Pow(tmpX,2) + Mathf.Pow(tmpZ,2));
+				addSpdR += Mathf.Sqrt(Mathf.Pow(sideX,2) + Mathf.Pow(sideZ,2));
 				// Turning one way eats up force already added the other way, so alternating turns
 				// in the air does not stack speed.
 				if(addSpdL > 0) addSpdL -= addSpdR;
 				else addSpdL = 0;
-				Rigid.AddForce(tmpX,0,tmpZ);
+				Rigid.AddForce(sideX,0,sideZ);
 			}
 		}else if(flgPos==POS_RAIL){
 			// The rail-run grind cannot be spun; other grinds rotate by the raw spin stat and add
@@ -752,18 +752,18 @@ public class skater : MonoBehaviour{
 		if(flgPos==POS_NO) return;
 		if(flgPos==POS_OLLIE){		//回転制限
 			int max = 500;
-			float tmpX = Mathf.Sin((enterSr - 90)*Mathf.Deg2Rad)*40;
-			float tmpZ = Mathf.Cos((enterSr - 90)*Mathf.Deg2Rad)*40;
+			float sideX = Mathf.Sin((enterSr - 90)*Mathf.Deg2Rad)*40;
+			float sideZ = Mathf.Cos((enterSr - 90)*Mathf.Deg2Rad)*40;
 			if(flgTrg==TRIGGER_PUSHLEFT){
-				tmpX *= 0.5f;
-				tmpZ *= 0.5f;
+				sideX *= 0.5f;
+				sideZ *= 0.5f;
 				max = 250;
 			}
 			if(addSpdL<max){
-				addSpdL += Mathf.Sqrt(Mathf.Pow(tmpX,2) + Mathf.Pow(tmpZ,2));
+				addSpdL += Mathf.Sqrt(Mathf.Pow(sideX,2) + Mathf.Pow(sideZ,2));
 				if(addSpdR > 0) addSpdR -= addSpdL;
 				else addSpdR = 0;
-				Rigid.AddForce(tmpX,0,tmpZ);
+				Rigid.AddForce(sideX,0,sideZ);
 			}
 		}else if(flgPos==POS_RAIL){
 			if(railNum!=6){
@@ -894,12 +894,12 @@ public class skater : MonoBehaviour{
 		// OLLIE_HEIGHT*0.22.
 		if(ollieForceCnt<22){
 			if(Rigid.velocity.y>2){
-				float tmpTime = Time.deltaTime;	//計算時間削減
-				if(tmpTime>0.22f) tmpTime = 0.22f;
-				Rigid.AddForce(0,OLLIE_HEIGHT*tmpTime,0);
+				float frameTime = Time.deltaTime;	//計算時間削減
+				if(frameTime>0.22f) frameTime = 0.22f;
+				Rigid.AddForce(0,OLLIE_HEIGHT*frameTime,0);
 				// Counts by elapsed time rather than frames: at 60 fps each frame adds
 				// (int)(c+1.67), i.e. 1, so the cutoff depends on frame rate after truncation.
-				ollieForceCnt = (int)(ollieForceCnt + tmpTime*100);		//時間を見て加算し強制の期間を調整
+				ollieForceCnt = (int)(ollieForceCnt + frameTime*100);		//時間を見て加算し強制の期間を調整
 			}
 		}
 	}
@@ -1239,8 +1239,8 @@ public class skater : MonoBehaviour{
 		// Sums pitch and roll before the cosine: a landing with x+z between roughly 96 and 264
 		// degrees gives a cosine below -0.1 and counts as a tumble, for example x=180, z=0 gives
 		// -1.
-		var tmpCos = Mathf.Cos((Trans.rotation.eulerAngles.x + Trans.rotation.eulerAngles.z)*Mathf.Deg2Rad);	//計算時間削減
-		if(tmpCos<-0.1f){  //地面につまずいて転ぶ
+		var tiltCos = Mathf.Cos((Trans.rotation.eulerAngles.x + Trans.rotation.eulerAngles.z)*Mathf.Deg2Rad);	//計算時間削減
+		if(tiltCos<-0.1f){  //地面につまずいて転ぶ
 			Anim.Stop();
 			Anim.Play("tumble");
 			Rigid.velocity = new Vector3(Rigid.velocity.x/3, Rigid.velocity.y, Rigid.velocity.z/3);//転ぶとき減速
@@ -1381,7 +1381,7 @@ public class skater : MonoBehaviour{
 		
 		// Returns -1 after a tumble, 1 after any other landing, and 0 from the early exit when the
 		// skater is already idle, pushing, braking or turning.
-		if(tmpCos<-0.1f)	return -1;
+		if(tiltCos<-0.1f)	return -1;
 		return 1;
 	}
 	
