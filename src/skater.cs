@@ -517,7 +517,7 @@ public class skater : MonoBehaviour{
 			if(flgTrg==TRIGGER_NO) flgTrg = TRIGGER_PUSH;
 	    }
 	}
-	public void trgPushLeft(float rat){
+	public void trgPushLeft(float turnRatio){
 		if(flgTrg != TRIGGER_PUSHLEFT){	// 左キック
 			if(flgPos==POS_NO) return;
 			if(Anim["tumble"].enabled) return;
@@ -526,11 +526,11 @@ public class skater : MonoBehaviour{
 				flgTrg = TRIGGER_PUSHLEFT;
 	            if(flgTurnL)flgTurnL = false;
 	            if(flgTurnR)flgTurnR = false;
-	            rotRat = rat/3;	//回転割合
+	            rotRat = turnRatio/3;	//回転割合
 	        }
 	    } 
 	}
-	public void trgPushRight(float rat){
+	public void trgPushRight(float turnRatio){
 	    if(flgTrg != TRIGGER_PUSHRIGHT){	// 右キック
 	    	if(flgPos==POS_NO) return;
 			if(Anim["tumble"].enabled) return;
@@ -539,32 +539,32 @@ public class skater : MonoBehaviour{
 				flgTrg = TRIGGER_PUSHRIGHT;
 				if(flgTurnL)flgTurnL = false;
 				if(flgTurnR)flgTurnR = false;
-				rotRat = rat/3;
+				rotRat = turnRatio/3;
 			}
 	    }
 	}
 	
-	public void trgLeft(float rr){
+	public void trgLeft(float turnRatio){
 		if(Anim["tumble"].enabled) return;
 		if(flgTrg != TRIGGER_LEFT){	// 左
 			if(flgPos==POS_NO) return;
 			
 			if(flgTrg==TRIGGER_NO){
 				flgTrg = TRIGGER_LEFT;
-				turnRatioByBtn = rr;
+				turnRatioByBtn = turnRatio;
 			}
 	    }else{
 	    	flgTrg = TRIGGER_NO;
 	    }
 	}
 	
-	public void trgRight(float rr){
+	public void trgRight(float turnRatio){
 		if(Anim["tumble"].enabled) return;
 		if(flgTrg != TRIGGER_RIGHT){	// 右
 			if(flgPos==POS_NO) return;
 	        if(flgTrg==TRIGGER_NO){
 	        	flgTrg = TRIGGER_RIGHT;
-	       		turnRatioByBtn = rr;
+	       		turnRatioByBtn = turnRatio;
 	        }
 	    }
 	}
@@ -983,35 +983,35 @@ public class skater : MonoBehaviour{
 		// the last overlapping rail is exited.
 		if(railOverlapCnt<2) railOverlapCnt++;
 		
-		float rot;
+		float pitch;
 		// The grind type is chosen only on first contact; touching another rail while grinding
 		// keeps the current railNum.
 		if(flgPos!=POS_RAIL){
 			railNum = 1;
-			rot = Trans.rotation.eulerAngles.x;
+			pitch = Trans.rotation.eulerAngles.x;
 			// Pitch between 10 and 180 selects tail or lie grinds and 180 to 350 nose or rail-run
 			// grinds, each only if its bonus has been earned.
-			if(rot>10 && rot<=180){
+			if(pitch>10 && pitch<=180){
 				if(GameDataManager.gotBonus[2]==1 && GameDataManager.gotBonus[14]!=1){
 					railNum = 2;
 				}else if(GameDataManager.gotBonus[2]==1 && GameDataManager.gotBonus[14]==1){
-					if(rot>10 && rot<=60)
+					if(pitch>10 && pitch<=60)
 						railNum = 2;
-					else if(rot>60 && rot<=180)
+					else if(pitch>60 && pitch<=180)
 						railNum = 5;
 				}else if(GameDataManager.gotBonus[2]!=1 && GameDataManager.gotBonus[14]==1){
-					if(rot>60 && rot<=180)railNum = 5;
+					if(pitch>60 && pitch<=180)railNum = 5;
 				}
-			}else if(rot<350 && rot>180){
+			}else if(pitch<350 && pitch>180){
 				if(GameDataManager.gotBonus[5]==1 && GameDataManager.gotBonus[21]!=1){
 					railNum = 3;
 				}else if(GameDataManager.gotBonus[5]==1 && GameDataManager.gotBonus[21]==1){
-					if(rot<350 && rot>=300)
+					if(pitch<350 && pitch>=300)
 						railNum = 3;
-					else if(rot<300 && rot>180)
+					else if(pitch<300 && pitch>180)
 						railNum = 6;
 				}else if(GameDataManager.gotBonus[5]!=1 && GameDataManager.gotBonus[21]==1){
-					if(rot<300 && rot>180)railNum = 6;
+					if(pitch<300 && pitch>180)railNum = 6;
 				}
 			}
 			// With that bonus earned, every fifth plain grind becomes the sitting grind.
@@ -1070,8 +1070,8 @@ public class skater : MonoBehaviour{
 		flgTrgOllie = TRIGGER_NO;
 	}
 	
-	public void railStay(float x, float z, float r){
-		railCommonStay(x,z,r);
+	public void railStay(float x, float z, float spRatio){
+		railCommonStay(x,z,spRatio);
 	}
 	
 	public void railCommonStay(float x, float z, float spRatio){	//レールに乗っている間呼ばれる
@@ -1091,8 +1091,8 @@ public class skater : MonoBehaviour{
 			if(flgPos!=POS_OLLIE){
 				// Threshold for the sign of x entry speed; only the sea park uses +0.01, so a
 				// near-zero speed there slides in the negative direction.
-				float e = -0.01f;
-				if(ClothingShopMenu.desidePark==ClothingShopMenu.DESIDE_SEA) e = 0.01f;	//海だけ
+				float xSignThreshold = -0.01f;
+				if(ClothingShopMenu.desidePark==ClothingShopMenu.DESIDE_SEA) xSignThreshold = 0.01f;	//海だけ
 				// A nonzero x or z pins that coordinate to the rail and drives motion along the
 				// other axis; zero means the rail does not constrain that axis.
 				if(x!=0){ //ガーデン用
@@ -1147,7 +1147,7 @@ public class skater : MonoBehaviour{
 					railPos.z = z;
 					Rigid.transform.position = railPos;
 					Vector3 railVel = Rigid.velocity;
-					if(enterSpeedX>=e){
+					if(enterSpeedX>=xSignThreshold){
 						if(enterSpeedX<4)
 							railVel.x = 4*spRatio;
 						else if(enterSpeedX>=4 && enterSpeedX<8)
