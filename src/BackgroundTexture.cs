@@ -68,55 +68,55 @@ public class BackgroundTexture : MonoBehaviour
             if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_DEF)
             {
                 // The default skate sequence shares the tutorial background.
-                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
+                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
             }
             else
             {
                 if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_TUTOR)
                 {
-                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
+                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
                 }
                 else
                 {
                     if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_SUNNY)
                     {
-                        this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSunny));
+                        this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSunny));
                     }
                     else
                     {
                         if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_NIGHT)
                         {
-                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateNight));
+                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateNight));
                         }
                         else
                         {
                             if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_BIG)
                             {
-                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateBig));
+                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateBig));
                             }
                             else
                             {
                                 if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_SEA)
                                 {
-                                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSea));
+                                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSea));
                                 }
                                 else
                                 {
                                     if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_STEEL)
                                     {
-                                        this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSteel));
+                                        this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSteel));
                                     }
                                     else
                                     {
                                         if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_GARDEN)
                                         {
-                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateGarden));
+                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateGarden));
                                         }
                                         else
                                         {
                                             if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_UPPER)
                                             {
-                                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateUpper));
+                                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateUpper));
                                             }
                                             else
                                             {
@@ -124,31 +124,31 @@ public class BackgroundTexture : MonoBehaviour
                                                 // background.
                                                 if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_DEF)
                                                 {
-                                                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
+                                                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
                                                 }
                                                 else
                                                 {
                                                     if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_TIMEATTACK)
                                                     {
-                                                        this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
+                                                        this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
                                                     }
                                                     else
                                                     {
                                                         if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_ACROSS)
                                                         {
-                                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventAcross));
+                                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventAcross));
                                                         }
                                                         else
                                                         {
                                                             if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_DOWNHILL)
                                                             {
-                                                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventDownhill));
+                                                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventDownhill));
                                                             }
                                                             else
                                                             {
                                                                 if (sequence == ClothingShopMenu.SEQ_SHOP_DEF)
                                                                 {
-                                                                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
+                                                                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
                                                                 }
                                                                 else
                                                                 {
@@ -159,20 +159,20 @@ public class BackgroundTexture : MonoBehaviour
                                                                     {
                                                                         if (ClothingShopMenu.flgItems == 3 || ClothingShopMenu.flgItems == 4)
                                                                         {
-                                                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShopDark));
+                                                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShopDark));
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         if (sequence == ClothingShopMenu.SEQ_SHOP_GOT)
                                                                         {
-                                                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
+                                                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
                                                                         }
                                                                         else
                                                                         {
                                                                             if (sequence == ClothingShopMenu.SEQ_PROFILE_DEF)
                                                                             {
-                                                                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgProfile));
+                                                                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgProfile));
                                                                             }
                                                                         }
                                                                     }
