@@ -1,7 +1,4 @@
-#pragma warning disable 414, 3021
-using System;
 using UnityEngine;
-using  Boo.Lang.Runtime;
 
 /// <summary>
 /// Swaps the background texture once per request. Other code sets ClothingShopMenu.FLG_YETBG and
@@ -67,115 +64,115 @@ public class BackgroundTexture : MonoBehaviour
         // clears the flag and keeps the current background.
         if (ClothingShopMenu.FLG_YETBG)
         {
-            int assignment_val = ClothingShopMenu.SEQUENCE;
-            if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_DEF)
+            int sequence = ClothingShopMenu.SEQUENCE;
+            if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_DEF)
             {
                 // The default skate sequence shares the tutorial background.
-                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
+                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
             }
             else
             {
-                if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_TUTOR)
+                if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_TUTOR)
                 {
-                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
+                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateTutor));
                 }
                 else
                 {
-                    if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_SUNNY)
+                    if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_SUNNY)
                     {
-                        this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSunny));
+                        this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSunny));
                     }
                     else
                     {
-                        if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_NIGHT)
+                        if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_NIGHT)
                         {
-                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateNight));
+                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateNight));
                         }
                         else
                         {
-                            if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_BIG)
+                            if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_BIG)
                             {
-                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateBig));
+                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateBig));
                             }
                             else
                             {
-                                if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_SEA)
+                                if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_SEA)
                                 {
-                                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSea));
+                                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSea));
                                 }
                                 else
                                 {
-                                    if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_STEEL)
+                                    if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_STEEL)
                                     {
-                                        this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSteel));
+                                        this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateSteel));
                                     }
                                     else
                                     {
-                                        if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_GARDEN)
+                                        if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_GARDEN)
                                         {
-                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateGarden));
+                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateGarden));
                                         }
                                         else
                                         {
-                                            if (assignment_val == ClothingShopMenu.SEQ_SKATE_PARK_UPPER)
+                                            if (sequence == ClothingShopMenu.SEQ_SKATE_PARK_UPPER)
                                             {
-                                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateUpper));
+                                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgSkateUpper));
                                             }
                                             else
                                             {
                                                 // The default event sequence shares the time attack
                                                 // background.
-                                                if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_DEF)
+                                                if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_DEF)
                                                 {
-                                                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
+                                                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
                                                 }
                                                 else
                                                 {
-                                                    if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_TIMEATTACK)
+                                                    if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_TIMEATTACK)
                                                     {
-                                                        this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
+                                                        this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventTimeattack));
                                                     }
                                                     else
                                                     {
-                                                        if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_ACROSS)
+                                                        if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_ACROSS)
                                                         {
-                                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventAcross));
+                                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventAcross));
                                                         }
                                                         else
                                                         {
-                                                            if (assignment_val == ClothingShopMenu.SEQ_EVENT_PARK_DOWNHILL)
+                                                            if (sequence == ClothingShopMenu.SEQ_EVENT_PARK_DOWNHILL)
                                                             {
-                                                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventDownhill));
+                                                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgEventDownhill));
                                                             }
                                                             else
                                                             {
-                                                                if (assignment_val == ClothingShopMenu.SEQ_SHOP_DEF)
+                                                                if (sequence == ClothingShopMenu.SEQ_SHOP_DEF)
                                                                 {
-                                                                    this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
+                                                                    this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
                                                                 }
                                                                 else
                                                                 {
                                                                     // The dark shop background is used only when
                                                                     // flgItems is 3 or 4. Otherwise the background is
                                                                     // left as it is, but the flag is still cleared.
-                                                                    if (assignment_val == ClothingShopMenu.SEQ_SHOP_BOXSELECT_OUT)
+                                                                    if (sequence == ClothingShopMenu.SEQ_SHOP_BOXSELECT_OUT)
                                                                     {
                                                                         if (ClothingShopMenu.flgItems == 3 || ClothingShopMenu.flgItems == 4)
                                                                         {
-                                                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShopDark));
+                                                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShopDark));
                                                                         }
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (assignment_val == ClothingShopMenu.SEQ_SHOP_GOT)
+                                                                        if (sequence == ClothingShopMenu.SEQ_SHOP_GOT)
                                                                         {
-                                                                            this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
+                                                                            this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgShop));
                                                                         }
                                                                         else
                                                                         {
-                                                                            if (assignment_val == ClothingShopMenu.SEQ_PROFILE_DEF)
+                                                                            if (sequence == ClothingShopMenu.SEQ_PROFILE_DEF)
                                                                             {
-                                                                                this.GetComponent<UnityEngine.Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgProfile));
+                                                                                this.GetComponent<Renderer>().material.mainTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load(this.bgProfile));
                                                                             }
                                                                         }
                                                                     }
@@ -207,7 +204,7 @@ public class BackgroundTexture : MonoBehaviour
             ClothingShopMenu.FLG_YETBG_AJUST = false;
             // Width is doubled relative to depth. For example, an ajustScale of 1.5 gives (3, 1,
             // 1.5).
-            this.transform.localScale = new UnityEngine.Vector3(2 * ClothingShopMenu.ajustScale, 1, 1 * ClothingShopMenu.ajustScale);
+            this.transform.localScale = new Vector3(2 * ClothingShopMenu.ajustScale, 1, 1 * ClothingShopMenu.ajustScale);
         }
 
         return;

@@ -164,9 +164,8 @@ public class skater : MonoBehaviour{
 		// Large parks other than time attack hold the skater at height 10 until their assets
 		// finish loading.
 		if(ClothingShopMenu.desidePark>=ClothingShopMenu.DESIDE_BIG&&ClothingShopMenu.desidePark!=ClothingShopMenu.DESIDE_TIMEATTACK&&!loadAssetVal.IsLoaded){
-			int x = 10;
 			Vector3 waitPos = Trans.position;
-			waitPos.y = x;
+			waitPos.y = 10;
 			Trans.position = waitPos;
 		}else{
 			// Runs once: SPEED is 10 only from Awake until here replaces it with the stat-based
@@ -518,7 +517,7 @@ public class skater : MonoBehaviour{
 			if(flgTrg==TRIGGER_NO) flgTrg = TRIGGER_PUSH;
 	    }
 	}
-	public void trgPushLeft(float rat){
+	public void trgPushLeft(float turnRatio){
 		if(flgTrg != TRIGGER_PUSHLEFT){	// 左キック
 			if(flgPos==POS_NO) return;
 			if(Anim["tumble"].enabled) return;
@@ -527,11 +526,11 @@ public class skater : MonoBehaviour{
 				flgTrg = TRIGGER_PUSHLEFT;
 	            if(flgTurnL)flgTurnL = false;
 	            if(flgTurnR)flgTurnR = false;
-	            rotRat = rat/3;	//回転割合
+	            rotRat = turnRatio/3;	//回転割合
 	        }
 	    } 
 	}
-	public void trgPushRight(float rat){
+	public void trgPushRight(float turnRatio){
 	    if(flgTrg != TRIGGER_PUSHRIGHT){	// 右キック
 	    	if(flgPos==POS_NO) return;
 			if(Anim["tumble"].enabled) return;
@@ -540,32 +539,32 @@ public class skater : MonoBehaviour{
 				flgTrg = TRIGGER_PUSHRIGHT;
 				if(flgTurnL)flgTurnL = false;
 				if(flgTurnR)flgTurnR = false;
-				rotRat = rat/3;
+				rotRat = turnRatio/3;
 			}
 	    }
 	}
 	
-	public void trgLeft(float rr){
+	public void trgLeft(float turnRatio){
 		if(Anim["tumble"].enabled) return;
 		if(flgTrg != TRIGGER_LEFT){	// 左
 			if(flgPos==POS_NO) return;
 			
 			if(flgTrg==TRIGGER_NO){
 				flgTrg = TRIGGER_LEFT;
-				turnRatioByBtn = rr;
+				turnRatioByBtn = turnRatio;
 			}
 	    }else{
 	    	flgTrg = TRIGGER_NO;
 	    }
 	}
 	
-	public void trgRight(float rr){
+	public void trgRight(float turnRatio){
 		if(Anim["tumble"].enabled) return;
 		if(flgTrg != TRIGGER_RIGHT){	// 右
 			if(flgPos==POS_NO) return;
 	        if(flgTrg==TRIGGER_NO){
 	        	flgTrg = TRIGGER_RIGHT;
-	       		turnRatioByBtn = rr;
+	       		turnRatioByBtn = turnRatio;
 	        }
 	    }
 	}
@@ -684,9 +683,9 @@ public class skater : MonoBehaviour{
 			lowSR = sr;
 			if(flgTrg==TRIGGER_PUSHRIGHT)lowSR = sr + rotRat*10;
 			else if(flgTrg==TRIGGER_PUSHLEFT)lowSR = sr - rotRat*10;
-			var tmpSin = Mathf.Sin(lowSR*Mathf.Deg2Rad);	//計算時間削減
-			var tmpCos = Mathf.Cos(lowSR*Mathf.Deg2Rad);
-			Rigid.AddForce(tmpSin*SPEED_MIDDLE,addY,tmpCos*SPEED_MIDDLE);
+			var dirSin = Mathf.Sin(lowSR*Mathf.Deg2Rad);	//計算時間削減
+			var dirCos = Mathf.Cos(lowSR*Mathf.Deg2Rad);
+			Rigid.AddForce(dirSin*SPEED_MIDDLE,addY,dirCos*SPEED_MIDDLE);
 	    }
 	}
 	
@@ -706,20 +705,20 @@ public class skater : MonoBehaviour{
 		// with total added speed capped at 500, or 250 while pushing.
 		if(flgPos==POS_OLLIE){		//回転制限
 			int max = 500;
-			float tmpX = Mathf.Sin((enterSr + 90)*Mathf.Deg2Rad)*40;
-			float tmpZ = Mathf.Cos((enterSr + 90)*Mathf.Deg2Rad)*40;
+			float sideX = Mathf.Sin((enterSr + 90)*Mathf.Deg2Rad)*40;
+			float sideZ = Mathf.Cos((enterSr + 90)*Mathf.Deg2Rad)*40;
 			if(flgTrg==TRIGGER_PUSHRIGHT){
-				tmpX *= 0.5f;
-				tmpZ *= 0.5f;
+				sideX *= 0.5f;
+				sideZ *= 0.5f;
 				max = 250;
 			}
 			if(addSpdR<max){
-				addSpdR += Mathf.Sqrt(Mathf.Pow(tmpX,2) + Mathf.Pow(tmpZ,2));
+				addSpdR += Mathf.Sqrt(Mathf.Pow(sideX,2) + Mathf.Pow(sideZ,2));
 				// Turning one way eats up force already added the other way, so alternating turns
 				// in the air does not stack speed.
 				if(addSpdL > 0) addSpdL -= addSpdR;
 				else addSpdL = 0;
-				Rigid.AddForce(tmpX,0,tmpZ);
+				Rigid.AddForce(sideX,0,sideZ);
 			}
 		}else if(flgPos==POS_RAIL){
 			// The rail-run grind cannot be spun; other grinds rotate by the raw spin stat and add
@@ -753,18 +752,18 @@ public class skater : MonoBehaviour{
 		if(flgPos==POS_NO) return;
 		if(flgPos==POS_OLLIE){		//回転制限
 			int max = 500;
-			float tmpX = Mathf.Sin((enterSr - 90)*Mathf.Deg2Rad)*40;
-			float tmpZ = Mathf.Cos((enterSr - 90)*Mathf.Deg2Rad)*40;
+			float sideX = Mathf.Sin((enterSr - 90)*Mathf.Deg2Rad)*40;
+			float sideZ = Mathf.Cos((enterSr - 90)*Mathf.Deg2Rad)*40;
 			if(flgTrg==TRIGGER_PUSHLEFT){
-				tmpX *= 0.5f;
-				tmpZ *= 0.5f;
+				sideX *= 0.5f;
+				sideZ *= 0.5f;
 				max = 250;
 			}
 			if(addSpdL<max){
-				addSpdL += Mathf.Sqrt(Mathf.Pow(tmpX,2) + Mathf.Pow(tmpZ,2));
+				addSpdL += Mathf.Sqrt(Mathf.Pow(sideX,2) + Mathf.Pow(sideZ,2));
 				if(addSpdR > 0) addSpdR -= addSpdL;
 				else addSpdR = 0;
-				Rigid.AddForce(tmpX,0,tmpZ);
+				Rigid.AddForce(sideX,0,sideZ);
 			}
 		}else if(flgPos==POS_RAIL){
 			if(railNum!=6){
@@ -895,12 +894,12 @@ public class skater : MonoBehaviour{
 		// OLLIE_HEIGHT*0.22.
 		if(ollieForceCnt<22){
 			if(Rigid.velocity.y>2){
-				float tmpTime = Time.deltaTime;	//計算時間削減
-				if(tmpTime>0.22f) tmpTime = 0.22f;
-				Rigid.AddForce(0,OLLIE_HEIGHT*tmpTime,0);
+				float frameTime = Time.deltaTime;	//計算時間削減
+				if(frameTime>0.22f) frameTime = 0.22f;
+				Rigid.AddForce(0,OLLIE_HEIGHT*frameTime,0);
 				// Counts by elapsed time rather than frames: at 60 fps each frame adds
 				// (int)(c+1.67), i.e. 1, so the cutoff depends on frame rate after truncation.
-				ollieForceCnt = (int)(ollieForceCnt + tmpTime*100);		//時間を見て加算し強制の期間を調整
+				ollieForceCnt = (int)(ollieForceCnt + frameTime*100);		//時間を見て加算し強制の期間を調整
 			}
 		}
 	}
@@ -984,35 +983,35 @@ public class skater : MonoBehaviour{
 		// the last overlapping rail is exited.
 		if(railOverlapCnt<2) railOverlapCnt++;
 		
-		float rot;
+		float pitch;
 		// The grind type is chosen only on first contact; touching another rail while grinding
 		// keeps the current railNum.
 		if(flgPos!=POS_RAIL){
 			railNum = 1;
-			rot = Trans.rotation.eulerAngles.x;
+			pitch = Trans.rotation.eulerAngles.x;
 			// Pitch between 10 and 180 selects tail or lie grinds and 180 to 350 nose or rail-run
 			// grinds, each only if its bonus has been earned.
-			if(rot>10 && rot<=180){
+			if(pitch>10 && pitch<=180){
 				if(GameDataManager.gotBonus[2]==1 && GameDataManager.gotBonus[14]!=1){
 					railNum = 2;
 				}else if(GameDataManager.gotBonus[2]==1 && GameDataManager.gotBonus[14]==1){
-					if(rot>10 && rot<=60)
+					if(pitch>10 && pitch<=60)
 						railNum = 2;
-					else if(rot>60 && rot<=180)
+					else if(pitch>60 && pitch<=180)
 						railNum = 5;
 				}else if(GameDataManager.gotBonus[2]!=1 && GameDataManager.gotBonus[14]==1){
-					if(rot>60 && rot<=180)railNum = 5;
+					if(pitch>60 && pitch<=180)railNum = 5;
 				}
-			}else if(rot<350 && rot>180){
+			}else if(pitch<350 && pitch>180){
 				if(GameDataManager.gotBonus[5]==1 && GameDataManager.gotBonus[21]!=1){
 					railNum = 3;
 				}else if(GameDataManager.gotBonus[5]==1 && GameDataManager.gotBonus[21]==1){
-					if(rot<350 && rot>=300)
+					if(pitch<350 && pitch>=300)
 						railNum = 3;
-					else if(rot<300 && rot>180)
+					else if(pitch<300 && pitch>180)
 						railNum = 6;
 				}else if(GameDataManager.gotBonus[5]!=1 && GameDataManager.gotBonus[21]==1){
-					if(rot<300 && rot>180)railNum = 6;
+					if(pitch<300 && pitch>180)railNum = 6;
 				}
 			}
 			// With that bonus earned, every fifth plain grind becomes the sitting grind.
@@ -1071,8 +1070,8 @@ public class skater : MonoBehaviour{
 		flgTrgOllie = TRIGGER_NO;
 	}
 	
-	public void railStay(float x, float z, float r){
-		railCommonStay(x,z,r);
+	public void railStay(float x, float z, float spRatio){
+		railCommonStay(x,z,spRatio);
 	}
 	
 	public void railCommonStay(float x, float z, float spRatio){	//レールに乗っている間呼ばれる
@@ -1092,8 +1091,8 @@ public class skater : MonoBehaviour{
 			if(flgPos!=POS_OLLIE){
 				// Threshold for the sign of x entry speed; only the sea park uses +0.01, so a
 				// near-zero speed there slides in the negative direction.
-				float e = -0.01f;
-				if(ClothingShopMenu.desidePark==ClothingShopMenu.DESIDE_SEA) e = 0.01f;	//海だけ
+				float xSignThreshold = -0.01f;
+				if(ClothingShopMenu.desidePark==ClothingShopMenu.DESIDE_SEA) xSignThreshold = 0.01f;	//海だけ
 				// A nonzero x or z pins that coordinate to the rail and drives motion along the
 				// other axis; zero means the rail does not constrain that axis.
 				if(x!=0){ //ガーデン用
@@ -1148,7 +1147,7 @@ public class skater : MonoBehaviour{
 					railPos.z = z;
 					Rigid.transform.position = railPos;
 					Vector3 railVel = Rigid.velocity;
-					if(enterSpeedX>=e){
+					if(enterSpeedX>=xSignThreshold){
 						if(enterSpeedX<4)
 							railVel.x = 4*spRatio;
 						else if(enterSpeedX>=4 && enterSpeedX<8)
@@ -1240,8 +1239,8 @@ public class skater : MonoBehaviour{
 		// Sums pitch and roll before the cosine: a landing with x+z between roughly 96 and 264
 		// degrees gives a cosine below -0.1 and counts as a tumble, for example x=180, z=0 gives
 		// -1.
-		var tmpCos = Mathf.Cos((Trans.rotation.eulerAngles.x + Trans.rotation.eulerAngles.z)*Mathf.Deg2Rad);	//計算時間削減
-		if(tmpCos<-0.1f){  //地面につまずいて転ぶ
+		var tiltCos = Mathf.Cos((Trans.rotation.eulerAngles.x + Trans.rotation.eulerAngles.z)*Mathf.Deg2Rad);	//計算時間削減
+		if(tiltCos<-0.1f){  //地面につまずいて転ぶ
 			Anim.Stop();
 			Anim.Play("tumble");
 			Rigid.velocity = new Vector3(Rigid.velocity.x/3, Rigid.velocity.y, Rigid.velocity.z/3);//転ぶとき減速
@@ -1382,7 +1381,7 @@ public class skater : MonoBehaviour{
 		
 		// Returns -1 after a tumble, 1 after any other landing, and 0 from the early exit when the
 		// skater is already idle, pushing, braking or turning.
-		if(tmpCos<-0.1f)	return -1;
+		if(tiltCos<-0.1f)	return -1;
 		return 1;
 	}
 	
