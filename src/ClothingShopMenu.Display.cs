@@ -1,16 +1,17 @@
 using Boo.Lang;
 using Boo.Lang.Runtime;
+using pumpkin.display;
 using pumpkin.swf;
 using UnityEngine;
 using UnityScript.Lang;
 
-public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
+public partial class ClothingShopMenu : MonoBehaviour
 {
 	/// <summary>
 	/// Maps a frame number to the same frame on the clip. Only whole values from 1 to 31 match; any
 	/// other value, such as 0, 32 or 3.5, leaves the clip on its current frame.
 	/// </summary>
-	public static void setParamFrame(global::pumpkin.display.MovieClip mc, float frm)
+	public static void setParamFrame(MovieClip mc, float frm)
 	{
 		if (frm == (float)1)
 		{
@@ -574,7 +575,7 @@ public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void updateMaterial()
 	{
-		global::pumpkin.display.Sprite shirtsSprite = mat_shirts_ary[0];
+		pumpkin.display.Sprite shirtsSprite = mat_shirts_ary[0];
 		// The sprite is cleared before drawing so the previous item's picture does not stay under
 		// the new one. Each call makes a new copy of the texture with Instantiate.
 		shirtsSprite.graphics.clear();
@@ -594,7 +595,7 @@ public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
 		setParamFrame(mat_shirts_ary[7], shirtsSpin[0]);
 		setParamFrame(mat_shirts_ary[8], shirtsSpin[1]);
 		setParamFrame(mat_shirts_ary[9], shirtsSpin[2]);
-		global::pumpkin.display.Sprite capSprite = mat_cap_ary[0];
+		pumpkin.display.Sprite capSprite = mat_cap_ary[0];
 		capSprite.graphics.clear();
 		Texture capTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveCap[GameDataManager.currentEquipIndex[1]])]));
 		capSprite.graphics.drawRectUV(capTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
@@ -610,7 +611,7 @@ public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
 		setParamFrame(mat_cap_ary[7], capSpin[0]);
 		setParamFrame(mat_cap_ary[8], capSpin[1]);
 		setParamFrame(mat_cap_ary[9], capSpin[2]);
-		global::pumpkin.display.Sprite pantsSprite = mat_pants_ary[0];
+		pumpkin.display.Sprite pantsSprite = mat_pants_ary[0];
 		pantsSprite.graphics.clear();
 		Texture pantsTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHavePants[GameDataManager.currentEquipIndex[2]])]));
 		pantsSprite.graphics.drawRectUV(pantsTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
@@ -626,7 +627,7 @@ public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
 		setParamFrame(mat_pants_ary[7], pantsSpin[0]);
 		setParamFrame(mat_pants_ary[8], pantsSpin[1]);
 		setParamFrame(mat_pants_ary[9], pantsSpin[2]);
-		global::pumpkin.display.Sprite boardSprite = mat_board_ary[0];
+		pumpkin.display.Sprite boardSprite = mat_board_ary[0];
 		boardSprite.graphics.clear();
 		Texture boardTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveBoard[GameDataManager.currentEquipIndex[3]])]));
 		boardSprite.graphics.drawRectUV(boardTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
@@ -642,7 +643,7 @@ public partial class ClothingShopMenu : global::UnityEngine.MonoBehaviour
 		setParamFrame(mat_board_ary[7], boardSpin[0]);
 		setParamFrame(mat_board_ary[8], boardSpin[1]);
 		setParamFrame(mat_board_ary[9], boardSpin[2]);
-		global::pumpkin.display.Sprite shoesSprite = mat_shoes_ary[0];
+		pumpkin.display.Sprite shoesSprite = mat_shoes_ary[0];
 		shoesSprite.graphics.clear();
 		Texture shoesTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveShoes[GameDataManager.currentEquipIndex[4]])]));
 		shoesSprite.graphics.drawRectUV(shoesTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
