@@ -13,127 +13,127 @@ public partial class ClothingShopMenu : MonoBehaviour
 	/// </summary>
 	public static void setParamFrame(MovieClip mc, float frm)
 	{
-		if (frm == (float)1)
+		if (frm == 1)
 		{
 			mc.gotoAndStop(1);
 		}
-		else if (frm == (float)2)
+		else if (frm == 2)
 		{
 			mc.gotoAndStop(2);
 		}
-		else if (frm == (float)3)
+		else if (frm == 3)
 		{
 			mc.gotoAndStop(3);
 		}
-		else if (frm == (float)4)
+		else if (frm == 4)
 		{
 			mc.gotoAndStop(4);
 		}
-		else if (frm == (float)5)
+		else if (frm == 5)
 		{
 			mc.gotoAndStop(5);
 		}
-		else if (frm == (float)6)
+		else if (frm == 6)
 		{
 			mc.gotoAndStop(6);
 		}
-		else if (frm == (float)7)
+		else if (frm == 7)
 		{
 			mc.gotoAndStop(7);
 		}
-		else if (frm == (float)8)
+		else if (frm == 8)
 		{
 			mc.gotoAndStop(8);
 		}
-		else if (frm == (float)9)
+		else if (frm == 9)
 		{
 			mc.gotoAndStop(9);
 		}
-		else if (frm == (float)10)
+		else if (frm == 10)
 		{
 			mc.gotoAndStop(10);
 		}
-		else if (frm == (float)11)
+		else if (frm == 11)
 		{
 			mc.gotoAndStop(11);
 		}
-		else if (frm == (float)12)
+		else if (frm == 12)
 		{
 			mc.gotoAndStop(12);
 		}
-		else if (frm == (float)13)
+		else if (frm == 13)
 		{
 			mc.gotoAndStop(13);
 		}
-		else if (frm == (float)14)
+		else if (frm == 14)
 		{
 			mc.gotoAndStop(14);
 		}
-		else if (frm == (float)15)
+		else if (frm == 15)
 		{
 			mc.gotoAndStop(15);
 		}
-		else if (frm == (float)16)
+		else if (frm == 16)
 		{
 			mc.gotoAndStop(16);
 		}
-		else if (frm == (float)17)
+		else if (frm == 17)
 		{
 			mc.gotoAndStop(17);
 		}
-		else if (frm == (float)18)
+		else if (frm == 18)
 		{
 			mc.gotoAndStop(18);
 		}
-		else if (frm == (float)19)
+		else if (frm == 19)
 		{
 			mc.gotoAndStop(19);
 		}
-		else if (frm == (float)20)
+		else if (frm == 20)
 		{
 			mc.gotoAndStop(20);
 		}
-		else if (frm == (float)21)
+		else if (frm == 21)
 		{
 			mc.gotoAndStop(21);
 		}
-		else if (frm == (float)22)
+		else if (frm == 22)
 		{
 			mc.gotoAndStop(22);
 		}
-		else if (frm == (float)23)
+		else if (frm == 23)
 		{
 			mc.gotoAndStop(23);
 		}
-		else if (frm == (float)24)
+		else if (frm == 24)
 		{
 			mc.gotoAndStop(24);
 		}
-		else if (frm == (float)25)
+		else if (frm == 25)
 		{
 			mc.gotoAndStop(25);
 		}
-		else if (frm == (float)26)
+		else if (frm == 26)
 		{
 			mc.gotoAndStop(26);
 		}
-		else if (frm == (float)27)
+		else if (frm == 27)
 		{
 			mc.gotoAndStop(27);
 		}
-		else if (frm == (float)28)
+		else if (frm == 28)
 		{
 			mc.gotoAndStop(28);
 		}
-		else if (frm == (float)29)
+		else if (frm == 29)
 		{
 			mc.gotoAndStop(29);
 		}
-		else if (frm == (float)30)
+		else if (frm == 30)
 		{
 			mc.gotoAndStop(30);
 		}
-		else if (frm == (float)31)
+		else if (frm == 31)
 		{
 			mc.gotoAndStop(31);
 		}
@@ -213,9 +213,9 @@ public partial class ClothingShopMenu : MonoBehaviour
 		// type other than "try" or "init" changes nothing.
 		if (type == "try")
 		{
-			pushFrames = paramToFrame("head", (float)push, (float)1000);
-			ollieFrames = paramToFrame("head", (float)ollie, (float)1000);
-			spinFrames = paramToFrame("head", (float)spin, (float)1000);
+			pushFrames = paramToFrame("head", push, 1000);
+			ollieFrames = paramToFrame("head", ollie, 1000);
+			spinFrames = paramToFrame("head", spin, 1000);
 			int pushOffset = 0;
 			int ollieOffset = 0;
 			int spinOffset = 0;
@@ -248,17 +248,17 @@ public partial class ClothingShopMenu : MonoBehaviour
 			{
 				// An offset added to blank frame 21 gives 31 or 41. setParamFrame ignores 41, so a
 				// lowered stat leaves blank digits on their previous frame.
-				setParamFrame(aryNumPushHead[index], pushFrames[index] + (float)pushOffset);
-				setParamFrame(aryNumOllieHead[index], ollieFrames[index] + (float)ollieOffset);
-				setParamFrame(aryNumSpinHead[index], spinFrames[index] + (float)spinOffset);
+				setParamFrame(aryNumPushHead[index], pushFrames[index] + pushOffset);
+				setParamFrame(aryNumOllieHead[index], ollieFrames[index] + ollieOffset);
+				setParamFrame(aryNumSpinHead[index], spinFrames[index] + spinOffset);
 				index = index + 1;
 			}
 		}
 		else if (type == "init")
 		{
-			pushFrames = paramToFrame("head", (float)currentPush, (float)1000);
-			ollieFrames = paramToFrame("head", (float)currentOllie, (float)1000);
-			spinFrames = paramToFrame("head", (float)currentSpin, (float)1000);
+			pushFrames = paramToFrame("head", currentPush, 1000);
+			ollieFrames = paramToFrame("head", currentOllie, 1000);
+			spinFrames = paramToFrame("head", currentSpin, 1000);
 			int index = 0;
 			while (index < 3)
 			{
@@ -272,7 +272,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 
 	public virtual void setCoin()
 	{
-		float[] frames = coinToFrame((float)GameDataManager.currentHaveCoin);
+		float[] frames = coinToFrame(GameDataManager.currentHaveCoin);
 		int index = 0;
 		while (index < Extensions.get_length(aryNumCoin))
 		{
@@ -368,35 +368,35 @@ public partial class ClothingShopMenu : MonoBehaviour
 		else
 		{
 			int rank = 1;
-			if (score == (float)0)
+			if (score == 0)
 			{
 				rank = 1;
 			}
-			else if (!(score <= (float)0) && !(score >= (float)10000))
+			else if (!(score <= 0) && !(score >= 10000))
 			{
 				rank = 2;
 			}
-			else if (!(score < (float)10000) && !(score >= (float)20000))
+			else if (!(score < 10000) && !(score >= 20000))
 			{
 				rank = 3;
 			}
-			else if (!(score < (float)20000) && !(score >= (float)30000))
+			else if (!(score < 20000) && !(score >= 30000))
 			{
 				rank = 4;
 			}
-			else if (!(score < (float)30000) && !(score >= (float)40000))
+			else if (!(score < 30000) && !(score >= 40000))
 			{
 				rank = 5;
 			}
-			else if (!(score < (float)40000) && !(score >= (float)70000))
+			else if (!(score < 40000) && !(score >= 70000))
 			{
 				rank = 6;
 			}
-			else if (!(score < (float)70000) && !(score >= (float)99999))
+			else if (!(score < 70000) && !(score >= 99999))
 			{
 				rank = 7;
 			}
-			else if (!(score < (float)99999))
+			else if (!(score < 99999))
 			{
 				rank = 8;
 			}
@@ -412,31 +412,31 @@ public partial class ClothingShopMenu : MonoBehaviour
 	public static int isClassTime(int rec)
 	{
 		int result;
-		if (rec > (float)18000)
+		if (rec > 18000)
 		{
 			result = 2;
 		}
-		else if (rec <= (float)18000 && rec > (float)10000)
+		else if (rec <= 18000 && rec > 10000)
 		{
 			result = 3;
 		}
-		else if (rec <= (float)10000 && rec > (float)8000)
+		else if (rec <= 10000 && rec > 8000)
 		{
 			result = 4;
 		}
-		else if (rec <= (float)8000 && rec > (float)7000)
+		else if (rec <= 8000 && rec > 7000)
 		{
 			result = 5;
 		}
-		else if (rec <= (float)7000 && rec > (float)5800)
+		else if (rec <= 7000 && rec > 5800)
 		{
 			result = 6;
 		}
-		else if (rec <= (float)5800 && rec > (float)5300)
+		else if (rec <= 5800 && rec > 5300)
 		{
 			result = 7;
 		}
-		else if (rec <= (float)5300 && rec > (float)0)
+		else if (rec <= 5300 && rec > 0)
 		{
 			result = 8;
 		}
@@ -453,35 +453,35 @@ public partial class ClothingShopMenu : MonoBehaviour
 	public static int isClassAcross(int rec)
 	{
 		int result;
-		if (rec == (float)0)
+		if (rec == 0)
 		{
 			result = 1;
 		}
-		else if (rec > (float)0 && rec < (float)100)
+		else if (rec > 0 && rec < 100)
 		{
 			result = 2;
 		}
-		else if (rec >= (float)100 && rec < (float)300)
+		else if (rec >= 100 && rec < 300)
 		{
 			result = 3;
 		}
-		else if (rec >= (float)300 && rec < (float)500)
+		else if (rec >= 300 && rec < 500)
 		{
 			result = 4;
 		}
-		else if (rec >= (float)500 && rec < (float)650)
+		else if (rec >= 500 && rec < 650)
 		{
 			result = 5;
 		}
-		else if (rec >= (float)650 && rec < (float)800)
+		else if (rec >= 650 && rec < 800)
 		{
 			result = 6;
 		}
-		else if (rec >= (float)800 && rec < (float)995)
+		else if (rec >= 800 && rec < 995)
 		{
 			result = 7;
 		}
-		else if (rec >= (float)995)
+		else if (rec >= 995)
 		{
 			result = 8;
 		}
@@ -498,35 +498,35 @@ public partial class ClothingShopMenu : MonoBehaviour
 	public static int isClassDown(int rec)
 	{
 		int result;
-		if (rec == (float)0)
+		if (rec == 0)
 		{
 			result = 1;
 		}
-		else if (rec > (float)0 && rec < (float)500)
+		else if (rec > 0 && rec < 500)
 		{
 			result = 2;
 		}
-		else if (rec >= (float)500 && rec < (float)3000)
+		else if (rec >= 500 && rec < 3000)
 		{
 			result = 3;
 		}
-		else if (rec >= (float)3000 && rec < (float)7000)
+		else if (rec >= 3000 && rec < 7000)
 		{
 			result = 4;
 		}
-		else if (rec >= (float)7000 && rec < (float)12000)
+		else if (rec >= 7000 && rec < 12000)
 		{
 			result = 5;
 		}
-		else if (rec >= (float)12000 && rec < (float)15000)
+		else if (rec >= 12000 && rec < 15000)
 		{
 			result = 6;
 		}
-		else if (rec >= (float)15000 && rec < (float)17000)
+		else if (rec >= 15000 && rec < 17000)
 		{
 			result = 7;
 		}
-		else if (rec >= (float)17000)
+		else if (rec >= 17000)
 		{
 			result = 8;
 		}
@@ -560,7 +560,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 
 	public virtual void setUid()
 	{
-		float[] frames = coinToFrame((float)GameDataManager.userId);
+		float[] frames = coinToFrame(GameDataManager.userId);
 		int index = 0;
 		while (index < Extensions.get_length(aryNumUid))
 		{
@@ -580,7 +580,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		// the new one. Each call makes a new copy of the texture with Instantiate.
 		shirtsSprite.graphics.clear();
 		Texture shirtsTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveShirts[GameDataManager.currentEquipIndex[0]])]));
-		shirtsSprite.graphics.drawRectUV(shirtsTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
+		shirtsSprite.graphics.drawRectUV(shirtsTexture, new Rect(0, 0, 1, 1), new Rect(0, 0, 200, 200));
 		// max is the item's base stat plus 50. The owned value is raised to the highlighted frame
 		// set once it reaches that figure.
 		float[] shirtsPush = paramToFrame("item", GameDataManager.paramHaveShirts[GameDataManager.currentEquipIndex[0], 0], GameDataManager.itemParam[RuntimeServices.UnboxInt32(GameDataManager.currentHaveShirts[GameDataManager.currentEquipIndex[0]]), 0] + 50f);
@@ -598,7 +598,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		pumpkin.display.Sprite capSprite = mat_cap_ary[0];
 		capSprite.graphics.clear();
 		Texture capTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveCap[GameDataManager.currentEquipIndex[1]])]));
-		capSprite.graphics.drawRectUV(capTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
+		capSprite.graphics.drawRectUV(capTexture, new Rect(0, 0, 1, 1), new Rect(0, 0, 200, 200));
 		float[] capPush = paramToFrame("item", GameDataManager.paramHaveCap[GameDataManager.currentEquipIndex[1], 0], GameDataManager.itemParam[RuntimeServices.UnboxInt32(GameDataManager.currentHaveCap[GameDataManager.currentEquipIndex[1]]), 0] + 50f);
 		setParamFrame(mat_cap_ary[1], capPush[0]);
 		setParamFrame(mat_cap_ary[2], capPush[1]);
@@ -614,7 +614,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		pumpkin.display.Sprite pantsSprite = mat_pants_ary[0];
 		pantsSprite.graphics.clear();
 		Texture pantsTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHavePants[GameDataManager.currentEquipIndex[2]])]));
-		pantsSprite.graphics.drawRectUV(pantsTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
+		pantsSprite.graphics.drawRectUV(pantsTexture, new Rect(0, 0, 1, 1), new Rect(0, 0, 200, 200));
 		float[] pantsPush = paramToFrame("item", GameDataManager.paramHavePants[GameDataManager.currentEquipIndex[2], 0], GameDataManager.itemParam[RuntimeServices.UnboxInt32(GameDataManager.currentHavePants[GameDataManager.currentEquipIndex[2]]), 0] + 50f);
 		setParamFrame(mat_pants_ary[1], pantsPush[0]);
 		setParamFrame(mat_pants_ary[2], pantsPush[1]);
@@ -630,7 +630,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		pumpkin.display.Sprite boardSprite = mat_board_ary[0];
 		boardSprite.graphics.clear();
 		Texture boardTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveBoard[GameDataManager.currentEquipIndex[3]])]));
-		boardSprite.graphics.drawRectUV(boardTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
+		boardSprite.graphics.drawRectUV(boardTexture, new Rect(0, 0, 1, 1), new Rect(0, 0, 200, 200));
 		float[] boardPush = paramToFrame("item", GameDataManager.paramHaveBoard[GameDataManager.currentEquipIndex[3], 0], GameDataManager.itemParam[RuntimeServices.UnboxInt32(GameDataManager.currentHaveBoard[GameDataManager.currentEquipIndex[3]]), 0] + 50f);
 		setParamFrame(mat_board_ary[1], boardPush[0]);
 		setParamFrame(mat_board_ary[2], boardPush[1]);
@@ -646,7 +646,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		pumpkin.display.Sprite shoesSprite = mat_shoes_ary[0];
 		shoesSprite.graphics.clear();
 		Texture shoesTexture = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[RuntimeServices.UnboxInt32(GameDataManager.currentHaveShoes[GameDataManager.currentEquipIndex[4]])]));
-		shoesSprite.graphics.drawRectUV(shoesTexture, new Rect((float)0, (float)0, (float)1, (float)1), new Rect((float)0, (float)0, (float)200, (float)200));
+		shoesSprite.graphics.drawRectUV(shoesTexture, new Rect(0, 0, 1, 1), new Rect(0, 0, 200, 200));
 		float[] shoesPush = paramToFrame("item", GameDataManager.paramHaveShoes[GameDataManager.currentEquipIndex[4], 0], GameDataManager.itemParam[RuntimeServices.UnboxInt32(GameDataManager.currentHaveShoes[GameDataManager.currentEquipIndex[4]]), 0] + 50f);
 		setParamFrame(mat_shoes_ary[1], shoesPush[0]);
 		setParamFrame(mat_shoes_ary[2], shoesPush[1]);
@@ -674,21 +674,21 @@ public partial class ClothingShopMenu : MonoBehaviour
 		float ones = Mathf.Floor(absolute % 100 % 10);
 		// A zero digit is mapped to frame 10 here, before the sign offset. The leading-zero shift
 		// below relies on this, because it looks for a hundreds frame of exactly 10.
-		if (hundreds == (float)0)
+		if (hundreds == 0)
 		{
 			hundreds = 10f;
 		}
-		if (tens == (float)0)
+		if (tens == 0)
 		{
 			tens = 10f;
 		}
-		if (ones == (float)0)
+		if (ones == 0)
 		{
 			ones = 10f;
 		}
 		// For negative input a zero hundreds digit becomes frame 20, not 10, so the shift below
 		// never runs. Negative values always show three digits.
-		if (!(num >= (float)0))
+		if (!(num >= 0))
 		{
 			hundreds += 10f;
 			tens += 10f;
@@ -696,10 +696,10 @@ public partial class ClothingShopMenu : MonoBehaviour
 		}
 		// Drops leading zeros and left-aligns the digits, padding with blank frame 21. For example
 		// 85 gives [8, 5, 21], 7 gives [7, 21, 21] and 0 gives [10, 21, 21].
-		if (hundreds == (float)10)
+		if (hundreds == 10)
 		{
 			hundreds = 21f;
-			if (tens == (float)10)
+			if (tens == 10)
 			{
 				hundreds = ones;
 				tens = (ones = 21f);
@@ -735,22 +735,22 @@ public partial class ClothingShopMenu : MonoBehaviour
 		float hundreds = Mathf.Floor(absolute / 100);
 		float tens = Mathf.Floor(absolute % 100 / 10);
 		float ones = Mathf.Floor(absolute % 100 % 10);
-		if (hundreds == (float)0)
+		if (hundreds == 0)
 		{
 			hundreds = 10f;
 		}
-		if (tens == (float)0)
+		if (tens == 0)
 		{
 			tens = 10f;
 		}
-		if (ones == (float)0)
+		if (ones == 0)
 		{
 			ones = 10f;
 		}
-		if (hundreds == (float)10)
+		if (hundreds == 10)
 		{
 			hundreds = 21f;
-			if (tens == (float)10)
+			if (tens == 10)
 			{
 				tens = 21f;
 			}
@@ -846,23 +846,23 @@ public partial class ClothingShopMenu : MonoBehaviour
 		float hundreds = Mathf.Floor((float)(score % 1000 / 100));
 		float tens = Mathf.Floor((float)(score % 100 / 10));
 		float ones = Mathf.Floor((float)(score % 100 % 10));
-		if (tenThousands == (float)0)
+		if (tenThousands == 0)
 		{
 			tenThousands = 10f;
 		}
-		if (thousands == (float)0)
+		if (thousands == 0)
 		{
 			thousands = 10f;
 		}
-		if (hundreds == (float)0)
+		if (hundreds == 0)
 		{
 			hundreds = 10f;
 		}
-		if (tens == (float)0)
+		if (tens == 0)
 		{
 			tens = 10f;
 		}
-		if (ones == (float)0)
+		if (ones == 0)
 		{
 			ones = 10f;
 		}
@@ -877,7 +877,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 	public virtual float[] coinToFrame(float num)
 	{
 		float clamped = num;
-		if (clamped > (float)9999999)
+		if (clamped > 9999999)
 		{
 			clamped = 9999999f;
 		}
@@ -894,7 +894,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		// setUid's result therefore depends on the coin display's length as well.
 		while (index < Extensions.get_length(aryNumCoin))
 		{
-			if (array[index] == (float)0)
+			if (array[index] == 0)
 			{
 				array[index] = 10f;
 			}
@@ -902,7 +902,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		}
 		// Each nested level drops one more leading zero, and the blank 11 from the first shift is
 		// copied rightward. A total of 0 still keeps a single 0 in slot 0 after six shifts.
-		if (array[0] == (float)10)
+		if (array[0] == 10)
 		{
 			array[0] = array[1];
 			array[1] = array[2];
@@ -911,7 +911,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 			array[4] = array[5];
 			array[5] = array[6];
 			array[6] = 11f;
-			if (array[0] == (float)10)
+			if (array[0] == 10)
 			{
 				array[0] = array[1];
 				array[1] = array[2];
@@ -919,25 +919,25 @@ public partial class ClothingShopMenu : MonoBehaviour
 				array[3] = array[4];
 				array[4] = array[5];
 				array[5] = array[6];
-				if (array[0] == (float)10)
+				if (array[0] == 10)
 				{
 					array[0] = array[1];
 					array[1] = array[2];
 					array[2] = array[3];
 					array[3] = array[4];
 					array[4] = array[5];
-					if (array[0] == (float)10)
+					if (array[0] == 10)
 					{
 						array[0] = array[1];
 						array[1] = array[2];
 						array[2] = array[3];
 						array[3] = array[4];
-						if (array[0] == (float)10)
+						if (array[0] == 10)
 						{
 							array[0] = array[1];
 							array[1] = array[2];
 							array[2] = array[3];
-							if (array[0] == (float)10)
+							if (array[0] == 10)
 							{
 								array[0] = array[1];
 								array[1] = array[2];
