@@ -1,9 +1,7 @@
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using pumpkin.display;
 using pumpkin.swf;
 using UnityEngine;
-using UnityScript.Lang;
 
 public partial class ClothingShopMenu : MonoBehaviour
 {
@@ -163,7 +161,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		while (index < 6)
 		{
 			// Slots past the end of rankAllCnt show frame 41 rather than a letter.
-			if (index < Extensions.get_length(GameDataManager.rankAllCnt))
+			if (index < GameDataManager.rankAllCnt.Length)
 			{
 				// The frame is the position of the entry within charName.
 				aryRankAll[index].gotoAndStop(charName.IndexOf(GameDataManager.rankAllCnt[index]));
@@ -274,7 +272,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 	{
 		float[] frames = coinToFrame(GameDataManager.currentHaveCoin);
 		int index = 0;
-		while (index < Extensions.get_length(aryNumCoin))
+		while (index < aryNumCoin.Length)
 		{
 			setParamFrame(aryNumCoin[index], frames[index]);
 			index = index + 1;
@@ -562,7 +560,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 	{
 		float[] frames = coinToFrame(GameDataManager.userId);
 		int index = 0;
-		while (index < Extensions.get_length(aryNumUid))
+		while (index < aryNumUid.Length)
 		{
 			setParamFrame(aryNumUid[index], frames[index]);
 			index = index + 1;
@@ -892,7 +890,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		int index = 0;
 		// The zero-to-10 pass is bounded by the length of aryNumCoin, not by the seven-slot array.
 		// setUid's result therefore depends on the coin display's length as well.
-		while (index < Extensions.get_length(aryNumCoin))
+		while (index < aryNumCoin.Length)
 		{
 			if (array[index] == 0)
 			{
