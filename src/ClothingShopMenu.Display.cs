@@ -879,73 +879,73 @@ public partial class ClothingShopMenu : MonoBehaviour
 		{
 			clamped = 9999999f;
 		}
-		float[] array = new float[7];
-		array[0] = Mathf.Floor(clamped / 1000000);
-		array[1] = Mathf.Floor(clamped % 1000000 / 100000);
-		array[2] = Mathf.Floor(clamped % 1000000 % 100000 / 10000);
-		array[3] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 / 1000);
-		array[4] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 % 1000 / 100);
-		array[5] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 % 1000 % 100 / 10);
-		array[6] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 % 1000 % 100 % 10);
+		float[] digits = new float[7];
+		digits[0] = Mathf.Floor(clamped / 1000000);
+		digits[1] = Mathf.Floor(clamped % 1000000 / 100000);
+		digits[2] = Mathf.Floor(clamped % 1000000 % 100000 / 10000);
+		digits[3] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 / 1000);
+		digits[4] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 % 1000 / 100);
+		digits[5] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 % 1000 % 100 / 10);
+		digits[6] = Mathf.Floor(clamped % 1000000 % 100000 % 10000 % 1000 % 100 % 10);
 		int index = 0;
 		// The zero-to-10 pass is bounded by the length of aryNumCoin, not by the seven-slot array.
 		// setUid's result therefore depends on the coin display's length as well.
 		while (index < aryNumCoin.Length)
 		{
-			if (array[index] == 0)
+			if (digits[index] == 0)
 			{
-				array[index] = 10f;
+				digits[index] = 10f;
 			}
 			index = index + 1;
 		}
 		// Each nested level drops one more leading zero, and the blank 11 from the first shift is
 		// copied rightward. A total of 0 still keeps a single 0 in slot 0 after six shifts.
-		if (array[0] == 10)
+		if (digits[0] == 10)
 		{
-			array[0] = array[1];
-			array[1] = array[2];
-			array[2] = array[3];
-			array[3] = array[4];
-			array[4] = array[5];
-			array[5] = array[6];
-			array[6] = 11f;
-			if (array[0] == 10)
+			digits[0] = digits[1];
+			digits[1] = digits[2];
+			digits[2] = digits[3];
+			digits[3] = digits[4];
+			digits[4] = digits[5];
+			digits[5] = digits[6];
+			digits[6] = 11f;
+			if (digits[0] == 10)
 			{
-				array[0] = array[1];
-				array[1] = array[2];
-				array[2] = array[3];
-				array[3] = array[4];
-				array[4] = array[5];
-				array[5] = array[6];
-				if (array[0] == 10)
+				digits[0] = digits[1];
+				digits[1] = digits[2];
+				digits[2] = digits[3];
+				digits[3] = digits[4];
+				digits[4] = digits[5];
+				digits[5] = digits[6];
+				if (digits[0] == 10)
 				{
-					array[0] = array[1];
-					array[1] = array[2];
-					array[2] = array[3];
-					array[3] = array[4];
-					array[4] = array[5];
-					if (array[0] == 10)
+					digits[0] = digits[1];
+					digits[1] = digits[2];
+					digits[2] = digits[3];
+					digits[3] = digits[4];
+					digits[4] = digits[5];
+					if (digits[0] == 10)
 					{
-						array[0] = array[1];
-						array[1] = array[2];
-						array[2] = array[3];
-						array[3] = array[4];
-						if (array[0] == 10)
+						digits[0] = digits[1];
+						digits[1] = digits[2];
+						digits[2] = digits[3];
+						digits[3] = digits[4];
+						if (digits[0] == 10)
 						{
-							array[0] = array[1];
-							array[1] = array[2];
-							array[2] = array[3];
-							if (array[0] == 10)
+							digits[0] = digits[1];
+							digits[1] = digits[2];
+							digits[2] = digits[3];
+							if (digits[0] == 10)
 							{
-								array[0] = array[1];
-								array[1] = array[2];
+								digits[0] = digits[1];
+								digits[1] = digits[2];
 							}
 						}
 					}
 				}
 			}
 		}
-		return array;
+		return digits;
 	}
 
 	/// <summary>
@@ -954,8 +954,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 	public virtual int random100Item()
 	{
 		float index = Mathf.Floor(UnityEngine.Random.value * GameDataManager.itemTex100Ary.length);
-		object value = GameDataManager.itemTex100Ary[(int)index];
-		return RuntimeServices.UnboxInt32(value);
+		object itemId = GameDataManager.itemTex100Ary[(int)index];
+		return RuntimeServices.UnboxInt32(itemId);
 	}
 
 	/// <summary>
@@ -964,8 +964,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 	public virtual int random1000Item()
 	{
 		float index = Mathf.Floor(UnityEngine.Random.value * GameDataManager.itemTex1000ForBox.length);
-		object value = GameDataManager.itemTex1000ForBox[(int)index];
-		return RuntimeServices.UnboxInt32(value);
+		object itemId = GameDataManager.itemTex1000ForBox[(int)index];
+		return RuntimeServices.UnboxInt32(itemId);
 	}
 
 	public virtual void unloadUniswfTexture()
