@@ -14,11 +14,10 @@ public partial class ClothingShopMenu : MonoBehaviour {
 
 	//update()
 	public virtual void Update () {
-		bool gf = true;
 
 		// One-time build of every UI screen, run on the first frame where both the database and
 		// the UI are ready; flgInitUiAll keeps it from running again.
-		if( GameDataManager.flgSetDB == gf && this.flgSetUI == gf && flgInitUiAll == false ) {
+		if( GameDataManager.flgSetDB == true && this.flgSetUI == true && flgInitUiAll == false ) {
 
 
 
@@ -494,13 +493,12 @@ public partial class ClothingShopMenu : MonoBehaviour {
 					items_list_motion.gotoAndPlay(1);
 					SEQUENCE = SEQ_SHOP_SEEITEMS_IN;
 				} else if( flgItems == 3 || flgItems == 4 ) {
-					int _xx = 0;
-					Vector3 _rb;
+					Vector3 boxPosition;
 					// Moving the 3D box to x = 0 brings it into view; SEQ_SHOP_GOT later moves it
 					// to x = 1000 to hide it.
-					_rb = box_model.GetComponent<Rigidbody>().transform.position;
-					_rb.x = _xx;
-					box_model.GetComponent<Rigidbody>().transform.position = _rb;
+					boxPosition = box_model.GetComponent<Rigidbody>().transform.position;
+					boxPosition.x = 0;
+					box_model.GetComponent<Rigidbody>().transform.position = boxPosition;
 					box_get.x = x_box_get;
 					if( flgItems == 3 )boxMat.color = boxColor100;
 					else if( flgItems == 4 )boxMat.color = boxColor1000;
@@ -649,11 +647,10 @@ public partial class ClothingShopMenu : MonoBehaviour {
 			if( box_get.currentFrame >= 60 )
 			if( flgRnd == false ) {
 				box_model.GetComponent<Animation>().Stop();
-				int _xx = 1000;
-				Vector3 _rb;
-				_rb = box_model.GetComponent<Rigidbody>().transform.position;
-				_rb.x = _xx;
-				box_model.GetComponent<Rigidbody>().transform.position = _rb;
+				Vector3 boxPosition;
+				boxPosition = box_model.GetComponent<Rigidbody>().transform.position;
+				boxPosition.x = 1000;
+				box_model.GetComponent<Rigidbody>().transform.position = boxPosition;
 
 				items_view.x = x_items_view_get;
 				items_view.gotoAndStop(1);
