@@ -1,9 +1,4 @@
-using System.Security.Cryptography;
-
 using UnityEngine;
-using pumpkin.display;
-using pumpkin.events;
-using pumpkin.swf;
 
 
 

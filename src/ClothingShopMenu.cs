@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using pumpkin.display;
-using pumpkin.events;
-using pumpkin.swf;
 
 [Serializable]
 public partial class ClothingShopMenu : MonoBehaviour
