@@ -660,13 +660,13 @@ public partial class ClothingShopMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Splits the absolute value of num into hundreds, tens and ones digit frames. A 0 digit uses
+	/// Splits the absolute value of stat into hundreds, tens and ones digit frames. A 0 digit uses
 	/// frame 10 and frames 1-9 are digits 1-9. Negative values add 10 to every frame, and frame 21
 	/// is blank padding.
 	/// </summary>
-	public virtual float[] paramToFrame(string type, float num, float max)
+	public virtual float[] paramToFrame(string type, float stat, float max)
 	{
-		float absolute = Mathf.Abs(num);
+		float absolute = Mathf.Abs(stat);
 		float hundreds = Mathf.Floor(absolute / 100);
 		float tens = Mathf.Floor(absolute % 100 / 10);
 		float ones = Mathf.Floor(absolute % 100 % 10);
@@ -686,7 +686,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		}
 		// For negative input a zero hundreds digit becomes frame 20, not 10, so the shift below
 		// never runs. Negative values always show three digits.
-		if (!(num >= 0))
+		if (!(stat >= 0))
 		{
 			hundreds += 10f;
 			tens += 10f;
@@ -713,7 +713,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 		// becomes 31, which is still the last frame setParamFrame handles.
 		if (type == "item")
 		{
-			if (!(num < max))
+			if (!(stat < max))
 			{
 				hundreds += 10f;
 				tens += 10f;
@@ -727,9 +727,9 @@ public partial class ClothingShopMenu : MonoBehaviour
 	/// Right-aligned variant that pads the leading zeros with frame 21 but does not shift digits.
 	/// For example 45 gives [21, 4, 5] and 5 gives [21, 21, 5]. The sign is dropped.
 	/// </summary>
-	public static float[] paramToFrameView(float num)
+	public static float[] paramToFrameView(float stat)
 	{
-		float absolute = Mathf.Abs(num);
+		float absolute = Mathf.Abs(stat);
 		float hundreds = Mathf.Floor(absolute / 100);
 		float tens = Mathf.Floor(absolute % 100 / 10);
 		float ones = Mathf.Floor(absolute % 100 % 10);
@@ -760,11 +760,11 @@ public partial class ClothingShopMenu : MonoBehaviour
 	/// Event-point digits with 0 shown as frame 10 and leading blanks as frame 11. For example 37
 	/// gives [11, 3, 7]. Index 0 is hundreds and index 2 is ones.
 	/// </summary>
-	public static int[] paramToFrameEp(float num)
+	public static int[] paramToFrameEp(float points)
 	{
-		int hundreds = (int)Mathf.Floor(num / 100);
-		int tens = (int)Mathf.Floor(num % 100 / 10);
-		int ones = (int)Mathf.Floor(num % 100 % 10);
+		int hundreds = (int)Mathf.Floor(points / 100);
+		int tens = (int)Mathf.Floor(points % 100 / 10);
+		int ones = (int)Mathf.Floor(points % 100 % 10);
 		if (hundreds == 0)
 		{
 			hundreds = 10;
