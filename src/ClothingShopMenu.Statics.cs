@@ -1,7 +1,5 @@
-#pragma warning disable 414, 3021
 using System;
 using UnityEngine;
-using  Boo.Lang.Runtime;
 
 public partial class ClothingShopMenu : MonoBehaviour
 {
@@ -145,7 +143,7 @@ public partial class ClothingShopMenu : MonoBehaviour
     /// </summary>
     static public  void setLoadingMC()
     {
-        ClothingShopMenu.loading = new pumpkin.display.MovieClip("swf/loading.swf:Loading");
+        loading = new pumpkin.display.MovieClip("swf/loading.swf:Loading");
         int _height = Screen.height;
         float _ratio = (float)Screen.width / _height;
         // On screens narrower than the 1.666 proportion, the height is derived from the width
@@ -157,14 +155,14 @@ public partial class ClothingShopMenu : MonoBehaviour
 
         // The clip is scaled so that 3.6 of its own heights fill the usable height. For example, a
         // clip 50 high on a 600 height gives 600 / 180 ≈ 3.33.
-        float _dtresswidth = ClothingShopMenu.loading.height * 3.6f;
-        float _scale = _height / _dtresswidth;
-        ClothingShopMenu.loading.scaleX = ClothingShopMenu.loading.scaleY = _scale;
-        ClothingShopMenu.loading.y = _height / 2 + ClothingShopMenu.ajustTop;
+        float referenceHeight = loading.height * 3.6f;
+        float _scale = _height / referenceHeight;
+        loading.scaleX = loading.scaleY = _scale;
+        loading.y = _height / 2 + ajustTop;
         // The centred x is kept, because hideLoadingDb moves the clip off to 10000 and
         // showLoadingDb has to put it back.
-        ClothingShopMenu.x_loading = Screen.width / 2;
-        ClothingShopMenu.loading.x = ClothingShopMenu.x_loading;
+        x_loading = Screen.width / 2;
+        loading.x = x_loading;
         return;
     }
 
@@ -172,9 +170,9 @@ public partial class ClothingShopMenu : MonoBehaviour
     {
         pumpkin.display.Stage _stage = MovieClipOverlayCameraBehaviour.instance.stage;
         // Each call adds the same clip again, so show and hide calls are expected to alternate.
-        _stage.addChild(ClothingShopMenu.loading);
-        ClothingShopMenu.loading.x = ClothingShopMenu.x_loading;
-        ClothingShopMenu.loading.gotoAndPlay(1);
+        _stage.addChild(loading);
+        loading.x = x_loading;
+        loading.gotoAndPlay(1);
         return;
     }
 
@@ -183,15 +181,15 @@ public partial class ClothingShopMenu : MonoBehaviour
         pumpkin.display.Stage _stage = MovieClipOverlayCameraBehaviour.instance.stage;
         // The animation is stopped on frame 1 and moved off screen before it is detached, so the
         // next show starts from the first frame.
-        ClothingShopMenu.loading.gotoAndStop(1);
-        ClothingShopMenu.loading.x = 10000;
-        _stage.removeChild(ClothingShopMenu.loading);
+        loading.gotoAndStop(1);
+        loading.x = 10000;
+        _stage.removeChild(loading);
         return;
     }
 
     static public  void selectLanguage()
     {
-        ClothingShopMenu.select_lang = new pumpkin.display.MovieClip("swf/select_language.swf:SelectLanguage");
+        select_lang = new pumpkin.display.MovieClip("swf/select_language.swf:SelectLanguage");
         var _jpBtn = (pumpkin.display.MovieClip)select_lang.getChildByName("japanese");
         var _enBtn = (pumpkin.display.MovieClip)select_lang.getChildByName("english");
         int _height = Screen.height;
@@ -202,36 +200,36 @@ public partial class ClothingShopMenu : MonoBehaviour
         }
 
         // Uses the loading clip's height for the scale, so setLoadingMC must have run first.
-        float _dtresswidth = ClothingShopMenu.loading.height * 3.6f;
-        float _scale = _height / _dtresswidth;
-        ClothingShopMenu.select_lang.scaleX = ClothingShopMenu.select_lang.scaleY = _scale;
-        ClothingShopMenu.select_lang.y = _height / 2 + ClothingShopMenu.ajustTop;
-        ClothingShopMenu.select_lang.x = Screen.width / 2;
-        ClothingShopMenu.select_lang.gotoAndStop(1);
+        float referenceHeight = loading.height * 3.6f;
+        float _scale = _height / referenceHeight;
+        select_lang.scaleX = select_lang.scaleY = _scale;
+        select_lang.y = _height / 2 + ajustTop;
+        select_lang.x = Screen.width / 2;
+        select_lang.gotoAndStop(1);
         // The picker removes itself from either button handler. It is built anew on every call, so
         // listeners are not shared between calls.
         _jpBtn.addEventListener(pumpkin.events.MouseEvent.CLICK, ClickListenerAdapter.Adapt(new ClickEventDelegate(setJpLanguage)));
         _enBtn.addEventListener(pumpkin.events.MouseEvent.CLICK, ClickListenerAdapter.Adapt(new ClickEventDelegate(setEnLanguage)));
         pumpkin.display.Stage main_stage = MovieClipOverlayCameraBehaviour.instance.stage;
-        main_stage.addChild(ClothingShopMenu.select_lang);
+        main_stage.addChild(select_lang);
         return;
     }
 
     static public  void setJpLanguage()
     {
         // Moved off screen and detached before the language is stored.
-        ClothingShopMenu.select_lang.x = 10000;
+        select_lang.x = 10000;
         pumpkin.display.Stage main_stage = MovieClipOverlayCameraBehaviour.instance.stage;
-        main_stage.removeChild(ClothingShopMenu.select_lang);
+        main_stage.removeChild(select_lang);
         GameDataManager.setLanguage("jp");
         return;
     }
 
     static public  void setEnLanguage()
     {
-        ClothingShopMenu.select_lang.x = 10000;
+        select_lang.x = 10000;
         pumpkin.display.Stage main_stage = MovieClipOverlayCameraBehaviour.instance.stage;
-        main_stage.removeChild(ClothingShopMenu.select_lang);
+        main_stage.removeChild(select_lang);
         GameDataManager.setLanguage("en");
         return;
     }
@@ -243,44 +241,44 @@ public partial class ClothingShopMenu : MonoBehaviour
     static public  string getRankParkName()
     {
         string name = String.Empty;
-        int assignment_val = ClothingShopMenu.desidePark;
-        if (assignment_val == ClothingShopMenu.DESIDE_SUNNY)
+        int park = desidePark;
+        if (park == DESIDE_SUNNY)
         {
             name = "RANK_PARK_A";
         }
         else
         {
-            if (assignment_val == ClothingShopMenu.DESIDE_NIGHT)
+            if (park == DESIDE_NIGHT)
             {
                 name = "RANK_PARK_B";
             }
             else
             {
-                if (assignment_val == ClothingShopMenu.DESIDE_BIG)
+                if (park == DESIDE_BIG)
                 {
                     name = "RANK_PARK_C";
                 }
                 else
                 {
-                    if (assignment_val == ClothingShopMenu.DESIDE_SEA)
+                    if (park == DESIDE_SEA)
                     {
                         name = "RANK_PARK_D";
                     }
                     else
                     {
-                        if (assignment_val == ClothingShopMenu.DESIDE_STEEL)
+                        if (park == DESIDE_STEEL)
                         {
                             name = "RANK_PARK_E";
                         }
                         else
                         {
-                            if (assignment_val == ClothingShopMenu.DESIDE_GARDEN)
+                            if (park == DESIDE_GARDEN)
                             {
                                 name = "RANK_PARK_F";
                             }
                             else
                             {
-                                if (assignment_val == ClothingShopMenu.DESIDE_UPPER)
+                                if (park == DESIDE_UPPER)
                                 {
                                     name = "RANK_PARK_G";
                                 }
@@ -288,19 +286,19 @@ public partial class ClothingShopMenu : MonoBehaviour
                                 {
                                     // The event parks use their own RANK_EVENT keys rather than
                                     // continuing the park letters.
-                                    if (assignment_val == ClothingShopMenu.DESIDE_TIMEATTACK)
+                                    if (park == DESIDE_TIMEATTACK)
                                     {
                                         name = "RANK_EVENT_A";
                                     }
                                     else
                                     {
-                                        if (assignment_val == ClothingShopMenu.DESIDE_ACROSS)
+                                        if (park == DESIDE_ACROSS)
                                         {
                                             name = "RANK_EVENT_B";
                                         }
                                         else
                                         {
-                                            if (assignment_val == ClothingShopMenu.DESIDE_DOWNHILL)
+                                            if (park == DESIDE_DOWNHILL)
                                             {
                                                 name = "RANK_EVENT_C";
                                             }
