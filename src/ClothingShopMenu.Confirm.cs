@@ -1,9 +1,7 @@
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using pumpkin.display;
 using pumpkin.events;
 using UnityEngine;
-using UnityScript.Lang;
 
 public partial class ClothingShopMenu : MonoBehaviour
 {
@@ -50,7 +48,7 @@ public partial class ClothingShopMenu : MonoBehaviour
             otoui.playCheen();
             // The tile showing frame 4 is the item being sold. Its index j is also its index in
             // the owned list of the open category.
-            for (int j = 0; j < Extensions.get_length(tex_btn_ary); j++)
+            for (int j = 0; j < tex_btn_ary.Length; j++)
                 if (tex_btn_ary[j].currentFrame == 4)
                     if (flgMat == "shirts")
                     {
@@ -95,7 +93,7 @@ public partial class ClothingShopMenu : MonoBehaviour
             // to use.
             object sourceIndex = null;
             object targetIndex = null;
-            for (int j = 0; j < Extensions.get_length(tex_btn_ary); j++)
+            for (int j = 0; j < tex_btn_ary.Length; j++)
             {
                 // Frame 3 marks the item being used up and frame 5 marks the item that receives
                 // its stats.
@@ -107,7 +105,7 @@ public partial class ClothingShopMenu : MonoBehaviour
             int bonus = 1;
             // This loop only finds the source index. The work happens once, on the pass where l
             // equals sourceIndex.
-            for (int l = 0; l < Extensions.get_length(tex_btn_ary); l++)
+            for (int l = 0; l < tex_btn_ary.Length; l++)
                 if (RuntimeServices.EqualityOperator(l, sourceIndex))
                     if (flgMat == "shirts")
                     {
@@ -233,7 +231,7 @@ public partial class ClothingShopMenu : MonoBehaviour
     public static void setDbGetBox(int id)
     {
         string kind = kindMat(id);
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(kind, "/"), id));
+        Debug.Log(kind + "/" + id);
         if (kind == "shirts") GameDataManager.addItemShirts(id);
         else if (kind == "pants") GameDataManager.addItemPants(id);
         else if (kind == "board") GameDataManager.addItemBoard(id);
@@ -254,7 +252,7 @@ public partial class ClothingShopMenu : MonoBehaviour
         // GameDataManager lists, not a copy.
         switch (ary)
         {
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveShirts):
+            case var list when list == GameDataManager.currentHaveShirts:
                 {
                     // The loop bound is read again on every pass and drops by one after the
                     // splice, so the loop ends one row earlier.
@@ -302,7 +300,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTableShirts();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHavePants):
+            case var list when list == GameDataManager.currentHavePants:
                 {
                     for (int j = 0; j < GameDataManager.currentHavePants.length; j++)
                     {
@@ -335,7 +333,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTablePants();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveBoard):
+            case var list when list == GameDataManager.currentHaveBoard:
                 {
                     for (int j = 0; j < GameDataManager.currentHaveBoard.length; j++)
                     {
@@ -368,7 +366,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTableBoard();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveCap):
+            case var list when list == GameDataManager.currentHaveCap:
                 {
                     for (int j = 0; j < GameDataManager.currentHaveCap.length; j++)
                     {
@@ -401,7 +399,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTableCap();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveShoes):
+            case var list when list == GameDataManager.currentHaveShoes:
                 {
                     for (int j = 0; j < GameDataManager.currentHaveShoes.length; j++)
                     {
