@@ -1,5 +1,3 @@
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using pumpkin.display;
 using pumpkin.events;
 
@@ -78,7 +76,7 @@ public partial class ClothingShopMenu : UnityEngine.MonoBehaviour
         // aryItemsIcon must already be sized, and its children are named icon0, icon1 and so on. A
         // missing name leaves a null slot, which makes the listener loop below throw.
         for (iconIndex=0; iconIndex < aryItemsIcon.Length; iconIndex++) {
-            iconName = (RuntimeServices.op_Addition("icon", iconIndex));
+            iconName = "icon" + iconIndex;
             aryItemsIcon[iconIndex] = (MovieClip)items_list_scroll.getChildByName(iconName);
         }
         items_view.gotoAndStop(1);
@@ -151,10 +149,10 @@ public partial class ClothingShopMenu : UnityEngine.MonoBehaviour
         box100_get.addEventListener(MouseEvent.CLICK, ClickListenerAdapter.Adapt(new ClickEventDelegate(toGet100)));
         box1000_get.addEventListener(MouseEvent.CLICK, ClickListenerAdapter.Adapt(new ClickEventDelegate(toGet1000)));
         items_view.addEventListener(MouseEvent.CLICK, ClickListenerAdapter.Adapt(new ClickEventDelegate(gotItemTap)));
-        for (digitIndex = 0; digitIndex < aryItemsIcon.Length; digitIndex++) {
-            aryItemsIcon[digitIndex].addEventListener(MouseEvent.MOUSE_DOWN, ClickHandlerAdapter.Adapt(new ClickHandler(onPressList)));
-            aryItemsIcon[digitIndex].addEventListener(MouseEvent.MOUSE_MOVE, ClickHandlerAdapter.Adapt(new ClickHandler(onMoveList)));
-            aryItemsIcon[digitIndex].addEventListener(MouseEvent.MOUSE_UP, ClickHandlerAdapter.Adapt(new ClickHandler(onUpList)));
+        for (iconIndex = 0; iconIndex < aryItemsIcon.Length; iconIndex++) {
+            aryItemsIcon[iconIndex].addEventListener(MouseEvent.MOUSE_DOWN, ClickHandlerAdapter.Adapt(new ClickHandler(onPressList)));
+            aryItemsIcon[iconIndex].addEventListener(MouseEvent.MOUSE_MOVE, ClickHandlerAdapter.Adapt(new ClickHandler(onMoveList)));
+            aryItemsIcon[iconIndex].addEventListener(MouseEvent.MOUSE_UP, ClickHandlerAdapter.Adapt(new ClickHandler(onUpList)));
         }
 
         stage.addChild(box_select);
