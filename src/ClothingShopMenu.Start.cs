@@ -9,12 +9,11 @@ public partial class ClothingShopMenu : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        bool alreadySet = true;
         if (MovieClipOverlayCameraBehaviour.instance == null)
         {
             return;
         }
-        if (flgSetUI == alreadySet)
+        if (flgSetUI)
         {
             return;
         }
