@@ -240,10 +240,10 @@ public partial class ClothingShopMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// This removes row id from an owned list and keeps its stats table and the equipped index in
+    /// This removes that row from an owned list and keeps its stats table and the equipped index in
     /// line with it. Only the five owned lists are matched, so any other array is left unchanged.
     /// </summary>
-    public virtual void spliceAry(UnityScript.Lang.Array ary, int id)
+    public virtual void spliceAry(UnityScript.Lang.Array ary, int row)
     {
         // This starts far above any real index, so the shift step below stays off until the
         // removed row has been reached.
@@ -258,7 +258,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                     // splice, so the loop ends one row earlier.
                     for (int j = 0; j < GameDataManager.currentHaveShirts.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveShirts.splice(j, 1);
@@ -304,7 +304,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                 {
                     for (int j = 0; j < GameDataManager.currentHavePants.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHavePants.splice(j, 1);
@@ -337,7 +337,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                 {
                     for (int j = 0; j < GameDataManager.currentHaveBoard.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveBoard.splice(j, 1);
@@ -370,7 +370,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                 {
                     for (int j = 0; j < GameDataManager.currentHaveCap.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveCap.splice(j, 1);
@@ -403,7 +403,7 @@ public partial class ClothingShopMenu : MonoBehaviour
                 {
                     for (int j = 0; j < GameDataManager.currentHaveShoes.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveShoes.splice(j, 1);
