@@ -1,9 +1,7 @@
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using pumpkin.display;
 using pumpkin.events;
 using UnityEngine;
-using UnityScript.Lang;
 
 public partial class ClothingShopMenu : MonoBehaviour
 {
@@ -50,7 +48,7 @@ public partial class ClothingShopMenu : MonoBehaviour
             otoui.playCheen();
             // The tile showing frame 4 is the item being sold. Its index j is also its index in
             // the owned list of the open category.
-            for (int j = 0; j < Extensions.get_length(tex_btn_ary); j++)
+            for (int j = 0; j < tex_btn_ary.Length; j++)
                 if (tex_btn_ary[j].currentFrame == 4)
                     if (flgMat == "shirts")
                     {
@@ -95,7 +93,7 @@ public partial class ClothingShopMenu : MonoBehaviour
             // to use.
             object sourceIndex = null;
             object targetIndex = null;
-            for (int j = 0; j < Extensions.get_length(tex_btn_ary); j++)
+            for (int j = 0; j < tex_btn_ary.Length; j++)
             {
                 // Frame 3 marks the item being used up and frame 5 marks the item that receives
                 // its stats.
@@ -107,7 +105,7 @@ public partial class ClothingShopMenu : MonoBehaviour
             int bonus = 1;
             // This loop only finds the source index. The work happens once, on the pass where l
             // equals sourceIndex.
-            for (int l = 0; l < Extensions.get_length(tex_btn_ary); l++)
+            for (int l = 0; l < tex_btn_ary.Length; l++)
                 if (RuntimeServices.EqualityOperator(l, sourceIndex))
                     if (flgMat == "shirts")
                     {
@@ -233,7 +231,7 @@ public partial class ClothingShopMenu : MonoBehaviour
     public static void setDbGetBox(int id)
     {
         string kind = kindMat(id);
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(kind, "/"), id));
+        Debug.Log(kind + "/" + id);
         if (kind == "shirts") GameDataManager.addItemShirts(id);
         else if (kind == "pants") GameDataManager.addItemPants(id);
         else if (kind == "board") GameDataManager.addItemBoard(id);
@@ -242,10 +240,10 @@ public partial class ClothingShopMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// This removes row id from an owned list and keeps its stats table and the equipped index in
+    /// This removes that row from an owned list and keeps its stats table and the equipped index in
     /// line with it. Only the five owned lists are matched, so any other array is left unchanged.
     /// </summary>
-    public virtual void spliceAry(UnityScript.Lang.Array ary, int id)
+    public virtual void spliceAry(UnityScript.Lang.Array ary, int row)
     {
         // This starts far above any real index, so the shift step below stays off until the
         // removed row has been reached.
@@ -254,13 +252,13 @@ public partial class ClothingShopMenu : MonoBehaviour
         // GameDataManager lists, not a copy.
         switch (ary)
         {
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveShirts):
+            case var list when list == GameDataManager.currentHaveShirts:
                 {
                     // The loop bound is read again on every pass and drops by one after the
                     // splice, so the loop ends one row earlier.
                     for (int j = 0; j < GameDataManager.currentHaveShirts.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveShirts.splice(j, 1);
@@ -302,11 +300,11 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTableShirts();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHavePants):
+            case var list when list == GameDataManager.currentHavePants:
                 {
                     for (int j = 0; j < GameDataManager.currentHavePants.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHavePants.splice(j, 1);
@@ -335,11 +333,11 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTablePants();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveBoard):
+            case var list when list == GameDataManager.currentHaveBoard:
                 {
                     for (int j = 0; j < GameDataManager.currentHaveBoard.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveBoard.splice(j, 1);
@@ -368,11 +366,11 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTableBoard();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveCap):
+            case var list when list == GameDataManager.currentHaveCap:
                 {
                     for (int j = 0; j < GameDataManager.currentHaveCap.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveCap.splice(j, 1);
@@ -401,11 +399,11 @@ public partial class ClothingShopMenu : MonoBehaviour
                     GameDataManager.updateTableCap();
                     break;
                 }
-            case var value when RuntimeServices.EqualityOperator(value, GameDataManager.currentHaveShoes):
+            case var list when list == GameDataManager.currentHaveShoes:
                 {
                     for (int j = 0; j < GameDataManager.currentHaveShoes.length; j++)
                     {
-                        if (j == id)
+                        if (j == row)
                         {
                             removedIndex = j;
                             GameDataManager.currentHaveShoes.splice(j, 1);
