@@ -143,15 +143,15 @@ public class kicker_assign : MonoBehaviour {
 			
 			r = runTilt * (a/5);
 			
-			rx = r * Mathf.Cos((skaterval.sr - 180) * 0.017453292F);
-			rz = r * Mathf.Sin((skaterval.sr - 180) * 0.017453292F);
+			rx = r * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = r * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(rx,rz);
 			
 		} else if( z >= 27 && z < 43 ) {
 			
-			rx = runTilt * Mathf.Cos((skaterval.sr - 180) * 0.017453292F);
-			rz = runTilt * Mathf.Sin((skaterval.sr - 180) * 0.017453292F);
+			rx = runTilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = runTilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(rx,rz);
 			
@@ -161,8 +161,8 @@ public class kicker_assign : MonoBehaviour {
 			
 			r = runTilt * (a/5);
 			
-			rx = r * Mathf.Cos((skaterval.sr - 180) * 0.017453292F);
-			rz = r * Mathf.Sin((skaterval.sr - 180) * 0.017453292F);
+			rx = r * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = r * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(rx,rz);
 			
@@ -179,15 +179,15 @@ public class kicker_assign : MonoBehaviour {
 			
 			r = 28 * (a/span);
 			
-			rx = r * Mathf.Cos((skaterval.sr - 180) * 0.017453292F);
-			rz = r * Mathf.Sin((skaterval.sr - 180) * 0.017453292F);
+			rx = r * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = r * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(-rx,-rz);
 			
 		} else if( z >= edTil ) {
 			
-			rx = 28 * Mathf.Cos((skaterval.sr - 180) * 0.017453292F);
-			rz = 28 * Mathf.Sin((skaterval.sr - 180) * 0.017453292F);
+			rx = 28 * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = 28 * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(-rx,-rz);
 		}
