@@ -28,7 +28,7 @@ public class ground_assign : MonoBehaviour {
 		flgGround = true;
 		
 		
-		int num;
+		int landingScore;
 		
 		
 		// A landing from ollie, rail or no position scores; an ollie landing during a combo also
@@ -39,7 +39,7 @@ public class ground_assign : MonoBehaviour {
 			
 			scoreval.flgMoreRail = false;
 			
-			num = skaterval.randing("ground");
+			landingScore = skaterval.randing("ground");
 			
 			// When calFlg is false, scores go only to the downhill record and endAir() is not
 			// called.
@@ -55,11 +55,11 @@ public class ground_assign : MonoBehaviour {
 				scoreval.endAir();
 				
 				
-				scoreval.addScore(num);
+				scoreval.addScore(landingScore);
 			} else {
 				//개별점수게임 일경우
 				if( uniswfval.mode == "downhill" ) {
-					uniswfval.setRecordTotal(num);
+					uniswfval.setRecordTotal(landingScore);
 				}
 			}
 		} 
@@ -81,13 +81,13 @@ public class ground_assign : MonoBehaviour {
 			// A landing the enter check missed is caught here once vertical speed is within ±3.
 			if( skaterval.flgPos == skaterval.POS_OLLIE || skaterval.flgPos == skaterval.POS_NO || (scoreval.calFlg == flg && skaterval.Anim["idle"].enabled)  )  {
 				
-				int num;
+				int landingScore;
 				
 				if( skaterval.Rigid.velocity.y < 3 && skaterval.Rigid.velocity.y > -3 ) {
 					
 					scoreval.flgMoreRail = false;
 					
-					num = skaterval.randing("ground");
+					landingScore = skaterval.randing("ground");
 					
 					if( scoreval.calFlg ) {
 						
@@ -100,7 +100,7 @@ public class ground_assign : MonoBehaviour {
 						
 						scoreval.endAir();
 						
-						scoreval.addScore(num);
+						scoreval.addScore(landingScore);
 					}
 					
 					skaterval.returnTilt();

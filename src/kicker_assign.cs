@@ -57,14 +57,14 @@ public class kicker_assign : MonoBehaviour {
 		span = edTil - stTil;
 		
 		
-		int num;
+		int landingScore;
 		
 		
 		// Same landing scoring as ground_assign, but it runs on every entry whatever the vertical
 		// speed.
 		if( skaterval.flgPos == skaterval.POS_OLLIE || skaterval.flgPos == skaterval.POS_RAIL || skaterval.flgPos == skaterval.POS_NO ) {
 			
-			num = skaterval.randing("ground");
+			landingScore = skaterval.randing("ground");
 			
 			
 			if( scoreval.calFlg ) {
@@ -79,7 +79,7 @@ public class kicker_assign : MonoBehaviour {
 				scoreval.endAir();
 				
 				
-				scoreval.addScore(num);
+				scoreval.addScore(landingScore);
 			}
 		}
 		
@@ -91,7 +91,7 @@ public class kicker_assign : MonoBehaviour {
 	public virtual void OnTriggerStay(Collider other) {
 		
 		
-		int num;
+		int landingScore;
 		
 		
 		if( skaterval.flgPos == skaterval.POS_OLLIE || skaterval.flgPos == skaterval.POS_NO ) {
@@ -100,7 +100,7 @@ public class kicker_assign : MonoBehaviour {
 				
 				scoreval.flgMoreRail = false;
 				
-				num = skaterval.randing("ground");
+				landingScore = skaterval.randing("ground");
 				
 				if( scoreval.calFlg ) {
 					
@@ -113,7 +113,7 @@ public class kicker_assign : MonoBehaviour {
 					
 					scoreval.endAir();
 					
-					scoreval.addScore(num);
+					scoreval.addScore(landingScore);
 				}
 				
 				// A landing caught while staying sets POS_BANK, unlike the enter case, which sets
@@ -130,21 +130,21 @@ public class kicker_assign : MonoBehaviour {
 		float rx=0;
 		float rz=0;
 		
-		float a=0;
-		float r=0; 
+		float along=0;
+		float rampTilt=0; 
 		
 		
 		// Ramps the tilt up over z 22..27, holds it over 27..43 and ramps down over 43..48; e.g. z
-		// = 24.5 with runTilt 8 gives r = 8*(2.5/5) = 4. Cos and sin of the heading (sr-180, in
-		// radians) split r into x and z.
+		// = 24.5 with runTilt 8 gives rampTilt = 8*(2.5/5) = 4. Cos and sin of the heading (sr-180,
+		// in radians) split rampTilt into x and z.
 		if( z >= 22 && z < 27 ) {
 			
-			a = z - 22;
+			along = z - 22;
 			
-			r = runTilt * (a/5);
+			rampTilt = runTilt * (along/5);
 			
-			rx = r * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-			rz = r * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rx = rampTilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = rampTilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(rx,rz);
 			
@@ -157,12 +157,12 @@ public class kicker_assign : MonoBehaviour {
 			
 		} else if( z >= 43 && z < 48 ) {
 			
-			a = 48 - z;
+			along = 48 - z;
 			
-			r = runTilt * (a/5);
+			rampTilt = runTilt * (along/5);
 			
-			rx = r * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-			rz = r * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rx = rampTilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = rampTilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(rx,rz);
 			
@@ -175,12 +175,12 @@ public class kicker_assign : MonoBehaviour {
 			
 		} else if( z >= stTil && z < edTil ) {
 			
-			a = z - stTil;
+			along = z - stTil;
 			
-			r = 28 * (a/span);
+			rampTilt = 28 * (along/span);
 			
-			rx = r * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-			rz = r * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rx = rampTilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+			rz = rampTilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
 			
 			skaterval.tilt(-rx,-rz);
 			
