@@ -17,7 +17,7 @@ public class BankTiltTrigger : MonoBehaviour {
         scoreval = this.GetComponent<score>();
     }
 
-    public virtual void enter(string type, float tr, Vector3 vec)
+    public virtual void enter(string type, float tiltRatio, Vector3 bankPos)
     {
         // A skater already grinding a rail is never taken over by a bank.
         if (skaterval.flgPos == skaterval.POS_RAIL) return;
@@ -28,7 +28,7 @@ public class BankTiltTrigger : MonoBehaviour {
             skaterval.ollieForceCnt < 22) return;
 
         // Kept so exit() can tell whether the skater is leaving this same bank.
-        nowBank = vec;
+        nowBank = bankPos;
         float rY = skaterval.SkaterModel.transform.localRotation.eulerAngles.y;
 
         scoreval.flgMoreRail = false;
@@ -37,7 +37,7 @@ public class BankTiltTrigger : MonoBehaviour {
             skaterval.flgPos == skaterval.POS_NO) {
             // Landing score is only given when arriving from the air or from no surface. Sliding
             // in from the ground or another bank changes state but adds nothing.
-            int val = skaterval.randing("bank" + type);
+            int landingScore = skaterval.randing("bank" + type);
             if (scoreval.calFlg) {
                 if (skaterval.flgPos == skaterval.POS_OLLIE) {
                     // A combo only continues if one is already running, so comboNum of 0 stays 0.
@@ -47,35 +47,35 @@ public class BankTiltTrigger : MonoBehaviour {
                     }
                 }
                 scoreval.endAir();
-                scoreval.addScore(val);
+                scoreval.addScore(landingScore);
             } else {
-                if (uniswfval.mode == "downhill") uniswfval.setRecordTotal(val);
+                if (uniswfval.mode == "downhill") uniswfval.setRecordTotal(landingScore);
             }
         }
 
         skaterval.flgPos = skaterval.POS_BANK;
 
         // キャラの向きでバンクの倒れる方向を変える
-        float val1 = 20 * tr * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-        float val2 = 20 * tr * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+        float tiltX = 20 * tiltRatio * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+        float tiltZ = 20 * tiltRatio * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
         // A model facing backwards (yaw between 90 and 270) tilts the opposite way, so both
         // components are negated.
         if (rY > 90 && rY < 270) {
-            val1 *= -1;
-            val2 *= -1;
+            tiltX *= -1;
+            tiltZ *= -1;
         }
         // B and D swap the components and C negates them, which turns the same tilt by 90, 180 and
         // 270 degrees.
         if (type == "A" || type == "A_s")
-            skaterval.tilt(val1, val2);
+            skaterval.tilt(tiltX, tiltZ);
         else if (type == "A_light" || type == "A_lisht_s")
-            skaterval.tilt(val1/2, val2/2);
+            skaterval.tilt(tiltX/2, tiltZ/2);
         else if (type == "B" || type == "B_s")
-            skaterval.tilt(-val2, val1);
+            skaterval.tilt(-tiltZ, tiltX);
         else if (type == "C" || type == "C_s")
-            skaterval.tilt(-val1, -val2);
+            skaterval.tilt(-tiltX, -tiltZ);
         else if (type == "D" || type == "D_s")
-            skaterval.tilt(val2, -val1);
+            skaterval.tilt(tiltZ, -tiltX);
     }
 
     /// <summary>
@@ -99,11 +99,11 @@ public class BankTiltTrigger : MonoBehaviour {
     /// Only the bank that was last entered may clear the state. Leaving an overlapping bank that
     /// the skater has already moved past does nothing.
     /// </summary>
-    public virtual void exit(Vector3 vec)
+    public virtual void exit(Vector3 bankPos)
     {
         // ステイが動かない時ようにここでもポジションNoをセット
         if (skaterval.flgPos == skaterval.POS_BANK) {
-            if (nowBank == vec) skaterval.flgPos = skaterval.POS_NO;
+            if (nowBank == bankPos) skaterval.flgPos = skaterval.POS_NO;
         }
     }
 }

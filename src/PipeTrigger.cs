@@ -43,7 +43,7 @@ public class PipeTrigger : MonoBehaviour {
             // it.
             posY = RuntimeServices.UnboxSingle(pipePosY);
             // Score is only given for landing from the air or from no surface.
-            int val = skaterval.randing("pipe" + type);
+            int landingScore = skaterval.randing("pipe" + type);
             if (scoreval.calFlg) {
                 if (skaterval.flgPos == skaterval.POS_OLLIE) {
                     if (scoreval.comboNum > 0) {
@@ -52,7 +52,7 @@ public class PipeTrigger : MonoBehaviour {
                     }
                 }
                 scoreval.endAir();
-                scoreval.addScore(val);
+                scoreval.addScore(landingScore);
             }
         }
         skaterval.flgPos = skaterval.POS_PIPE;
@@ -98,31 +98,31 @@ public class PipeTrigger : MonoBehaviour {
         localY = skaterval.Trans.position.y - bottom;
         // Height plus depth maps to tilt degrees. Example: localXZ 3 and localY 2 give (5 / 10) *
         // 90 = 45. A sum of 10 or more gives 90 or more.
-        float val = (localXZ + localY) / 10 * 90;
+        float tilt = (localXZ + localY) / 10 * 90;
 
         // 進行方向逆行でも傾く
-        if (val < 0 || val > 90) return;
+        if (tilt < 0 || tilt > 90) return;
 
         // Each type turns the direction-dependent tilt toward its own wall. The result is scaled
         // by tilrat.
         if (type == "A") {
-            TiltX = -val * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-            TiltZ = -val * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltX = -tilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltZ = -tilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
         } else if (type == "B") {
-            TiltX = -val * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
-            TiltZ = val * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltX = -tilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltZ = tilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
         } else if (type == "C") {
-            TiltX = val * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-            TiltZ = val * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltX = tilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltZ = tilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
         } else if (type == "D") {
-            TiltX = val * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
-            TiltZ = -val * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltX = tilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltZ = -tilt * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
         } else if (type == "AD") {
-            TiltX = -(val / 2) * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
-            TiltZ = -(val / 2) * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltX = -(tilt / 2) * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltZ = -(tilt / 2) * Mathf.Cos((skaterval.sr - 180) * Mathf.Deg2Rad);
         } else if (type == "CD") {
-            TiltX = val * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
-            TiltZ = -val * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltX = tilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
+            TiltZ = -tilt * Mathf.Sin((skaterval.sr - 180) * Mathf.Deg2Rad);
         }
 
         skaterval.tilt(TiltX * tilrat, TiltZ * tilrat);

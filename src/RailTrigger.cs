@@ -82,13 +82,13 @@ public class RailTrigger : MonoBehaviour {
         }
     }
 
-    public virtual void railTriggerStay(object x, object z, object r)
+    public virtual void railTriggerStay(object x, object z, object speedRatio)
     {
         float rX = Mathf.Cos((skaterval.Trans.rotation.eulerAngles.x + skaterval.Trans.rotation.eulerAngles.z) * Mathf.Deg2Rad);
         // Grinding continues and scores each frame only while the board is not turned over. The
         // same test protects railExit.
         if (rX >= -0.1f) {
-            skaterval.railStay(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(z), RuntimeServices.UnboxSingle(r));
+            skaterval.railStay(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(z), RuntimeServices.UnboxSingle(speedRatio));
             if (!scoreval.calFlg) scoreval.setScoreCount();
             scoreval.addRailScore();
         }

@@ -43,15 +43,15 @@ public class pipe_assign : MonoBehaviour {
 		
 		// The pipe edge is the near side for A and B and the far side for C and D; top is a
 		// quarter height below the centre.
-		float size = myZ - (myW/2);
+		float edge = myZ - (myW/2);
 		if(type == "C" || type == "D") 
-			size = myZ + (myW/2);
+			edge = myZ + (myW/2);
 		
-		float wsize = myY - (myH/2);
+		float bottom = myY - (myH/2);
 		float top = myY - (myH/4);
 		
 		pipeval.enter(type, top);
-		pipeval.setPipeInfo(type, size, wsize, tiltRatio);
+		pipeval.setPipeInfo(type, edge, bottom, tiltRatio);
 		
 	}
 	
