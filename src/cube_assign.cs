@@ -60,11 +60,11 @@ public class cube_assign : MonoBehaviour {
 		// Splits the count into tens and units for the display, e.g. 37 gives cube100 = 3 and
 		// cube10 = 7; the units slot is always 0.
 		if( scoreval.cubeCnt >= 10 ) {
-			cube100 = (int)Mathf.Floor((float)(scoreval.cubeCnt/10));
-			cube10 = (int)Mathf.Floor((float)(scoreval.cubeCnt%10));
+			cube100 = (int)Mathf.Floor(scoreval.cubeCnt/10);
+			cube10 = (int)Mathf.Floor(scoreval.cubeCnt%10);
 		} else {
 			cube100 = 0;
-			cube10 = (int)Mathf.Floor((float)scoreval.cubeCnt);
+			cube10 = (int)Mathf.Floor(scoreval.cubeCnt);
 		}
 		cube1 = 0;
 		

@@ -75,19 +75,19 @@ public class fall_assign : MonoBehaviour {
 		float myz = skaterval.Trans.position.z;
 		// Respawns in the quadrant the skater fell in, split at x = 198 and z = 198; the default
 		// value is always overwritten.
-		Vector3 pos = new Vector3((float)196.8, (float)5.5, (float)172.5);
+		Vector3 pos = new Vector3(196.8f, 5.5f, 172.5f);
 		
 		if( myx < 198 ) { //x가 198보다 작으면
 			if( myz < 198 ) { //z가 198보다 작으면
-				pos = new Vector3((float)172.6f, (float)5.5, (float)171.5f);
+				pos = new Vector3(172.6f, 5.5f, 171.5f);
 			} else {
-				pos = new Vector3((float)172.6f, (float)5.5, (float)224.3f);
+				pos = new Vector3(172.6f, 5.5f, 224.3f);
 			}
 		} else
 			if( myz < 198 ) { //z가 198보다 작으면
-				pos = new Vector3((float)221.3f, (float)5.5, (float)171.5f);
+				pos = new Vector3(221.3f, 5.5f, 171.5f);
 			} else {
-				pos = new Vector3((float)221.3f, (float)5.5, (float)224.3f);
+				pos = new Vector3(221.3f, 5.5f, 224.3f);
 			}
 		
 		

@@ -91,38 +91,38 @@ public class water_assign : MonoBehaviour {
 		
 		// Picks a respawn point by z band (below 93, 93..135, 135..185, 185 and up) and then by x
 		// within the band; the default is kept only if no band matches, such as for NaN.
-		Vector3 pos = new Vector3((float)134, (float)1.7, (float)142); //3구간에서 출발했을때를 대비해서 135~185 사이의 아무데로나 스타트
+		Vector3 pos = new Vector3(134, 1.7f, 142); //3구간에서 출발했을때를 대비해서 135~185 사이의 아무데로나 스타트
 		
 		if( myz < 93 ) { //z가 93보다 작으면
 			if( myx < 107 ) { //x가 107보다 작으면 왼쪽아래에 빠졌으므로 왼쪽아래구간으로 보낸다.
-				pos = new Vector3((float)82, (float)1.7, (float)76);
+				pos = new Vector3(82, 1.7f, 76);
 			} else {
-				pos = new Vector3((float)129, (float)1.7, (float)76);
+				pos = new Vector3(129, 1.7f, 76);
 			}
 		} else if( myz >= 93 && myz < 135 ) { //z가 93보다 크고 135보다 작으면 2구간이므로
 			
 			if( myx < 30 ) { //왼쪽끝에 빠지면
-				pos = new Vector3((float)15, (float)1.7, (float)112);
+				pos = new Vector3(15, 1.7f, 112);
 			} else if( myx >= 30 && myx < 65 ) { //중간블럭 하단
-				pos = new Vector3((float)42, (float)1.7, (float)108);
+				pos = new Vector3(42, 1.7f, 108);
 			} else if( myx >= 65 && myx < 94 ) {
-				pos = new Vector3((float)82, (float)1.7, (float)108);
+				pos = new Vector3(82, 1.7f, 108);
 			} else if( myx >= 94 && myx < 123 ) {
-				pos = new Vector3((float)112, (float)1.7, (float)128);
+				pos = new Vector3(112, 1.7f, 128);
 			} else if( myx >= 123 ) {
-				pos = new Vector3((float)131, (float)1.7, (float)120);
+				pos = new Vector3(131, 1.7f, 120);
 			}
 			
 		} else if( myz >= 135 && myz < 185 ) { //z가 135보다 크고 185보다 작으면 3구간
 			
 			if( myx < 42 ) {
-				pos = new Vector3((float)2, (float)1.7, (float)160);
+				pos = new Vector3(2, 1.7f, 160);
 			} else if( myx >= 42 && myx < 89 ) {
-				pos = new Vector3((float)75, (float)1.7, (float)159);
+				pos = new Vector3(75, 1.7f, 159);
 			} else if( myx >= 89 && myx < 113 ) {
-				pos = new Vector3((float)106, (float)1.7, (float)160);
+				pos = new Vector3(106, 1.7f, 160);
 			} else if( myx >= 113 ) {
-				pos = new Vector3((float)124, (float)1.7, (float)143);
+				pos = new Vector3(124, 1.7f, 143);
 			}
 			
 		} else if( myz >= 185 ) { //4구간
@@ -130,11 +130,11 @@ public class water_assign : MonoBehaviour {
 			if( myx < 50 ) {
 				// In the last band, a drop at x under 50 sends the skater back to z 165 at a
 				// higher y of 5.6.
-				pos = new Vector3((float)19, (float)5.6, (float)165);
+				pos = new Vector3(19, 5.6f, 165);
 			} else if( myx >= 50 && myx < 125 ) {
-				pos = new Vector3((float)108, (float)1.5, (float)200);
+				pos = new Vector3(108, 1.5f, 200);
 			} else if( myx >= 125 ) {
-				pos = new Vector3((float)142, (float)1.5, (float)199);
+				pos = new Vector3(142, 1.5f, 199);
 			}
 		}
 		
