@@ -73,13 +73,12 @@ public class ground_assign : MonoBehaviour {
 	public virtual void OnTriggerStay(Collider other) {
 		
 		
-		bool flg = true;
 		
 		if( !flgGround )
 			flgGround = true;
 		
 			// A landing the enter check missed is caught here once vertical speed is within ±3.
-			if( skaterval.flgPos == skaterval.POS_OLLIE || skaterval.flgPos == skaterval.POS_NO || (scoreval.calFlg == flg && skaterval.Anim["idle"].enabled)  )  {
+			if( skaterval.flgPos == skaterval.POS_OLLIE || skaterval.flgPos == skaterval.POS_NO || (scoreval.calFlg && skaterval.Anim["idle"].enabled)  )  {
 				
 				int landingScore;
 				

@@ -56,9 +56,8 @@ public class tutor_assign : MonoBehaviour {
 				// section before the next window opens.
 				uniswfval.tut_phase = uniswfval.tut_phase + 1;
 				
-				int z = 180;
 				var v3 = skaterval.Trans.eulerAngles;
-				v3.y = z;
+				v3.y = 180;
 				skaterval.Trans.eulerAngles = v3;
 				
 				skaterval.Trans.position = new Vector3(45.35f, 10.8f, 49.3f);
@@ -72,9 +71,8 @@ public class tutor_assign : MonoBehaviour {
 				
 				uniswfval.tut_phase = uniswfval.tut_phase + 1;
 				
-				int z = 110;
 				var v3 = skaterval.Trans.eulerAngles;
-				v3.y = z;
+				v3.y = 110;
 				skaterval.Trans.eulerAngles = v3;
 				
 				skaterval.Trans.position = new Vector3(37.62f, 7.43f, 88.61f);
@@ -88,9 +86,8 @@ public class tutor_assign : MonoBehaviour {
 				
 				uniswfval.tut_phase = uniswfval.tut_phase + 1;
 				
-				int z = 344;
 				var v3 = skaterval.Trans.eulerAngles;
-				v3.y = z;
+				v3.y = 344;
 				skaterval.Trans.eulerAngles = v3;
 				
 				skaterval.Trans.position = new Vector3(2.51f, 7.03f, 80.14f);
@@ -104,9 +101,8 @@ public class tutor_assign : MonoBehaviour {
 				
 				uniswfval.tut_phase = uniswfval.tut_phase + 1;
 				
-				int z = 358;
 				var v3 = skaterval.Trans.eulerAngles;
-				v3.y = z;
+				v3.y = 358;
 				skaterval.Trans.eulerAngles = v3;
 				
 				skaterval.Trans.position = new Vector3(5, 8.73f, 44.13f);

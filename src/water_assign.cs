@@ -144,14 +144,12 @@ public class water_assign : MonoBehaviour {
 		
 		
 		
-		int z = 0;
 		var v3 = skaterval.Trans.eulerAngles;
-		v3.z = z;
+		v3.z = 0;
 		skaterval.Trans.eulerAngles = v3;
 		
-		int x = z;
 		v3 = skaterval.Trans.eulerAngles;
-		v3.x = x;
+		v3.x = 0;
 		skaterval.Trans.eulerAngles = v3;
 		
 		skaterval.Trans.position = pos;
