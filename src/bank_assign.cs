@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class bank_assign : MonoBehaviour {
@@ -34,7 +33,7 @@ public class bank_assign : MonoBehaviour {
 		
 		// Stairs get the "_s" suffix, so "A" on a stair face reaches enter() as "C_s".
 		if( isStair )
-			type = RuntimeServices.op_Addition(type, "_s");
+			type = type + "_s";
 	}
 	
 	
