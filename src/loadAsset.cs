@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class loadAsset : MonoBehaviour {
