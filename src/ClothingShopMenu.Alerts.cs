@@ -1,5 +1,4 @@
 using Boo.Lang.Runtime;
-using pumpkin.display;
 using UnityEngine;
 
 public partial class ClothingShopMenu : MonoBehaviour

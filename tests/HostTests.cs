@@ -1,6 +1,3 @@
-using System;
-using System.Threading;
-using UnityEngine;
 using pumpkin.display;
 using Xunit;
 
