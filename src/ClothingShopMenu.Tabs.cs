@@ -47,9 +47,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 			box100_get.gotoAndStop(1);
 			box1000_see.gotoAndStop(1);
 			box1000_get.gotoAndStop(1);
-			int targetX = 1000;
 			Vector3 skaterPos = skater_wear.GetComponent<Rigidbody>().transform.position;
-			skaterPos.x = targetX;
+			skaterPos.x = 1000;
 			skater_wear.GetComponent<Rigidbody>().transform.position = skaterPos;
 		}
 	}
@@ -79,9 +78,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 			tab_shop.gotoAndStop(1);
 			tab_profile.gotoAndStop(2);
 			// The skater is brought to X 0 to be seen, while its Y and Z are kept.
-			int targetX = 0;
 			Vector3 skaterPos = skater_wear.GetComponent<Rigidbody>().transform.position;
-			skaterPos.x = targetX;
+			skaterPos.x = 0;
 			skater_wear.GetComponent<Rigidbody>().transform.position = skaterPos;
 		}
 	}
