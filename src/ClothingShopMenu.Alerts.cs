@@ -51,7 +51,7 @@ public partial class ClothingShopMenu : MonoBehaviour
 			}
 			int id = RuntimeServices.UnboxInt32(have[j]);
 			tex_btn_ary[j].gotoAndStop(j == GameDataManager.tryEquipIndex[slot] ? 2 : 1);
-			Texture tex = (Texture)UnityEngine.Object.Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[id]));
+			Texture tex = (Texture)Instantiate(Resources.Load("ui/material/" + GameDataManager.viewItemTexAry[id]));
 			tex_btn_param_ary[j, 0].graphics.drawRectUV(tex, new Rect(0, 0, 1, 1), new Rect(0, 0, 200, 200));
 			for (int k = 0; k < 3; k++)
 			{
