@@ -296,10 +296,10 @@ public partial class ClothingShopMenu : MonoBehaviour
 		int[] seq = new int[]{SEQ_SKATE_PARK_TUTOR, SEQ_SKATE_PARK_SUNNY, SEQ_SKATE_PARK_NIGHT, SEQ_SKATE_PARK_BIG, SEQ_SKATE_PARK_SEA, SEQ_SKATE_PARK_STEEL, SEQ_SKATE_PARK_GARDEN, SEQ_SKATE_PARK_UPPER};
 		int[] deside = new int[]{DESIDE_TUTOR, DESIDE_SUNNY, DESIDE_NIGHT, DESIDE_BIG, DESIDE_SEA, DESIDE_STEEL, DESIDE_GARDEN, DESIDE_UPPER};
 		if(SEQUENCE != SEQ_SKATE_PARK_IN_INIT && SEQUENCE != SEQ_SKATE_PARK_DEF && Array.IndexOf(seq, SEQUENCE) < 0) return;
-		int n = Array.IndexOf(btn, e.currentTarget as MovieClip);
-		if(n < 0) return;
-		if(SEQUENCE == seq[n]) {
-			desidePark = deside[n];
+		int tapped = Array.IndexOf(btn, e.currentTarget as MovieClip);
+		if(tapped < 0) return;
+		if(SEQUENCE == seq[tapped]) {
+			desidePark = deside[tapped];
 			// Free ride is chosen first; the tutorial has only the start button.
 			mode_free.gotoAndStop(2);
 			mode_score.gotoAndStop(1);
@@ -311,8 +311,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 			flgMotion = true;
 		} else {
 			for(int i=0; i < btn.Length; i++) btn[i].gotoAndStop(2);
-			btn[n].gotoAndStop(1);
-			SEQUENCE = seq[n];
+			btn[tapped].gotoAndStop(1);
+			SEQUENCE = seq[tapped];
 			FLG_YETBG = true;
 		}
 	}
@@ -328,10 +328,10 @@ public partial class ClothingShopMenu : MonoBehaviour
 		int[] seq = new int[]{SEQ_EVENT_PARK_TIMEATTACK, SEQ_EVENT_PARK_ACROSS, SEQ_EVENT_PARK_DOWNHILL};
 		int[] deside = new int[]{DESIDE_TIMEATTACK, DESIDE_ACROSS, DESIDE_DOWNHILL};
 		if(SEQUENCE != SEQ_EVENT_PARK_DEF && Array.IndexOf(seq, SEQUENCE) < 0) return;
-		int n = Array.IndexOf(btn, e.currentTarget as MovieClip);
-		if(n < 0) return;
-		if(SEQUENCE == seq[n]) {
-			desidePark = deside[n];
+		int tapped = Array.IndexOf(btn, e.currentTarget as MovieClip);
+		if(tapped < 0) return;
+		if(SEQUENCE == seq[tapped]) {
+			desidePark = deside[tapped];
 			mode_bmotion.gotoAndStop(2);
 			if(isTodayEvent()) {
 				if(GameDataManager.flgBoost) mode_bcmotion.gotoAndStop(11);
@@ -343,8 +343,8 @@ public partial class ClothingShopMenu : MonoBehaviour
 			flgMotion = true;
 		} else {
 			for(int i=0; i < btn.Length; i++) btn[i].gotoAndStop(1);
-			btn[n].gotoAndStop(2);
-			SEQUENCE = seq[n];
+			btn[tapped].gotoAndStop(2);
+			SEQUENCE = seq[tapped];
 			FLG_YETBG = true;
 		}
 	}
@@ -454,37 +454,37 @@ public partial class ClothingShopMenu : MonoBehaviour
 	/// </summary>
 	public virtual void onPressNameUp(MouseEvent e)
 	{
-		int n = Array.IndexOf(aryNameU, e.currentTarget as MovieClip);
-		if(!setNameSlot(n)) return;
-		flgAryRollToB[n] = true;
-		if(aryNameN[n].currentFrame == 41) aryNameN[n].gotoAndStop(1);
-		else aryNameN[n].gotoAndStop(aryNameN[n].currentFrame + 1);
+		int slot = Array.IndexOf(aryNameU, e.currentTarget as MovieClip);
+		if(!setNameSlot(slot)) return;
+		flgAryRollToB[slot] = true;
+		if(aryNameN[slot].currentFrame == 41) aryNameN[slot].gotoAndStop(1);
+		else aryNameN[slot].gotoAndStop(aryNameN[slot].currentFrame + 1);
 	}
 
 	public virtual void onPressNameDown(MouseEvent e)
 	{
-		int n = Array.IndexOf(aryNameD, e.currentTarget as MovieClip);
-		if(!setNameSlot(n)) return;
-		flgAryRollToSpace[n] = true;
-		if(aryNameN[n].currentFrame == 1) aryNameN[n].gotoAndStop(41);
-		else aryNameN[n].gotoAndStop(aryNameN[n].currentFrame - 1);
+		int slot = Array.IndexOf(aryNameD, e.currentTarget as MovieClip);
+		if(!setNameSlot(slot)) return;
+		flgAryRollToSpace[slot] = true;
+		if(aryNameN[slot].currentFrame == 1) aryNameN[slot].gotoAndStop(41);
+		else aryNameN[slot].gotoAndStop(aryNameN[slot].currentFrame - 1);
 	}
 
-	public virtual bool setNameSlot(int n)
+	public virtual bool setNameSlot(int slot)
 	{
 		if(flgMotion || flgQuit != 0 || loading.x == x_loading) return false;
-		if(SEQUENCE != SEQ_NAME || GameDataManager.flgRankInfo != 0 || n < 0) return false;
+		if(SEQUENCE != SEQ_NAME || GameDataManager.flgRankInfo != 0 || slot < 0) return false;
 		for(int i=0; i < 5; i++) {
 			flgAryRollToB[i] = false;
 			flgAryRollToSpace[i] = false;
-			if(i == n) continue;
+			if(i == slot) continue;
 			aryNameW[i].gotoAndStop(1);
 			aryNameU[i].gotoAndStop(1);
 			aryNameD[i].gotoAndStop(1);
 		}
-		aryNameW[n].gotoAndPlay(1);
-		aryNameU[n].gotoAndStop(2);
-		aryNameD[n].gotoAndStop(2);
+		aryNameW[slot].gotoAndPlay(1);
+		aryNameU[slot].gotoAndStop(2);
+		aryNameD[slot].gotoAndStop(2);
 		rollCnt = 0;
 		return true;
 	}
@@ -506,10 +506,10 @@ public partial class ClothingShopMenu : MonoBehaviour
 		if(flgMotion || flgQuit != 0 || loading.x == x_loading) return;
 		if(SEQUENCE != SEQ_NAME || GameDataManager.flgRankInfo != 0) return;
 		onUpName();
-		string _name = string.Empty;
-		for(int i=0; i < 5; i++) _name += charName[aryNameN[i].currentFrame];
+		string letters = string.Empty;
+		for(int i=0; i < 5; i++) letters += charName[aryNameN[i].currentFrame];
 		// The reels' spaces around the name are not part of it: a blank name is empty.
-		GameDataManager.kariName = _name.Trim();
+		GameDataManager.kariName = letters.Trim();
 		nameOkBtn.gotoAndStop(2);
 		GameDataManager.flgRankInfo = 4;
 		showLoadingDb();
