@@ -88,11 +88,11 @@ public class zdb : MonoBehaviour
 	/// <summary>A value that is missing, or that does not decrypt under the DB key, reads 0.</summary>
 	public int getIntEnc(string key)
 	{
-		string v = get(key);
-		if (string.IsNullOrEmpty(v)) return 0;
+		string encoded = get(key);
+		if (string.IsNullOrEmpty(encoded)) return 0;
 		try
 		{
-			byte[] stored = Convert.FromBase64String(v);
+			byte[] stored = Convert.FromBase64String(encoded);
 			using (var aes = Aes.Create())
 			{
 				aes.Key = dbKey;
