@@ -1,5 +1,5 @@
 // Stand-in for the Boo/UnityScript runtime that converted scripts call: RuntimeServices
-// (dynamic operators and unboxing) and UnityScript's growable Array.
+// (untyped equality, unboxing and coercion) and UnityScript's growable Array.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,18 +10,6 @@ namespace Boo.Lang.Runtime
     public static class RuntimeServices
     {
         static bool IsNumber(object o) => o is int || o is float || o is double || o is long || o is short || o is byte || o is decimal || o is uint;
-
-        /// <summary>"+" between two untyped values: text joins, numbers add.</summary>
-        public static object op_Addition(object a, object b)
-        {
-            if (a is string || b is string) return Convert.ToString(a, CultureInfo.InvariantCulture) + Convert.ToString(b, CultureInfo.InvariantCulture);
-            if (a is int x && b is int y) return x + y;
-            if (IsNumber(a) && IsNumber(b)) return Convert.ToSingle(a) + Convert.ToSingle(b);
-            throw new InvalidOperationException($"Operator '+' cannot be used with {a?.GetType().Name} and {b?.GetType().Name}.");
-        }
-
-        /// <summary>"+" with text on the left always joins text.</summary>
-        public static string op_Addition(string a, object b) => (string)op_Addition((object)a, b);
 
         /// <summary>"==" between two untyped values: numbers by value across types, else Equals.</summary>
         public static bool EqualityOperator(object a, object b)
@@ -44,8 +32,6 @@ namespace Boo.Lang.Runtime
         }
     }
 }
-
-namespace Boo.Lang { }
 
 namespace UnityScript.Lang
 {
@@ -87,11 +73,5 @@ namespace UnityScript.Lang
 
         public IEnumerator GetEnumerator() => items.GetEnumerator();
         public override string ToString() => string.Join(",", items);
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array a) => a.Length;
-        public static int get_length(string s) => s.Length;
     }
 }
